@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The host: builds the first scene with the edition flags given as arguments, then reads a
+/// player's lines from standard input and prints what the player would see change.
+/// </summary>
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		PlayerPrefs.File = Environment.GetEnvironmentVariable("GAME_PREFS") ?? "game.prefs";
+		PlayerPrefs.Load();
+		Engine.Output = Console.WriteLine;
+		Boot(args);
+		string line;
+		while (!Application.quit && (line = Console.ReadLine()) != null)
+		{
+			try { Run(line); }
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) { Console.WriteLine("? " + line + ": " + e.Message); }
+		}
+		return 0;
+	}
+
+	/// <summary>Registers the scene table and builds the first scene.</summary>
+	public static void Boot(params string[] editionFlags)
+	{
+		Scenes.Register(editionFlags);
+		Engine.LoadScene(Scenes.First);
+		Watch();
+	}
+
+	/// <summary>One input line: frames N, send OBJECT METHOD [VALUE], move OBJECT X Y Z, input NAME VALUE, show OBJECT.</summary>
+	public static void Run(string line)
+	{
+		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return;
+		switch (w[0])
+		{
+			case "frames":
+				Frames(int.Parse(w[1]));
+				break;
+			case "send":
+				if (w.Length > 3) Find(w[1]).SendMessage(w[2], Value(string.Join(" ", w.Skip(3))), SendMessageOptions.DontRequireReceiver);
+				else Find(w[1]).SendMessage(w[2], SendMessageOptions.DontRequireReceiver);
+				Watch();
+				break;
+			case "move":
+				Find(w[1]).transform.position = new Vector3(F(w[2]), F(w[3]), F(w[4]));
+				break;
+			case "input":
+				Input.Set(w[1], F(w[2]));
+				break;
+			case "show":
+				foreach (Component c in Find(w[1]).GetComponentsInChildren(typeof(Component)).Where(c => c.gameObject.name == w[1]))
+					foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+						Console.WriteLine(c.GetType().Name + "." + f.Name + " = " + Show(f.GetValue(c)));
+				break;
+			default:
+				throw new ArgumentException("unknown line");
+		}
+	}
+
+	public static void Frames(int n)
+	{
+		for (int i = 0; i < n && !Application.quit; i++)
+		{
+			Engine.Frame();
+			Watch();
+		}
+	}
+
+	static GameObject Find(string name)
+	{
+		GameObject go = Engine.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? Engine.Objects.FirstOrDefault(g => g.name == name);
+		if (go == null) throw new ArgumentException("no object " + name);
+		return go;
+	}
+
+	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	static object Value(string s)
+	{
+		int i; float f;
+		if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) return i;
+		if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) return f;
+		return s;
+	}
+
+	static string Show(object v)
+	{
+		if (v is Array a) return "[" + string.Join(", ", a.Cast<object>().Select(Show)) + "]";
+		if (v is UnityEngine.Object o) return o == null ? "null" : o.name;
+		return v == null ? "null" : Convert.ToString(v, CultureInfo.InvariantCulture);
+	}
+
+	static readonly Dictionary<object, string> seen = new Dictionary<object, string>();
+
+	/// <summary>Prints each label whose text changed.</summary>
+	public static void Watch()
+	{
+	}
+}

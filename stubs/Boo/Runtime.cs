@@ -1,0 +1,48 @@
+// Stand-in for the UnityScript/Boo runtime helpers that compiled UnityScript calls:
+// UnityScript.Lang.Array (a list that grows when an item is set at its length),
+// UnityScript.Lang.UnityRuntimeServices and Boo.Lang.Runtime.RuntimeServices.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityScript.Lang
+{
+	public class Array : IEnumerable
+	{
+		readonly List<object> items = new List<object>();
+		public int length { get { return items.Count; } }
+		public object this[int index]
+		{
+			get { return items[index]; }
+			set { if (index == items.Count) items.Add(value); else items[index] = value; }
+		}
+		public void Add(object item) { items.Add(item); }
+		public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+	}
+
+	public static class UnityRuntimeServices
+	{
+		public static IEnumerator GetEnumerator(object obj)
+		{
+			return obj is IEnumerable e ? e.GetEnumerator() : new object[] { obj }.GetEnumerator();
+		}
+		/// <summary>Writes a changed value type back into its collection; the engine's states are classes, so nothing to do.</summary>
+		public static void Update(IEnumerator e, object newValue) { }
+	}
+}
+
+namespace UnityScript { }
+namespace Boo { }
+
+namespace Boo.Lang.Runtime
+{
+	public static class RuntimeServices
+	{
+		public static object Coerce(object value, Type toType)
+		{
+			if (value == null || toType.IsInstanceOfType(value)) return value;
+			return Convert.ChangeType(value, toType);
+		}
+		public static string op_Addition(string a, string b) { return a + b; }
+	}
+}

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A fresh game as the start makes it: engine, prefs and the game's statics reset.</summary>
+public static class Play
+{
+	public static readonly List<string> Lines = new List<string>();
+
+	public static void Fresh()
+	{
+		Engine.Reset();
+		PlayerPrefs.File = null;
+		PlayerPrefs.DeleteAll();
+		Debug.Exceptions.Clear();
+		Debug.Errors.Clear();
+		Lines.Clear();
+		Engine.Output = Lines.Add;
+		Core.BirdOnScene = 0;
+		Core.waypointList = new UnityScript.Lang.Array();
+		UnityEngine.Random.InitState(7);
+	}
+
+	public static void Boot(params string[] flags)
+	{
+		Fresh();
+		Program.Boot(flags);
+	}
+
+	public static T Script<T>(string objectName) where T : Component
+	{
+		return (T)Engine.Objects.First(g => g.name == objectName).GetComponent(typeof(T));
+	}
+
+	public static void Run(params string[] lines)
+	{
+		foreach (string l in lines) Program.Run(l);
+	}
+
+	public static void NoExceptions()
+	{
+		Assert.Empty(Debug.Exceptions);
+	}
+}
