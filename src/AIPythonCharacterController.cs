@@ -119,7 +119,7 @@ public class AIPythonCharacterController : UnityEngine.MonoBehaviour
   private float       z;
   public  DinosaurMainLoop       OurDinoMainLoop;
   public  SceneController        OurSceneController;
-  public  AIHumanCharacterController      OurAIHumanCharacterController;
+  public  AIHumanCharacterControllerJS      OurAIHumanCharacterController;
   public  UnityEngine.CharacterController OurHumanCharacterController;
   public  LegAnimator            OurLegAnimator;
   public  UnityEngine.NavMeshAgent       AnimalNavMeshAgent;

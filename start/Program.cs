@@ -98,10 +98,18 @@ public static class Program
 		return v == null ? "null" : Convert.ToString(v, CultureInfo.InvariantCulture);
 	}
 
-	static readonly Dictionary<object, string> seen = new Dictionary<object, string>();
+	static readonly Dictionary<UILabel, string> seen = new Dictionary<UILabel, string>();
 
 	/// <summary>Prints each label whose text changed.</summary>
 	public static void Watch()
 	{
+		foreach (GameObject g in Engine.Objects.ToList())
+			foreach (UILabel label in g.GetComponentsInChildren(typeof(UILabel)).Where(c => c.gameObject == g))
+			{
+				string before;
+				if (seen.TryGetValue(label, out before) ? before == label.text : label.text == "") continue;
+				seen[label] = label.text;
+				Engine.Output("label " + g.name + ": " + label.text);
+			}
 	}
 }

@@ -12,6 +12,13 @@ public static class Scenes
 {
 	/// <summary>The first scene.</summary>
 	public const string First = "LoadingScene";
+	public static readonly string[] MenuScenes = { "AssassinMenuScene", "DinoSafariMenuScene", "DinoSafari2MenuScene", "IceAgeMenuScene", "Safari2MenuScene", "Safari4x4MenuScene", "TrophyHuntMenuScene" };
+	public static readonly string[] GameScenes = { "AssassinScene", "Safari2Scene", "IceAgeScene", "DinoSafari2Scene", "DinoSafariScene", "Safari4x4Scene", "TrophyHUntScene" };
+	/// <summary>One object each under the main loop's AnimalsObj, where the broadcasts reach them.</summary>
+	public static readonly Type[] Animals = { typeof(AIBrontosaurusController), typeof(AICharacterControllerBackUp), typeof(AICanyonCharacterController),
+		typeof(AIFlamingoCharacterController), typeof(ADunkleFishCharacterController), typeof(AIPteradactylCharacterController), typeof(AOctopusCharacterController),
+		typeof(AIMeerkatCharacterController), typeof(AIMonkeyCharacterController), typeof(AIAnimalTrappedController), typeof(AIInsectCharacterController),
+		typeof(AIPythonCharacterController) };
 
 	public static void Register(string[] editionFlags)
 	{
@@ -19,7 +26,61 @@ public static class Scenes
 		{
 			var loader = Add("LoadingMainLoop", typeof(LoadMainLoop));
 			foreach (string flag in editionFlags) Set(loader.GetComponent(typeof(LoadMainLoop)), flag, true);
+			Add("GUI Loading View");
 		};
+		foreach (string menu in MenuScenes)
+			Engine.Scenes[menu] = delegate
+			{
+				Add("MenuMainLoop", typeof(MenuMainLoop));
+				Add("Menu UI");
+				Add("MenuScene - Part 1");
+				Add("MenuScene - Part 2");
+				Add("MenuScene - Part 3");
+			};
+		Engine.Scenes["TutuorialScene"] = delegate { };
+		foreach (string game in GameScenes)
+			Engine.Scenes[game] = Game;
+	}
+
+	/// <summary>A game scene: the main loop, the animals under it, and what the code finds by name.</summary>
+	public static void Game()
+	{
+		Add("MainLoop", typeof(DinosaurMainLoop));
+		// Inspector values the code cannot run without: spawn tables' sizes and array lengths.
+		var scene = Add("SceneController", typeof(SceneController)).GetComponent<SceneController>();
+		scene.SafariSpawnMax = scene.DinoSpawnMax = scene.IceAgeSpawnMax = scene.FlamingoSpawnMax = 10;
+		scene.CanyonSpawnMax = scene.CanyonSvannahMax = scene.SafeAreaMax = 10;
+		var player = Add("Player", typeof(AIHumanCharacterControllerJS)).GetComponent<AIHumanCharacterControllerJS>();
+		player.HumanSpawnTransform = new Transform[176];
+		Add("Jeep", typeof(CarMain)).GetComponent<CarMain>().Cars = new CarControl[1];
+		Add("Ice Age Scene", typeof(IceAgeIslandMainLoop));
+		Add("Tutorial Parts");
+		Add("PortalMirror", typeof(AIPortalMirror));
+		Add("Ranger", typeof(AIRangerCharacterControllerJS));
+		Add("ZipLine", typeof(AIZipLineControllerJS));
+		Add("Gulls", typeof(Core));
+		Add("StaticScenery", typeof(CombineStatic));
+		Trigger(Add("CanyonRun", typeof(CanyonRun)));
+		Trigger(Add("CanyonRunOff", typeof(CanyonRunOff)));
+		var animals = new List<GameObject>();
+		foreach (Type t in Animals) animals.Add(Add(t.Name, t));
+		animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))].GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
+		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];
+		Engine.WhenFilled(delegate
+		{
+			Transform under = ((DinosaurMainLoop)Find("MainLoop", typeof(DinosaurMainLoop))).AnimalsObj.transform;
+			foreach (GameObject a in animals) a.transform.SetParent(under);
+		});
+	}
+
+	static Component Find(string name, Type t)
+	{
+		return Engine.Objects.Find(g => g.name == name).GetComponent(t);
+	}
+
+	static void Trigger(GameObject go)
+	{
+		go.AddComponent<Collider>().isTrigger = true;
 	}
 
 	/// <summary>A root object with these scripts.</summary>

@@ -26,6 +26,10 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>>();
 		static readonly List<KeyValuePair<string, AsyncOperation>> loads = new List<KeyValuePair<string, AsyncOperation>>();
 		internal static bool awakeNow = true;
+		static readonly List<Action> whenFilled = new List<Action>();
+
+		/// <summary>For a scene's build: runs once the placeholders are in, before Awake.</summary>
+		public static void WhenFilled(Action action) { whenFilled.Add(action); }
 
 		/// <summary>Clears the objects, time, input and what is pending (the tests' fresh start).</summary>
 		public static void Reset()
@@ -52,8 +56,13 @@ namespace UnityEngine
 			if (!Scenes.TryGetValue(scene, out build)) { Output("load " + scene + ": nothing to load"); return; }
 			int before = Objects.Count;
 			awakeNow = false;
-			try { build(); Fill(Objects.Skip(before).ToList()); }
-			finally { awakeNow = true; }
+			try
+			{
+				build();
+				Fill(Objects.Skip(before).ToList());
+				foreach (Action a in whenFilled.ToList()) a();
+			}
+			finally { awakeNow = true; whenFilled.Clear(); }
 			foreach (GameObject go in Objects.Skip(before).Where(g => g.transform.parent == null).ToList())
 				AwakeTree(go);
 			Output("scene built: " + scene);
@@ -101,7 +110,7 @@ namespace UnityEngine
 		{
 			if (IsGame(t))
 			{
-				Component found = Objects.Where(g => !g.destroyed).Select(g => g.Find(t)).FirstOrDefault(x => x != null);
+				Component found = owner.gameObject.Find(t) ?? Objects.Where(g => !g.destroyed).Select(g => g.Find(t)).FirstOrDefault(x => x != null);
 				if (found != null) return found;
 				var host = new GameObject(t.Name);
 				made.Add(host);

@@ -117,7 +117,12 @@ namespace UnityEngine
 		public static readonly List<string> Errors = new List<string>();
 		public static void Log(object message) { Engine.Output("log: " + message); }
 		public static void LogError(object message) { Errors.Add("" + message); Engine.Output("error: " + message); }
-		public static void LogException(Exception e) { Exceptions.Add(e); Engine.Output("exception: " + e); }
+		public static void LogException(Exception e)
+		{
+			Exceptions.Add(e);
+			string where = (e.StackTrace ?? "").Split('\n')[0].Trim();
+			Engine.Output("exception: " + e.GetType().Name + ": " + e.Message + " " + where);
+		}
 	}
 
 	/// <summary>Kept in memory; Save() writes "key=type:value" lines to File, read back by Load().</summary>

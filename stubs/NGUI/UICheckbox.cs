@@ -1,0 +1,8 @@
+// Stand-in for the NGUI library's checkbox: it keeps whether it is checked.
+using UnityEngine;
+
+public class UICheckbox : MonoBehaviour
+{
+	public bool isChecked = true;
+	public void Set(bool state) { isChecked = state; }
+}
