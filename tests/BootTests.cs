@@ -14,8 +14,8 @@ public class BootTests
 		Assert.Equal(0, PlayerPrefs.GetInt("Safari2Game"));
 		UISprite[] symbols = Play.Script<LoadMainLoop>("LoadingMainLoop").LoadingSymbolGUIImage;
 		Assert.All(symbols.Skip(1).Take(11), s => Assert.Equal(1f, s.color.a));
-		var loads = Play.Lines.Where(l => l.StartsWith("load ")).Select(l => l.Split(' ', ':')[1]).ToArray();
-		Assert.Equal(new[] { "MenuBundle1Scene", "MenuBundle2Scene", "MenuBundle3Scene", "DinoTreeBundle1", "DinoTreeBundle2", "Dino4x4AreaBundle", "DinoSafariMenuScene" }, loads);
+		var loads = Play.Loads();
+		Assert.Equal(new[] { "LoadingScene", "MenuBundle1Scene", "MenuBundle2Scene", "MenuBundle3Scene", "DinoTreeBundle1", "DinoTreeBundle2", "Dino4x4AreaBundle", "DinoSafariMenuScene" }, loads);
 		Play.NoExceptions();
 	}
 
@@ -24,7 +24,7 @@ public class BootTests
 	{
 		Play.Boot("Safari2Game", "AndroidVersion");
 		Play.Run("frames 20");
-		var loads = Play.Lines.Where(l => l.StartsWith("load ")).Select(l => l.Split(' ', ':')[1]).ToArray();
-		Assert.Equal(new[] { "MenuBundle1Scene", "MenuBundle2Scene", "AssassinWaterBundle", "SafariAreaBundle", "IceAgeAreaBundle", "MenuBundle3Scene", "DinoAreaBundle", "Safari2MenuScene" }, loads);
+		var loads = Play.Loads();
+		Assert.Equal(new[] { "LoadingScene", "MenuBundle1Scene", "MenuBundle2Scene", "AssassinWaterBundle", "SafariAreaBundle", "IceAgeAreaBundle", "MenuBundle3Scene", "DinoAreaBundle", "Safari2MenuScene" }, loads);
 	}
 }

@@ -40,6 +40,12 @@ public static class Play
 		foreach (string l in lines) Program.Run(l);
 	}
 
+	/// <summary>The scenes loaded so far, in order.</summary>
+	public static string[] Loads()
+	{
+		return Lines.Where(l => l.StartsWith("load ")).Select(l => l.Split(' ', ':')[1]).ToArray();
+	}
+
 	public static void NoExceptions()
 	{
 		Assert.Empty(Debug.Exceptions);

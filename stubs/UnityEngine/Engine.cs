@@ -53,7 +53,9 @@ namespace UnityEngine
 		public static void LoadScene(string scene)
 		{
 			Action build;
-			if (!Scenes.TryGetValue(scene, out build)) { Output("load " + scene + ": nothing to load"); return; }
+			bool known = Scenes.TryGetValue(scene, out build);
+			Output("load " + scene + (known ? "" : ": nothing to load"));
+			if (!known) return;
 			int before = Objects.Count;
 			awakeNow = false;
 			try
