@@ -37,7 +37,7 @@ public static class Program
 	/// <summary>One input line: frames N, send OBJECT METHOD [VALUE], move OBJECT X Y Z, input NAME VALUE, show OBJECT.</summary>
 	public static void Run(string line)
 	{
-		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		string[] w = Words(line);
 		if (w.Length == 0) return;
 		switch (w[0])
 		{
@@ -45,7 +45,7 @@ public static class Program
 				Frames(int.Parse(w[1]));
 				break;
 			case "send":
-				if (w.Length > 3) Find(w[1]).SendMessage(w[2], Value(string.Join(" ", w.Skip(3))), SendMessageOptions.DontRequireReceiver);
+				if (w.Length > 3) Find(w[1]).SendMessage(w[2], Value(w[3]), SendMessageOptions.DontRequireReceiver);
 				else Find(w[1]).SendMessage(w[2], SendMessageOptions.DontRequireReceiver);
 				Watch();
 				break;
@@ -63,6 +63,17 @@ public static class Program
 			default:
 				throw new ArgumentException("unknown line");
 		}
+	}
+
+	/// <summary>Words split at spaces; a name with spaces goes in double quotes.</summary>
+	static string[] Words(string line)
+	{
+		var words = new List<string>();
+		string[] parts = line.Split('"');
+		for (int i = 0; i < parts.Length; i++)
+			if (i % 2 == 1) words.Add(parts[i]);
+			else words.AddRange(parts[i].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries));
+		return words.ToArray();
 	}
 
 	public static void Frames(int n)

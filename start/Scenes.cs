@@ -39,11 +39,15 @@ public static class Scenes
 			};
 		Engine.Scenes["TutuorialScene"] = delegate { };
 		foreach (string game in GameScenes)
-			Engine.Scenes[game] = Game;
+		{
+			string kind = game.StartsWith("Dino") || game.StartsWith("Safari4x4") ? "Dinosaur" : game.StartsWith("IceAge") ? "IceAge" : "Safari";
+			Engine.Scenes[game] = delegate { Game(kind); };
+		}
 	}
 
-	/// <summary>A game scene: the main loop, the animals under it, and what the code finds by name.</summary>
-	public static void Game()
+	/// <summary>A game scene: the main loop, the animals under it (of the scene's kind: Dinosaur,
+	/// Safari or IceAge), and what the code finds by name.</summary>
+	public static void Game(string kind)
 	{
 		Add("MainLoop", typeof(DinosaurMainLoop));
 		// Inspector values the code cannot run without: spawn tables' sizes and array lengths.
@@ -58,18 +62,25 @@ public static class Scenes
 		Add("PortalMirror", typeof(AIPortalMirror));
 		Add("Ranger", typeof(AIRangerCharacterControllerJS));
 		Add("ZipLine", typeof(AIZipLineControllerJS));
-		Add("Gulls", typeof(Core));
+		Add("Gulls", typeof(Core)).GetComponent<Core>().waypointGroup = new GameObject[2];
 		Add("StaticScenery", typeof(CombineStatic));
 		Trigger(Add("CanyonRun", typeof(CanyonRun)));
 		Trigger(Add("CanyonRunOff", typeof(CanyonRunOff)));
 		var animals = new List<GameObject>();
-		foreach (Type t in Animals) animals.Add(Add(t.Name, t));
+		foreach (Type t in Animals)
+		{
+			animals.Add(Add(t.Name, t));
+			if (t.GetField(kind) != null) Set(animals[animals.Count - 1].GetComponent(t), kind, true);
+		}
 		animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))].GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
 		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];
 		Engine.WhenFilled(delegate
 		{
-			Transform under = ((DinosaurMainLoop)Find("MainLoop", typeof(DinosaurMainLoop))).AnimalsObj.transform;
-			foreach (GameObject a in animals) a.transform.SetParent(under);
+			GameObject animalsObj = ((DinosaurMainLoop)Find("MainLoop", typeof(DinosaurMainLoop))).AnimalsObj;
+			foreach (GameObject a in animals) a.transform.SetParent(animalsObj.transform);
+			// The canyon triggers' inspector points at the same animals.
+			((CanyonRun)Find("CanyonRun", typeof(CanyonRun))).AnimalsObj = animalsObj;
+			((CanyonRunOff)Find("CanyonRunOff", typeof(CanyonRunOff))).AnimalsObj = animalsObj;
 		});
 	}
 

@@ -30,6 +30,15 @@ public static class Play
 		Program.Boot(flags);
 	}
 
+	/// <summary>A scene of the start's table built on its own, the edition's flags saved as the loader saves them.</summary>
+	public static void Scene(string name, params string[] flags)
+	{
+		Fresh();
+		foreach (string f in flags) PlayerPrefs.SetInt(f, 1);
+		Scenes.Register(flags);
+		Engine.LoadScene(name);
+	}
+
 	public static T Script<T>(string objectName) where T : Component
 	{
 		return (T)Engine.Objects.First(g => g.name == objectName).GetComponent(typeof(T));
