@@ -987,7 +987,7 @@ public class MenuMainLoop : MonoBehaviour
 	{
 		IABAndroid.stopBillingService();
 		if(!AmazonVersion)
-		EtceteraAndroid.showAlert( "Purchase Failed", "Please try again.  You was not charged.", "OK" );
+		EtceteraAndroid.showAlert( "Purchase Cancelled", "Please try again.  You was not charged.", "OK" );
 	}
 
 	public void purchaseFailedEvent(string productId)
@@ -995,7 +995,7 @@ public class MenuMainLoop : MonoBehaviour
 		if(!AmazonVersion)
 		IABAndroid.stopBillingService();
 		if(!AmazonVersion)
-		EtceteraAndroid.showAlert( "Purchase Cancelled", "Please try again.  You was not charged.", "OK" );
+		EtceteraAndroid.showAlert( "Purchase Failed", "Please try again.  You was not charged.", "OK" );
 	}
 	public void purchaseSuccessfulEvent(AmazonReceipt receipt)
 	{

@@ -31,7 +31,11 @@ public static class Scenes
 		foreach (string menu in MenuScenes)
 			Engine.Scenes[menu] = delegate
 			{
-				Add("MenuMainLoop", typeof(MenuMainLoop));
+				var menuLoop = Add("MenuMainLoop", typeof(MenuMainLoop)).GetComponent<MenuMainLoop>();
+				// The shop's inspector: its size, every item's price, and the Sunga packs (as their product names give them).
+				menuLoop.ShopMaxItems = 50;
+				for (int i = 0; i < 60; i++) menuLoop.ShopSQSungaFreeCost[i] = menuLoop.ShopSQSungaPaidCost[i] = 10;
+				menuLoop.SungaShopSungas = new[] { 10, 20, 45, 100, 300, 1000, 3000 };
 				Add("Menu UI");
 				Add("MenuScene - Part 1");
 				Add("MenuScene - Part 2");

@@ -22,6 +22,7 @@ public static class Play
 		Core.BirdOnScene = 0;
 		Core.waypointList = new UnityScript.Lang.Array();
 		UnityEngine.Random.InitState(7);
+		AdMobAndroid.BannerCreated = AdMobAndroid.BannerShown = false;
 	}
 
 	public static void Boot(params string[] flags)

@@ -10,7 +10,8 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name = "";
+		string objectName = "";
+		public virtual string name { get { return objectName; } set { objectName = value; } }
 		internal bool destroyed;
 
 		public static bool operator ==(Object a, Object b)
@@ -190,7 +191,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
 		public Transform transform { get { return owner.transform; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-		public new string name { get { return owner.name; } set { owner.name = value; } }
+		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
