@@ -160,7 +160,7 @@ public class AIBrontosaurusController : MonoBehaviour
 
 	public GameObject AnimalsObj;
 	
-	public virtual void UpdateOn(int AnimalOnNo)
+	public virtual void UpdateOn()
 	{
 		if (OurDinoMainLoop.AnimalsUnlocked[AnimalNo])
 		{

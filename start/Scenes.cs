@@ -20,6 +20,9 @@ public static class Scenes
 		typeof(AIMeerkatCharacterController), typeof(AIMonkeyCharacterController), typeof(AIAnimalTrappedController), typeof(AIInsectCharacterController),
 		typeof(AIPythonCharacterController) };
 
+	/// <summary>The animals' shop slots, in the order of Animals (6 and 17 are the jeep and the bike).</summary>
+	public static readonly int[] AnimalSlots = { 0, 1, 2, 3, 4, 5, 7, 8, 9, 10, 11, 12 };
+
 	public static void Register(string[] editionFlags)
 	{
 		Engine.Scenes[First] = delegate
@@ -34,7 +37,8 @@ public static class Scenes
 				var menuLoop = Add("MenuMainLoop", typeof(MenuMainLoop)).GetComponent<MenuMainLoop>();
 				// The shop's inspector: its size, every item's price, and the Sunga packs (as their product names give them).
 				menuLoop.ShopMaxItems = 50;
-				for (int i = 0; i < 60; i++) menuLoop.ShopSQSungaFreeCost[i] = menuLoop.ShopSQSungaPaidCost[i] = 10;
+				// Slots 0 and 1 are the free starter animals.
+				for (int i = 2; i < 60; i++) menuLoop.ShopSQSungaFreeCost[i] = menuLoop.ShopSQSungaPaidCost[i] = 10;
 				menuLoop.SungaShopSungas = new[] { 10, 20, 45, 100, 300, 1000, 3000 };
 				Add("Menu UI");
 				Add("MenuScene - Part 1");
@@ -53,7 +57,11 @@ public static class Scenes
 	/// Safari or IceAge), and what the code finds by name.</summary>
 	public static void Game(string kind)
 	{
-		Add("MainLoop", typeof(DinosaurMainLoop));
+		var loop = Add("MainLoop", typeof(DinosaurMainLoop)).GetComponent<DinosaurMainLoop>();
+		// The roster: each animal script has its shop slot, which belongs to every edition, and
+		// the slot's quest is the slot's number plus one.
+		loop.AnimalsQuestUnlocked = new int[63];
+		loop.MapAreaMax = 31;
 		// Inspector values the code cannot run without: spawn tables' sizes and array lengths.
 		var scene = Add("SceneController", typeof(SceneController)).GetComponent<SceneController>();
 		scene.SafariSpawnMax = scene.DinoSpawnMax = scene.IceAgeSpawnMax = scene.FlamingoSpawnMax = 10;
@@ -71,10 +79,20 @@ public static class Scenes
 		Trigger(Add("CanyonRun", typeof(CanyonRun)));
 		Trigger(Add("CanyonRunOff", typeof(CanyonRunOff)));
 		var animals = new List<GameObject>();
+		var quest = Add("Quest", typeof(Quest)).GetComponent<Quest>();
+		for (int k = 1; k < 6; k++) { quest.AnimalQuestAwardMin[k] = 5 * k; quest.AnimalQuestAwardMAx[k] = 10 * k; }
 		foreach (Type t in Animals)
 		{
-			animals.Add(Add(t.Name, t));
-			if (t.GetField(kind) != null) Set(animals[animals.Count - 1].GetComponent(t), kind, true);
+			GameObject animal = Add(t.Name, t);
+			animals.Add(animal);
+			Component script = animal.GetComponent(t);
+			if (t.GetField(kind) != null) Set(script, kind, true);
+			int slot = AnimalSlots[animals.Count - 1];
+			loop.IsDinosaur[slot] = loop.IsSafari[slot] = loop.IsIceAge[slot] = loop.IsTrophyHunt[slot] = true;
+			loop.AnimalsQuestUnlocked[slot] = slot + 1;
+			quest.Animal_Quest_Name_Str[slot + 1] = t.Name;
+			foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
+				if (t.GetField(field) != null) Set(script, field, slot);
 		}
 		animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))].GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
 		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];

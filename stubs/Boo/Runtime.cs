@@ -22,9 +22,10 @@ namespace UnityScript.Lang
 
 	public static class UnityRuntimeServices
 	{
+		/// <summary>Nothing to iterate over (null) gives an empty enumerator.</summary>
 		public static IEnumerator GetEnumerator(object obj)
 		{
-			return obj is IEnumerable e ? e.GetEnumerator() : new object[] { obj }.GetEnumerator();
+			return obj == null ? new object[0].GetEnumerator() : ((IEnumerable)obj).GetEnumerator();
 		}
 		/// <summary>Writes a changed value type back into its collection; the engine's states are classes, so nothing to do.</summary>
 		public static void Update(IEnumerator e, object newValue) { }
