@@ -644,7 +644,7 @@ public class DinosaurMainLoop : MonoBehaviour
         if (XPBarNo < 0)
         {
             XPBarNo = 0;
-            PlayerPrefs.SetInt("XPBarNo", XPBarNo);
+            PlayerPrefs.SetInt("XPBarNoAmount", XPBarNo);
         }
         // Bars use 2 scale units per percent, so 100% spans 200; the same rule sizes the health
         // and XP bars elsewhere.
@@ -794,7 +794,7 @@ public class DinosaurMainLoop : MonoBehaviour
             PrefAm = PlayerPrefs.GetInt("ShopSQBought36");
             if (PrefAm >= 1)
                 AnimalsUnlocked[36] = true;
-            if (AssassinGame || Dino2Game || Dino2Game)
+            if (AssassinGame || Dino2Game || IceAgeGame)
                 if (AnimalsUnlocked[36])
                 {
                     OurAIPortalMirror.PortalActivate = true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -98,17 +99,25 @@ public static class Scenes
 		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];
 		Engine.WhenFilled(delegate
 		{
-			GameObject animalsObj = ((DinosaurMainLoop)Find("MainLoop", typeof(DinosaurMainLoop))).AnimalsObj;
-			foreach (GameObject a in animals) a.transform.SetParent(animalsObj.transform);
-			// The canyon triggers' inspector points at the same animals.
-			((CanyonRun)Find("CanyonRun", typeof(CanyonRun))).AnimalsObj = animalsObj;
-			((CanyonRunOff)Find("CanyonRunOff", typeof(CanyonRunOff))).AnimalsObj = animalsObj;
+			foreach (GameObject a in animals) a.transform.SetParent(loop.AnimalsObj.transform);
+			// The inspector references that the scene's scripts share: the animals, and the player
+			// (the "Player" object, its human model in HumanObj).
+			Share("AnimalsObj", loop.AnimalsObj);
+			Share("HumanObj", player.HumanObj);
+			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
+				Share(field, player.transform);
 		});
 	}
 
-	static Component Find(string name, Type t)
+	/// <summary>Points the field of that name, on every script that has one, at the value.</summary>
+	static void Share(string field, UnityEngine.Object value)
 	{
-		return Engine.Objects.Find(g => g.name == name).GetComponent(t);
+		foreach (GameObject g in Engine.Objects)
+			foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g))
+			{
+				FieldInfo f = c.GetType().GetField(field);
+				if (f != null && f.FieldType.IsInstanceOfType(value)) f.SetValue(c, value);
+			}
 	}
 
 	static void Trigger(GameObject go)
