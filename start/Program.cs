@@ -56,6 +56,7 @@ public static class Program
 				Input.Set(w[1], F(w[2]));
 				break;
 			case "show":
+				Console.WriteLine(w[1] + " at " + Find(w[1]).transform.position + (Find(w[1]).activeInHierarchy ? "" : " (inactive)"));
 				foreach (Component c in Find(w[1]).GetComponentsInChildren(typeof(Component)).Where(c => c.gameObject.name == w[1]))
 					foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 						Console.WriteLine(c.GetType().Name + "." + f.Name + " = " + Show(f.GetValue(c)));

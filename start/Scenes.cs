@@ -59,9 +59,10 @@ public static class Scenes
 	public static void Game(string kind)
 	{
 		var loop = Add("MainLoop", typeof(DinosaurMainLoop)).GetComponent<DinosaurMainLoop>();
-		// The roster: each animal script has its shop slot, which belongs to every edition, and
-		// the slot's quest is the slot's number plus one.
+		// The roster: every shop slot belongs to every edition; each animal script has its slot,
+		// whose quest is the slot's number plus one.
 		loop.AnimalsQuestUnlocked = new int[63];
+		for (int i = 0; i < 63; i++) loop.IsDinosaur[i] = loop.IsSafari[i] = loop.IsIceAge[i] = loop.IsTrophyHunt[i] = true;
 		loop.MapAreaMax = 31;
 		// Inspector values the code cannot run without: spawn tables' sizes and array lengths.
 		var scene = Add("SceneController", typeof(SceneController)).GetComponent<SceneController>();
@@ -89,7 +90,6 @@ public static class Scenes
 			Component script = animal.GetComponent(t);
 			if (t.GetField(kind) != null) Set(script, kind, true);
 			int slot = AnimalSlots[animals.Count - 1];
-			loop.IsDinosaur[slot] = loop.IsSafari[slot] = loop.IsIceAge[slot] = loop.IsTrophyHunt[slot] = true;
 			loop.AnimalsQuestUnlocked[slot] = slot + 1;
 			quest.Animal_Quest_Name_Str[slot + 1] = t.Name;
 			foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
@@ -103,6 +103,8 @@ public static class Scenes
 			// The inspector references that the scene's scripts share: the animals, and the player
 			// (the "Player" object, its human model in HumanObj).
 			Share("AnimalsObj", loop.AnimalsObj);
+			// The tutorial's bottles are solid, so that a shot hits them.
+			foreach (GameObject bottle in loop.OurStarBurstController.BottleObj) bottle.AddComponent<Collider>();
 			Share("HumanObj", player.HumanObj);
 			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
 				Share(field, player.transform);

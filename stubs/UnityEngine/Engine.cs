@@ -16,8 +16,11 @@ namespace UnityEngine
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		/// <summary>Everything the player would see logged: scene loads, log lines, alerts.</summary>
 		public static Action<string> Output = delegate { };
-		/// <summary>How far apart the placeholders in the slots of one array stand.</summary>
+		/// <summary>How far apart the placeholders in the slots of one array stand along x (slot 0
+		/// this far from the origin). Each array's row is moved a little from the row before it (a
+		/// few units in x and z, repeating after 56 arrays), so that two arrays' slots rarely meet.</summary>
 		public const float SlotSpacing = 100;
+		static int arrays;
 
 		internal static readonly HashSet<Component> awoken = new HashSet<Component>();
 		static readonly HashSet<Component> started = new HashSet<Component>();
@@ -35,7 +38,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			Objects.Clear(); awoken.Clear(); started.Clear(); destroyQueue.Clear();
-			coroutines.Clear(); timers.Clear(); loads.Clear(); Scenes.Clear();
+			coroutines.Clear(); timers.Clear(); loads.Clear(); Scenes.Clear(); arrays = 0;
 			Time.time = 0; Time.frameCount = 0; Input.Reset(); Application.quit = false;
 			awakeNow = true;
 		}
@@ -93,11 +96,13 @@ namespace UnityEngine
 					var a = (Array)v ?? Array.CreateInstance(e, 0);
 					f.SetValue(c, a);
 					if (!typeof(Object).IsAssignableFrom(e)) continue;
+					arrays++;
 					for (int i = 0; i < a.Length; i++)
 						if ((Object)a.GetValue(i) == null)
 						{
 							Object p = Placeholder(c, f.Name + i, e, made);
-							if (p is Component pc && !IsGame(e)) pc.transform.position = new Vector3(SlotSpacing * i, 0, 0);
+							Transform at = p is GameObject pg ? pg.transform : IsGame(e) ? null : (p as Component)?.transform;
+							if (at != null) at.position = new Vector3(SlotSpacing * (i + 1) + 3 * (arrays % 7), 0, 5 * (arrays % 56 / 7));
 							a.SetValue(p, i);
 						}
 				}
