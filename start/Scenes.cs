@@ -66,10 +66,17 @@ public static class Scenes
 		loop.MapAreaMax = 31;
 		// Inspector values the code cannot run without: spawn tables' sizes and array lengths.
 		var scene = Add("SceneController", typeof(SceneController)).GetComponent<SceneController>();
-		scene.SafariSpawnMax = scene.DinoSpawnMax = scene.IceAgeSpawnMax = scene.FlamingoSpawnMax = 10;
-		scene.CanyonSpawnMax = scene.CanyonSvannahMax = scene.SafeAreaMax = 10;
-		var player = Add("Player", typeof(AIHumanCharacterControllerJS)).GetComponent<AIHumanCharacterControllerJS>();
+		scene.SafariSpawnMax = scene.DinoSpawnMax = scene.IceAgeSpawnMax = scene.FlamingoSpawnMax = 70;
+		scene.CanyonSpawnMax = scene.CanyonSvannahMax = 20;
+		scene.SafeAreaMax = 10;
+		var player = Add("PlayerControl", typeof(AIHumanCharacterControllerJS)).GetComponent<AIHumanCharacterControllerJS>();
 		player.HumanSpawnTransform = new Transform[176];
+		// How many pickups of each kind lie about, for each number of buildings built.
+		for (int built = 0; built < 20; built++)
+		{
+			player.HowManyPickUpsGasCans[built] = player.HowManyPickUpsGunClips[built] = player.HowManyPickUpsScrolls[built] = 3;
+			player.HowManyPickUpsMediKits[built] = 2;
+		}
 		Add("Jeep", typeof(CarMain)).GetComponent<CarMain>().Cars = new CarControl[1];
 		Add("Ice Age Scene", typeof(IceAgeIslandMainLoop));
 		Add("Tutorial Parts");
@@ -94,20 +101,35 @@ public static class Scenes
 			quest.Animal_Quest_Name_Str[slot + 1] = t.Name;
 			foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
 				if (t.GetField(field) != null) Set(script, field, slot);
+			// The animal's body moves with its object: its moving transform is the object itself.
+			foreach (string field in new[] { "AnimalTransform", "Pterdactyl", "OctopusTrans" })
+				if (t.GetField(field) != null) Set(script, field, animal.transform);
 		}
 		animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))].GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
 		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];
 		Engine.WhenFilled(delegate
 		{
 			foreach (GameObject a in animals) a.transform.SetParent(loop.AnimalsObj.transform);
-			// The inspector references that the scene's scripts share: the animals, and the player
-			// (the "Player" object, its human model in HumanObj).
+			// The inspector references that the scene's scripts share: the animals, and the player,
+			// the human that walks (named "Player", its model HumanObj under it), which the
+			// player's scripts on "PlayerControl" move.
+			Transform human = player.HumanTransform;
+			human.name = "Player";
+			player.HumanObj.transform.SetParent(human);
 			Share("AnimalsObj", loop.AnimalsObj);
-			// The tutorial's bottles are solid, so that a shot hits them.
+			// The art's bodies are solid: the tutorial's bottles, and every object with a
+			// rigidbody, so that a shot hits them; and the layer masks see every layer.
 			foreach (GameObject bottle in loop.OurStarBurstController.BottleObj) bottle.AddComponent<Collider>();
+			foreach (GameObject g in Engine.Objects.ToList())
+				if (g.GetComponentsInChildren(typeof(Rigidbody)).Any(r => r.gameObject == g) && !g.GetComponentsInChildren(typeof(Collider)).Any(r => r.gameObject == g))
+					g.AddComponent<Collider>();
+			foreach (GameObject g in Engine.Objects)
+				foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g))
+					foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(LayerMask)))
+						if (((LayerMask)f.GetValue(c)).value == 0) f.SetValue(c, (LayerMask)(-1));
 			Share("HumanObj", player.HumanObj);
 			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
-				Share(field, player.transform);
+				Share(field, human);
 		});
 	}
 

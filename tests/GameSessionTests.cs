@@ -4,24 +4,12 @@ using Xunit;
 
 public class GameSessionTests
 {
-	static DinosaurMainLoop Game(params string[] boughtSlots)
-	{
-		Play.Fresh();
-		PlayerPrefs.SetInt("TutorialNo", 5);
-		PlayerPrefs.SetInt("SungaAmount", 3);
-		PlayerPrefs.SetInt("XPBarNoAmount", 40);
-		PlayerPrefs.SetFloat("XPBarFloatNo", 40);
-		PlayerPrefs.SetInt("MediKitsNo", 2);
-		foreach (string slot in boughtSlots) PlayerPrefs.SetInt("ShopSQBought" + slot, 2);
-		Program.Boot("Safari2Game", "AndroidVersion", "FreeVersion");
-		Play.Run("frames 100", "send MenuMainLoop PlayClicked", "frames 300");
-		return Play.Script<DinosaurMainLoop>("MainLoop");
-	}
+	static DinosaurMainLoop Game(params int[] boughtSlots) { return Play.Game(boughtSlots); }
 
 	[Fact]
 	public void SessionStartShowsTheSaveAndTurnsOnWhatIsBought()
 	{
-		DinosaurMainLoop game = Game("6", "17", "35", "37", "39", "41", "45", "49");
+		DinosaurMainLoop game = Game(6, 17, 35, 37, 39, 41, 45, 49);
 		Assert.Equal("80%".Replace("80", "15"), game.HealthPercentLabel.text);
 		Assert.Equal(15, PlayerPrefs.GetInt("HealthBarNoAmount"));
 		Assert.Equal("2", game.MediKitsNoLabel.text);
@@ -56,7 +44,7 @@ public class GameSessionTests
 		for (int i = 1; i < 4; i++)
 		{
 			Vector3 bottle = guide.BottleObj[i].transform.position;
-			Play.Run("move GunAimer " + bottle.x + " 0 " + (bottle.z - 5), "send Player DoubleTapFireClicked");
+			Play.Run("move GunAimer " + bottle.x + " 0 " + (bottle.z - 5), "send PlayerControl DoubleTapFireClicked");
 			Assert.True(guide.BottleSmashObj[i].activeSelf);
 		}
 		Play.Run("frames 2");

@@ -40,6 +40,31 @@ public static class Play
 		Engine.LoadScene(name);
 	}
 
+	/// <summary>A save with 3 Sungas, 40 XP and 2 medikits, the slots bought, then Play from the
+	/// edition's menu (Safari2Game unless named), past the tutorial unless tutorialNo is below 1.</summary>
+	public static DinosaurMainLoop Game(string edition, int tutorialNo, params int[] boughtSlots)
+	{
+		Fresh();
+		PlayerPrefs.SetInt("TutorialNo", tutorialNo);
+		PlayerPrefs.SetInt("SungaAmount", 3);
+		PlayerPrefs.SetInt("XPBarNoAmount", 40);
+		PlayerPrefs.SetFloat("XPBarFloatNo", 40);
+		PlayerPrefs.SetInt("MediKitsNo", 2);
+		foreach (int slot in boughtSlots) PlayerPrefs.SetInt("ShopSQBought" + slot, 2);
+		Program.Boot(edition, "AndroidVersion", "FreeVersion");
+		Run("frames 100", "send MenuMainLoop PlayClicked", "frames 300");
+		return Script<DinosaurMainLoop>("MainLoop");
+	}
+
+	public static DinosaurMainLoop Game(params int[] boughtSlots) { return Game("Safari2Game", 5, boughtSlots); }
+
+	/// <summary>Moves an object to where a transform stands.</summary>
+	public static void MoveTo(string name, Transform to)
+	{
+		Vector3 p = to.position;
+		Run("move " + name + " " + p.x.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.y.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + p.z.ToString(System.Globalization.CultureInfo.InvariantCulture));
+	}
+
 	public static T Script<T>(string objectName) where T : Component
 	{
 		return (T)Engine.Objects.First(g => g.name == objectName).GetComponent(typeof(T));

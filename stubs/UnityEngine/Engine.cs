@@ -17,8 +17,9 @@ namespace UnityEngine
 		/// <summary>Everything the player would see logged: scene loads, log lines, alerts.</summary>
 		public static Action<string> Output = delegate { };
 		/// <summary>How far apart the placeholders in the slots of one array stand along x (slot 0
-		/// this far from the origin). Each array's row is moved a little from the row before it (a
-		/// few units in x and z, repeating after 56 arrays), so that two arrays' slots rarely meet.</summary>
+		/// this far from the origin; a long array goes on in a new row after 70 slots). Each array's
+		/// row is moved a little from the row before it (a few units in x and z, repeating after 56
+		/// arrays), so that two arrays' slots rarely meet.</summary>
 		public const float SlotSpacing = 100;
 		static int arrays;
 
@@ -102,7 +103,7 @@ namespace UnityEngine
 						{
 							Object p = Placeholder(c, f.Name + i, e, made);
 							Transform at = p is GameObject pg ? pg.transform : IsGame(e) ? null : (p as Component)?.transform;
-							if (at != null) at.position = new Vector3(SlotSpacing * (i + 1) + 3 * (arrays % 7), 0, 5 * (arrays % 56 / 7));
+							if (at != null) at.position = new Vector3(SlotSpacing * (i % 70 + 1) + 3 * (arrays % 7), 0, 5 * (arrays % 56 / 7) + 50 * (i / 70));
 							a.SetValue(p, i);
 						}
 				}
