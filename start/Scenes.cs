@@ -88,8 +88,21 @@ public static class Scenes
 		Trigger(Add("CanyonRun", typeof(CanyonRun)));
 		Trigger(Add("CanyonRunOff", typeof(CanyonRunOff)));
 		var animals = new List<GameObject>();
+		// The pause map marks each of the 35 quest animals.
+		Add("NGUIMessages", typeof(NGUIMessages)).GetComponent<NGUIMessages>().MapGCObj = new GameObject[36];
 		var quest = Add("Quest", typeof(Quest)).GetComponent<Quest>();
 		for (int k = 1; k < 6; k++) { quest.AnimalQuestAwardMin[k] = 5 * k; quest.AnimalQuestAwardMAx[k] = 10 * k; }
+		// Fifty build sites, each a minute's work for 10 XP.
+		quest.BuildItemsOn = true;
+		quest.BuildMax = 50;
+		for (int i = 0; i < quest.BuildMax; i++)
+		{
+			quest.Quest_Build_Available[i] = true;
+			quest.Quest_Build_Name_Str[i] = "Site " + i;
+			quest.Quest_Build_Time_Int[i] = 60;
+			quest.Quest_Build_Time_Str[i] = "1m";
+			quest.Quest_Build_Cost_Int[i] = 10;
+		}
 		foreach (Type t in Animals)
 		{
 			GameObject animal = Add(t.Name, t);
@@ -123,6 +136,15 @@ public static class Scenes
 			foreach (GameObject g in Engine.Objects.ToList())
 				if (g.GetComponentsInChildren(typeof(Rigidbody)).Any(r => r.gameObject == g) && !g.GetComponentsInChildren(typeof(Collider)).Any(r => r.gameObject == g))
 					g.AddComponent<Collider>();
+			// A script's colliders belong to its body (its first rigidbody).
+			foreach (GameObject g in Engine.Objects.ToList())
+				foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g))
+				{
+					FieldInfo body = c.GetType().GetFields().FirstOrDefault(f => f.FieldType == typeof(Rigidbody));
+					if (body == null) continue;
+					foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(Collider)))
+						((Collider)f.GetValue(c)).transform.SetParent(((Rigidbody)body.GetValue(c)).transform);
+				}
 			foreach (GameObject g in Engine.Objects)
 				foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g))
 					foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(LayerMask)))

@@ -9,7 +9,7 @@ public class PlayerTests
 	static void Aim(Transform at)
 	{
 		Vector3 p = at.position;
-		Play.Script<GunAimer>("GunAimer").transform.position = new Vector3(p.x, p.y, p.z - 5);
+		Play.Script<GunAimer>("GunAimer").transform.position = new Vector3(p.x, p.y, p.z - 0.75f);
 	}
 
 	[Fact]
