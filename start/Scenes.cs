@@ -77,7 +77,17 @@ public static class Scenes
 			player.HowManyPickUpsGasCans[built] = player.HowManyPickUpsGunClips[built] = player.HowManyPickUpsScrolls[built] = 3;
 			player.HowManyPickUpsMediKits[built] = 2;
 		}
-		Add("Jeep", typeof(CarMain)).GetComponent<CarMain>().Cars = new CarControl[1];
+		// The jeep and the bike: each script's body is its own object, which its driving script
+		// (CarControl, JBike) moves.
+		GameObject jeep = Add("Jeep", typeof(CarMain), typeof(CarControl));
+		var carMain = jeep.GetComponent<CarMain>();
+		carMain.Cars = new[] { jeep.GetComponent<CarControl>() };
+		carMain.m_Car = carMain.Cars[0];
+		Body(carMain, "JeepTransform", "JeepRigidBody");
+		Body(Add("Bike", typeof(BikeMain), typeof(JBike)).GetComponent<BikeMain>(), "BikeTransform", "BikeRigidBody");
+		// The ground, solid everywhere just below 0.
+		Add("Ground").AddComponent<Collider>().size = new Vector3(1e6f, 1.98f, 1e6f);
+		Engine.Objects.Last().transform.position = new Vector3(0, -1, 0);
 		Add("Ice Age Scene", typeof(IceAgeIslandMainLoop));
 		Add("Tutorial Parts");
 		Add("PortalMirror", typeof(AIPortalMirror));
@@ -115,8 +125,7 @@ public static class Scenes
 			foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
 				if (t.GetField(field) != null) Set(script, field, slot);
 			// The animal's body moves with its object: its moving transform is the object itself.
-			foreach (string field in new[] { "AnimalTransform", "Pterdactyl", "OctopusTrans" })
-				if (t.GetField(field) != null) Set(script, field, animal.transform);
+			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans");
 		}
 		animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))].GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
 		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];
@@ -153,6 +162,17 @@ public static class Scenes
 			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
 				Share(field, human);
 		});
+	}
+
+	/// <summary>Points the script's fields of these names (those it has) at its own object's
+	/// transform or rigidbody: the body that the script moves.</summary>
+	static void Body(Component script, params string[] fields)
+	{
+		foreach (string field in fields)
+		{
+			FieldInfo f = script.GetType().GetField(field);
+			if (f != null) f.SetValue(script, f.FieldType == typeof(Rigidbody) ? (object)script.rigidbody : script.transform);
+		}
 	}
 
 	/// <summary>Points the field of that name, on every script that has one, at the value.</summary>

@@ -51,7 +51,7 @@ public class PlayerTests
 		Play.Run("frames 5");
 		Assert.True(monkey.AnimalObj.activeSelf);
 		Vector3 body = monkey.AnimalRigidbody.transform.position;
-		player.FPSArrowTransform.position = new Vector3(body.x, body.y, body.z - 20);
+		player.FPSArrowTransform.position = new Vector3(body.x, body.y + 0.2f, body.z - 4);
 		player.FPSArrowTransform.rotation = Quaternion.identity;
 		Play.Run("send PlayerControl UseCompoundBow", "send PlayerControl CompoundFirePressed", "send PlayerControl FireReleased", "frames 1");
 		Assert.True(player.ArrowReleased || monkey.AnimalHitCount > 0);
