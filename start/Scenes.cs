@@ -69,7 +69,7 @@ public static class Scenes
 		scene.SafariSpawnMax = scene.DinoSpawnMax = scene.IceAgeSpawnMax = scene.FlamingoSpawnMax = 70;
 		scene.CanyonSpawnMax = scene.CanyonSvannahMax = 20;
 		scene.SafeAreaMax = 10;
-		var player = Add("PlayerControl", typeof(AIHumanCharacterControllerJS)).GetComponent<AIHumanCharacterControllerJS>();
+		var player = Add("PlayerControl", typeof(AIHumanCharacterControllerJS), typeof(WeaponStateController)).GetComponent<AIHumanCharacterControllerJS>();
 		player.HumanSpawnTransform = new Transform[176];
 		// How many pickups of each kind lie about, for each number of buildings built.
 		for (int built = 0; built < 20; built++)
@@ -84,14 +84,21 @@ public static class Scenes
 		carMain.Cars = new[] { jeep.GetComponent<CarControl>() };
 		carMain.m_Car = carMain.Cars[0];
 		Body(carMain, "JeepTransform", "JeepRigidBody");
-		Body(Add("Bike", typeof(BikeMain), typeof(JBike)).GetComponent<BikeMain>(), "BikeTransform", "BikeRigidBody");
+		jeep.transform.position = new Vector3(20, 0, -20);
+		var bikeMain = Add("Bike", typeof(BikeMain), typeof(JBike)).GetComponent<BikeMain>();
+		Body(bikeMain, "BikeTransform", "BikeRigidBody");
+		bikeMain.BikeEngineRevSound = new AudioSource[3];
+		Engine.Objects.Last().transform.position = new Vector3(-20, 0, -20);
 		// The ground, solid everywhere just below 0.
 		Add("Ground").AddComponent<Collider>().size = new Vector3(1e6f, 1.98f, 1e6f);
 		Engine.Objects.Last().transform.position = new Vector3(0, -1, 0);
 		Add("Ice Age Scene", typeof(IceAgeIslandMainLoop));
 		Add("Tutorial Parts");
-		Add("PortalMirror", typeof(AIPortalMirror));
-		Add("Ranger", typeof(AIRangerCharacterControllerJS));
+		var portal = Add("PortalMirror", typeof(AIPortalMirror)).GetComponent<AIPortalMirror>();
+		portal.HumanSpawnMax = 170;
+		portal.MapAreaMax = 31;
+		// The ranger carries a gun of its own.
+		Add("Ranger", typeof(AIRangerCharacterControllerJS), typeof(WeaponStateController));
 		Add("ZipLine", typeof(AIZipLineControllerJS));
 		Add("Gulls", typeof(Core)).GetComponent<Core>().waypointGroup = new GameObject[2];
 		Add("StaticScenery", typeof(CombineStatic));
@@ -116,6 +123,7 @@ public static class Scenes
 		foreach (Type t in Animals)
 		{
 			GameObject animal = Add(t.Name, t);
+			animal.transform.position = new Vector3(-100 * animals.Count - 100, 0, -100);
 			animals.Add(animal);
 			Component script = animal.GetComponent(t);
 			if (t.GetField(kind) != null) Set(script, kind, true);
@@ -145,6 +153,12 @@ public static class Scenes
 			foreach (GameObject g in Engine.Objects.ToList())
 				if (g.GetComponentsInChildren(typeof(Rigidbody)).Any(r => r.gameObject == g) && !g.GetComponentsInChildren(typeof(Collider)).Any(r => r.gameObject == g))
 					g.AddComponent<Collider>();
+			// The re-entry countdowns are saved hidden.
+			carMain.JeepEnterCounterObj.SetActive(false);
+			bikeMain.EnterCounterObj.SetActive(false);
+			// The art's clips that the code waits on past their first second.
+			bikeMain.HumanSubAnimation["AssassinSomersualtLand"].length = 1.5f;
+			((AIZipLineControllerJS)Engine.Objects.First(g => g.name == "ZipLine").GetComponent(typeof(AIZipLineControllerJS))).HumanSubAnimation["ZipLineTakeOff"].length = 1.5f;
 			// A script's colliders belong to its body (its first rigidbody).
 			foreach (GameObject g in Engine.Objects.ToList())
 				foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g))

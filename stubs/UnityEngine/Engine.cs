@@ -128,7 +128,7 @@ namespace UnityEngine
 			{
 				var go = new GameObject(name);
 				go.transform.SetParent(owner.transform);
-				go.transform.position = Vector3.zero;
+				go.transform.localPosition = Vector3.zero;
 				made.Add(go);
 				if (t == typeof(GameObject)) return go;
 				if (t == typeof(Transform) || t == typeof(Component)) return go.transform;
