@@ -880,7 +880,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 		if(this.HealthBarNo == 0)
 		{
 			this.HealthBarNo = 15;
-			PlayerPrefs.SetInt("HealthBarNoNoAmount", this.HealthBarNo);
+			PlayerPrefs.SetInt("HealthBarNoAmount", this.HealthBarNo);
 		}
 
 		this.HealthPercentLabel.text = this.HealthBarNo.ToString("f0") + "%";

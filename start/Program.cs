@@ -34,7 +34,7 @@ public static class Program
 		Watch();
 	}
 
-	/// <summary>One input line: frames N, send OBJECT METHOD [VALUE], move OBJECT X Y Z, input NAME VALUE, show OBJECT.</summary>
+	/// <summary>One input line: frames N, send OBJECT METHOD [VALUE], move OBJECT X Y Z, input NAME VALUE, show OBJECT, load SCENE.</summary>
 	public static void Run(string line)
 	{
 		string[] w = Words(line);
@@ -47,6 +47,10 @@ public static class Program
 			case "send":
 				if (w.Length > 3) Find(w[1]).SendMessage(w[2], Value(w[3]), SendMessageOptions.DontRequireReceiver);
 				else Find(w[1]).SendMessage(w[2], SendMessageOptions.DontRequireReceiver);
+				Watch();
+				break;
+			case "load":
+				Engine.LoadScene(w[1]);
 				Watch();
 				break;
 			case "move":

@@ -33,20 +33,9 @@ public static class Scenes
 			Add("GUI Loading View");
 		};
 		foreach (string menu in MenuScenes)
-			Engine.Scenes[menu] = delegate
-			{
-				var menuLoop = Add("MenuMainLoop", typeof(MenuMainLoop)).GetComponent<MenuMainLoop>();
-				// The shop's inspector: its size, every item's price, and the Sunga packs (as their product names give them).
-				menuLoop.ShopMaxItems = 50;
-				// Slots 0 and 1 are the free starter animals.
-				for (int i = 2; i < 60; i++) menuLoop.ShopSQSungaFreeCost[i] = menuLoop.ShopSQSungaPaidCost[i] = 10;
-				menuLoop.SungaShopSungas = new[] { 10, 20, 45, 100, 300, 1000, 3000 };
-				Add("Menu UI");
-				Add("MenuScene - Part 1");
-				Add("MenuScene - Part 2");
-				Add("MenuScene - Part 3");
-			};
+			Engine.Scenes[menu] = Menu;
 		Engine.Scenes["TutuorialScene"] = delegate { };
+		Engine.Scenes[RailJeep] = RailJeepGame;
 		foreach (string game in GameScenes)
 		{
 			string kind = game.StartsWith("Dino") || game.StartsWith("Safari4x4") ? "Dinosaur" : game.StartsWith("IceAge") ? "IceAge" : "Safari";
@@ -54,11 +43,52 @@ public static class Scenes
 		}
 	}
 
+	/// <summary>A menu scene: the menu's main loop and the objects it finds by name.</summary>
+	public static void Menu()
+	{
+		var menuLoop = Add("MenuMainLoop", typeof(MenuMainLoop)).GetComponent<MenuMainLoop>();
+		// The shop's inspector: its size, every item's price, and the Sunga packs (as their product names give them).
+		menuLoop.ShopMaxItems = 50;
+		// Slots 0 and 1 are the free starter animals.
+		for (int i = 2; i < 60; i++) menuLoop.ShopSQSungaFreeCost[i] = menuLoop.ShopSQSungaPaidCost[i] = 10;
+		menuLoop.SungaShopSungas = new[] { 10, 20, 45, 100, 300, 1000, 3000 };
+		Add("Menu UI");
+		Add("MenuScene - Part 1");
+		Add("MenuScene - Part 2");
+		Add("MenuScene - Part 3");
+	}
+
+	/// <summary>The older rail-jeep game, which no scene name in the code loads: the menu, and the
+	/// rail main loop on "MainLoop" with the player and the animals beside it. Its trail's 37
+	/// junctions each lead left to the next and right to the one after.</summary>
+	public const string RailJeep = "RailJeepScene";
+
+	public static void RailJeepGame()
+	{
+		Menu();
+		Game("Dinosaur", true);
+	}
+
 	/// <summary>A game scene: the main loop, the animals under it (of the scene's kind: Dinosaur,
 	/// Safari or IceAge), and what the code finds by name.</summary>
-	public static void Game(string kind)
+	public static void Game(string kind) { Game(kind, false); }
+
+	/// <summary>With rail, the rail main loop stands on "MainLoop", and the main loop that the
+	/// other scripts still call on stands on "GameLoop".</summary>
+	static void Game(string kind, bool rail)
 	{
-		var loop = Add("MainLoop", typeof(DinosaurMainLoop)).GetComponent<DinosaurMainLoop>();
+		var loop = Add(rail ? "GameLoop" : "MainLoop", typeof(DinosaurMainLoop)).GetComponent<DinosaurMainLoop>();
+		if (rail)
+		{
+			var railLoop = Add("MainLoop", typeof(DinosaurMainLooBpack)).GetComponent<DinosaurMainLooBpack>();
+			for (int i = 0; i < 37; i++) { railLoop.PathLeft[i] = (i + 1) % 37; railLoop.PathRight[i] = (i + 2) % 37; }
+			railLoop.RiffleBulletGUIObj = new GameObject[4];
+			// Its jeep is the body that the jeep's agent moves.
+			railLoop.JeepNavMeshAgent = Add("RailJeep").AddComponent<NavMeshAgent>();
+			railLoop.JeepTransform = railLoop.JeepNavMeshAgent.transform;
+			Add("Scene Spruces");
+			Add("Scene Spruces 2");
+		}
 		// The roster: every shop slot belongs to every edition; each animal script has its slot,
 		// whose quest is the slot's number plus one.
 		loop.AnimalsQuestUnlocked = new int[63];
@@ -173,6 +203,7 @@ public static class Scenes
 					foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(LayerMask)))
 						if (((LayerMask)f.GetValue(c)).value == 0) f.SetValue(c, (LayerMask)(-1));
 			Share("HumanObj", player.HumanObj);
+			Share("OurAIHumanCharacterObj", player.gameObject);
 			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
 				Share(field, human);
 		});

@@ -1,0 +1,123 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class RailJeepTests
+{
+	static DinosaurMainLooBpack Rail(params int[] boughtSlots)
+	{
+		Play.Fresh();
+		foreach (int slot in boughtSlots) PlayerPrefs.SetInt("ShopSQBought" + slot, 2);
+		PlayerPrefs.SetInt("DinoSafariGame", 1);
+		PlayerPrefs.SetInt("AndroidVersion", 1);
+		Scenes.Register(new string[0]);
+		Engine.LoadScene(Scenes.RailJeep);
+		Play.Run("frames 60");
+		return Play.Script<DinosaurMainLooBpack>("MainLoop");
+	}
+
+	[Fact]
+	public void TheTrailStartsAtAJunctionWithAWholeWindscreenAndThreeRounds()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		Vector3 junction = rail.PathJuncTransform[rail.RndInt].position;
+		Assert.True(Vector3.Distance(junction, rail.JeepTransform.position) < 1.5f);
+		Assert.Equal(3, rail.JeepRifleBulletsNo);
+		Assert.True(rail.JeepGlassColObj.activeSelf && !rail.JeepGlassObj.activeSelf);
+		Assert.True(Play.Script<AIHumanCharacterControllerJS>("PlayerControl").TreasureChestObj.activeSelf);
+		Play.NoExceptions();
+	}
+
+	[Fact]
+	public void TheArrowsChooseTheNextJunctionAndTheJeepDrivesThere()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		int from = rail.JeepPathJunction;
+		Play.Run("send MainLoop ArrowLeftClicked", "frames 1");
+		Assert.Equal(rail.PathLeft[from], rail.JeepPathJunction);
+		Vector3 goal = rail.PathJuncTransform[rail.JeepPathJunction].position;
+		float before = Vector3.Distance(goal, rail.JeepTransform.position);
+		Play.Run("frames 100");
+		Assert.True(Vector3.Distance(goal, rail.JeepTransform.position) < before - 5);
+	}
+
+	[Fact]
+	public void TheStickTurnsTheView()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		float before = rail.CameraTransform.eulerAngles.y;
+		rail.OurUIJoystick.position = new Vector2(1, 0);
+		Play.Run("frames 20");
+		Assert.NotEqual(before, rail.CameraTransform.eulerAngles.y);
+	}
+
+	[Fact]
+	public void TheScopeZoomsFromFortyFiveDownToOne()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		Play.Run("send MainLoop ZoomTouched", "frames 5");
+		Assert.True(rail.DisplayScope);
+		rail.ZoomKeyY = 1;
+		Play.Run("send MainLoop ZoomKeyTouch");
+		Assert.Equal(1f, rail.OurCamera.fieldOfView);
+		rail.ZoomKeyY = 0;
+		Play.Run("send MainLoop ZoomKeyTouch");
+		Assert.Equal(45f, rail.OurCamera.fieldOfView);
+		Play.Run("send MainLoop ScopeOff");
+		Assert.False(rail.DisplayScope);
+	}
+
+	[Fact]
+	public void TheRifleFiresThreeRoundsThenReloads()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		Play.Run("send MainLoop ZoomTouched", "frames 5");
+		for (int i = 0; i < 3; i++) Play.Run("send MainLoop FireButtonClicked", "frames 300");
+		Assert.Equal(3, rail.JeepRifleBulletsNo);
+		Play.NoExceptions();
+	}
+
+	[Fact]
+	public void AKillOpensTheStatsScreenAndTheCurveClosesIt()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		Play.Run("send MainLoop StatsSetUp 1", "frames 5");
+		Assert.True(rail.StatsScreen);
+		Play.Run("send MainLoop StatsCurveClicked");
+		Assert.False(rail.StatsScreen);
+	}
+
+	[Fact]
+	public void PauseStopsTheTrailAndExitGoesToTheMenu()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		Play.Run("send MainLoop PauseClicked");
+		Assert.True(rail.InPause);
+		Play.Run("send MainLoop PauseResumeClicked", "frames 5");
+		Assert.False(rail.InPause);
+		Play.Run("send MainLoop PauseClicked", "send MainLoop PauseExitClicked", "frames 5");
+		Assert.True(rail.InMenu);
+		Assert.True(Play.Script<MenuMainLoop>("MenuMainLoop").MenuScreen);
+	}
+
+	[Fact]
+	public void HealthAndXPAreSavedAsTheMainLoopSavesThem()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		rail.HealthBarNo = 50;
+		Play.Run("send MainLoop HealthMinus 20");
+		Assert.Equal(30, PlayerPrefs.GetInt("HealthBarNoAmount"));
+		Play.Run("send MainLoop ShotSomething");
+		rail.AwardCalc = 30;
+		Play.Run("send MainLoop AwardTweenerFinished");
+		Assert.Equal(30, PlayerPrefs.GetInt("XPBarNoAmount"));
+	}
+
+	[Fact]
+	public void BoughtAnimalsAreSentUpdateOnWithTheirNumbers()
+	{
+		DinosaurMainLooBpack rail = Rail(2);
+		Assert.Equal(3, rail.AnimalsAliveNo);
+		Assert.DoesNotContain(Debug.Errors, e => e.Contains("UpdateOn"));
+	}
+}
