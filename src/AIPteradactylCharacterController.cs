@@ -516,7 +516,7 @@ public class AIPteradactylCharacterController : MonoBehaviour
 					
 					PterdactylScreamSound.Play();
 					
-					PterdactylHitCount+=(int)0.75f;
+					PterdactylHitCount+=1;
 				
 					if(PterdactylHitCount>=1){
 						Die();					

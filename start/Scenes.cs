@@ -94,6 +94,7 @@ public static class Scenes
 		loop.AnimalsQuestUnlocked = new int[63];
 		for (int i = 0; i < 63; i++) loop.IsDinosaur[i] = loop.IsSafari[i] = loop.IsIceAge[i] = loop.IsTrophyHunt[i] = true;
 		loop.MapAreaMax = 31;
+		loop.FarClipPlaneMax = 100;
 		// Inspector values the code cannot run without: spawn tables' sizes and array lengths.
 		var scene = Add("SceneController", typeof(SceneController)).GetComponent<SceneController>();
 		scene.SafariSpawnMax = scene.DinoSpawnMax = scene.IceAgeSpawnMax = scene.FlamingoSpawnMax = 70;
@@ -153,7 +154,7 @@ public static class Scenes
 		foreach (Type t in Animals)
 		{
 			GameObject animal = Add(t.Name, t);
-			animal.transform.position = new Vector3(-100 * animals.Count - 100, 0, -100);
+			animal.transform.position = new Vector3(100 * animals.Count + 150, 0, -20);
 			animals.Add(animal);
 			Component script = animal.GetComponent(t);
 			if (t.GetField(kind) != null) Set(script, kind, true);
@@ -165,7 +166,14 @@ public static class Scenes
 			// The animal's body moves with its object: its moving transform is the object itself.
 			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans");
 		}
-		animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))].GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
+		GameObject pterodactyl = animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))];
+		pterodactyl.GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
+		// The pterodactyl drops a ragdoll of its own, which it finds by name.
+		var ragdoll = pterodactyl.AddComponent<RagdollInstantiator>();
+		ragdoll.Body = pterodactyl.transform;
+		ragdoll.RagdollPrefab = new GameObject("PterRagBody");
+		ragdoll.RagdollPrefab.transform.SetParent(pterodactyl.transform);
+		ragdoll.RagdollPrefab.SetActive(false);
 		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];
 		Engine.WhenFilled(delegate
 		{

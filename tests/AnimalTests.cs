@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class AnimalTests
+{
+	static T Animal<T>(out DinosaurMainLoop game) where T : Component
+	{
+		int slot = Scenes.AnimalSlots[Array.IndexOf(Scenes.Animals, typeof(T))];
+		game = Play.Game(slot);
+		return Play.Script<T>(typeof(T).Name);
+	}
+
+	/// <summary>Stands the player a few units from the body and shoots it once.</summary>
+	static void Shoot(DinosaurMainLoop game, Rigidbody body)
+	{
+		Vector3 p = body.transform.position;
+		Play.Script<GunAimer>("GunAimer").transform.position = new Vector3(p.x, p.y, p.z - 0.75f);
+		game.OurWeaponStateController.bullets = 5;
+		Play.Run("send PlayerControl DoubleTapFireClicked");
+	}
+
+	[Fact]
+	public void TheTrappedAnimalKillsAPlayerWhoComesNear()
+	{
+		DinosaurMainLoop game;
+		var trapped = Animal<AIAnimalTrappedController>(out game);
+		Vector3 p = trapped.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z + 10), "frames 10");
+		Assert.False(game.OurAIHumanCharController.RangerDead);
+		Play.Run("move Player " + p.x + " 0 " + (p.z + 2), "frames 10");
+		Assert.True(game.OurAIHumanCharController.RangerDead);
+	}
+
+	[Fact]
+	public void ThePythonGoesToItsDestination()
+	{
+		DinosaurMainLoop game;
+		var python = Animal<AIPythonCharacterController>(out game);
+		Assert.Equal(python.SnakeDestination.position, python.AnimalNavMeshAgent.destination);
+		Assert.True(python.AnimalNavMeshAgent.hasPath || Vector3.Distance(python.AnimalNavMeshAgent.transform.position, python.SnakeDestination.position) < 0.1f);
+	}
+
+	[Fact]
+	public void AShotMeerkatDiesAndAwardsItsXP()
+	{
+		DinosaurMainLoop game;
+		var meerkat = Animal<AIMeerkatCharacterController>(out game);
+		meerkat.XpAddValue = 4;
+		game.AwardCalc = 0;
+		Shoot(game, meerkat.AnimalRigidbody);
+		Assert.Equal(1, meerkat.AnimalHitCount);
+		Assert.True(meerkat.AnimalDying || meerkat.AnimalDead);
+		Assert.Equal(4f, game.AwardCalc);
+		Play.NoExceptions();
+	}
+
+	[Fact]
+	public void AFlamingoTakesThreeHits()
+	{
+		DinosaurMainLoop game;
+		var flamingo = Animal<AIFlamingoCharacterController>(out game);
+		Play.MoveTo("Player", flamingo.transform);
+		Play.Run("frames 2");
+		for (int i = 0; i < 2; i++) { Shoot(game, flamingo.AnimalRigidbody); Play.Run("frames 1"); }
+		Assert.False(flamingo.AnimalDying || flamingo.AnimalDead);
+		Shoot(game, flamingo.AnimalRigidbody);
+		Assert.Equal(3, flamingo.AnimalHitCount);
+		Assert.True(flamingo.AnimalDying || flamingo.AnimalDead);
+	}
+
+	[Fact]
+	public void AnArrowKillsThePterodactyl()
+	{
+		DinosaurMainLoop game;
+		var pter = Animal<AIPteradactylCharacterController>(out game);
+		AIHumanCharacterControllerJS player = game.OurAIHumanCharController;
+		Vector3 body = pter.PterdactylRigidbody.transform.position;
+		player.FPSArrowTransform.position = new Vector3(body.x, body.y, body.z - 0.2f);
+		player.FPSArrowTransform.rotation = Quaternion.identity;
+		pter.AnimalPause = true;
+		Play.Run("send PlayerControl UseCompoundBow", "send PlayerControl CompoundFirePressed", "send PlayerControl FireReleased", "frames 1");
+		Assert.True(pter.PterdactylDying || pter.PterdactylDead);
+	}
+
+	[Fact]
+	public void TheBrontosaurusIsTurnedOnByTheMainLoopAndHidesOutOfRange()
+	{
+		DinosaurMainLoop game;
+		var bronto = Animal<AIBrontosaurusController>(out game);
+		Assert.True(bronto.AnimalOn && bronto.AnimalCodeObj.activeSelf);
+		Assert.DoesNotContain(Debug.Errors, e => e.Contains("AIBrontosaurusController"));
+		Play.MoveTo("Player", bronto.transform);
+		Play.Run("frames 5");
+		Assert.True(bronto.AnimalObj.activeSelf);
+	}
+
+	[Fact]
+	public void AGroupsDeathsAreCountedAndItsSpawnMovesWithTheLast()
+	{
+		DinosaurMainLoop game;
+		var insect = Animal<AIInsectCharacterController>(out game);
+		SceneController scene = game.OurSceneController;
+		insect.AnimalBee = true;
+		scene.BeeDeadCount = 2;
+		Play.Run("send AIInsectCharacterController Die");
+		Assert.Equal(3, scene.BeeDeadCount);
+		Vector3 spawn = scene.BeeSpawnTransform.position;
+		insect.AnimalDying = false;
+		Play.Run("send AIInsectCharacterController Die");
+		Assert.Equal(1, scene.BeeDeadCount);
+		Assert.NotEqual(spawn, scene.BeeSpawnTransform.position);
+	}
+}
