@@ -133,8 +133,9 @@ public static class Scenes
 		Add("ZipLine", typeof(AIZipLineControllerJS));
 		Add("Gulls", typeof(Core)).GetComponent<Core>().waypointGroup = new GameObject[2];
 		Add("StaticScenery", typeof(CombineStatic));
-		Trigger(Add("CanyonRun", typeof(CanyonRun)));
-		Trigger(Add("CanyonRunOff", typeof(CanyonRunOff)));
+		// The canyon's mouth, where the run starts, and its far end, where it ends.
+		Trigger(Add("CanyonRun", typeof(CanyonRun))).transform.position = new Vector3(-100, 0, -100);
+		Trigger(Add("CanyonRunOff", typeof(CanyonRunOff))).transform.position = new Vector3(-200, 0, -100);
 		var animals = new List<GameObject>();
 		// The pause map marks each of the 35 quest animals.
 		Add("NGUIMessages", typeof(NGUIMessages)).GetComponent<NGUIMessages>().MapGCObj = new GameObject[36];
@@ -163,8 +164,8 @@ public static class Scenes
 			quest.Animal_Quest_Name_Str[slot + 1] = t.Name;
 			foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
 				if (t.GetField(field) != null) Set(script, field, slot);
-			// The animal's body moves with its object: its moving transform is the object itself.
-			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans");
+			// The animal's body moves with its object: its moving transform and its agent are the object's own.
+			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans", "AnimalNavMeshAgent");
 		}
 		GameObject pterodactyl = animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))];
 		pterodactyl.GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
@@ -174,6 +175,21 @@ public static class Scenes
 		ragdoll.RagdollPrefab = new GameObject("PterRagBody");
 		ragdoll.RagdollPrefab.transform.SetParent(pterodactyl.transform);
 		ragdoll.RagdollPrefab.SetActive(false);
+		// The octopus comes out for a player within 30 units, and its arms reach 2.
+		var octopus = animals[Array.IndexOf(Animals, typeof(AOctopusCharacterController))].GetComponent<AOctopusCharacterController>();
+		octopus.OctopusAttackDistance = 30;
+		for (int i = 0; i < 8; i++) octopus.OctopusCollideDistance[i] = 2;
+		// The lake fish swims between 30 points (the older safari games' 30 lie 40 slots on),
+		// lunges at 8 units and bites at 3.
+		var fish = animals[Array.IndexOf(Animals, typeof(ADunkleFishCharacterController))].GetComponent<ADunkleFishCharacterController>();
+		fish.SpawnMax = 30;
+		fish.AnimalSpawnTransfom = new Transform[70];
+		fish.AnimalSwimSlowSpeed = 2;
+		fish.AnimalSwimFastSpeed = 4;
+		fish.AnimalAttackDistance = 8;
+		fish.AnimalKillDistance = 3;
+		fish.AnimalAttackDamage = 10;
+		fish.AnimalTooFarDistance = 150;
 		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];
 		Engine.WhenFilled(delegate
 		{
@@ -184,6 +200,8 @@ public static class Scenes
 			Transform human = player.HumanTransform;
 			human.name = "Player";
 			player.HumanObj.transform.SetParent(human);
+			player.WaterCheckTransform.SetParent(human);
+			player.OurCharacterController.transform.SetParent(human);
 			Share("AnimalsObj", loop.AnimalsObj);
 			// The art's bodies are solid: the tutorial's bottles, and every object with a
 			// rigidbody, so that a shot hits them; and the layer masks see every layer.
@@ -191,6 +209,27 @@ public static class Scenes
 			foreach (GameObject g in Engine.Objects.ToList())
 				if (g.GetComponentsInChildren(typeof(Rigidbody)).Any(r => r.gameObject == g) && !g.GetComponentsInChildren(typeof(Collider)).Any(r => r.gameObject == g))
 					g.AddComponent<Collider>();
+			// The octopus's model, saved hidden, holds its arms, its shadow's mesh and its attack
+			// clip, which plays when the model comes out and holds its last pose.
+			octopus.OctopusObj.SetActive(false);
+			foreach (Transform arm in octopus.OctopusCollideTransfom) { arm.SetParent(octopus.OctopusObj.transform); arm.localPosition = Vector3.zero; }
+			new GameObject("OctopusShadowMesh").transform.SetParent(octopus.OctopusShadowTrans);
+			octopus.OctopusAnimation.transform.SetParent(octopus.OctopusObj.transform);
+			octopus.OctopusAnimation.clip = new AnimationClip { name = "OctopusAttack" };
+			octopus.OctopusAnimation.wrapMode = WrapMode.ClampForever;
+			// The lake: water along the fish's points, its surface just above the ground. The player's splash shows a wading player;
+			// the fish lunges at a point ahead of it.
+			Vector3 first = fish.AnimalSpawnTransfom[0].position, last = fish.AnimalSpawnTransfom[69].position;
+			GameObject lake = Add("Lake");
+			lake.tag = "Water";
+			lake.transform.position = new Vector3((first.x + last.x) / 2, -0.25f, first.z);
+			lake.AddComponent<Collider>().size = new Vector3(last.x - first.x + 20, 0.49f, 4);
+			Share("RangerWaterSplash", player.WaterSplash);
+			Share("HumanWaterSplash", player.WaterSplash);
+			fish.AnimalAttackTransform.localPosition = new Vector3(0, 0, 6);
+			// The jeep's driver, whom the canyon's triggers know by tag, rides in it.
+			carMain.DriverColRigidBody.transform.SetParent(carMain.DriverColObj.transform);
+			carMain.DriverColRigidBody.gameObject.tag = "JeepDriver";
 			// The re-entry countdowns are saved hidden.
 			carMain.JeepEnterCounterObj.SetActive(false);
 			bikeMain.EnterCounterObj.SetActive(false);
@@ -211,6 +250,7 @@ public static class Scenes
 					foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(LayerMask)))
 						if (((LayerMask)f.GetValue(c)).value == 0) f.SetValue(c, (LayerMask)(-1));
 			Share("HumanObj", player.HumanObj);
+			Share("OurHumanCharacterController", player.OurCharacterController);
 			Share("OurAIHumanCharacterObj", player.gameObject);
 			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
 				Share(field, human);
@@ -218,30 +258,34 @@ public static class Scenes
 	}
 
 	/// <summary>Points the script's fields of these names (those it has) at its own object's
-	/// transform or rigidbody: the body that the script moves.</summary>
+	/// transform, rigidbody or agent: the body that the script moves.</summary>
 	static void Body(Component script, params string[] fields)
 	{
 		foreach (string field in fields)
 		{
 			FieldInfo f = script.GetType().GetField(field);
-			if (f != null) f.SetValue(script, f.FieldType == typeof(Rigidbody) ? (object)script.rigidbody : script.transform);
+			if (f != null) f.SetValue(script, f.FieldType == typeof(Rigidbody) ? script.rigidbody : f.FieldType == typeof(NavMeshAgent) ? script.gameObject.AddComponent<NavMeshAgent>() : (object)script.transform);
 		}
 	}
 
-	/// <summary>Points the field of that name, on every script that has one, at the value.</summary>
+	/// <summary>Points the field of that name, on every script that has one, at the value; a blank
+	/// collider that it held is no longer solid.</summary>
 	static void Share(string field, UnityEngine.Object value)
 	{
 		foreach (GameObject g in Engine.Objects)
 			foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g))
 			{
 				FieldInfo f = c.GetType().GetField(field);
-				if (f != null && f.FieldType.IsInstanceOfType(value)) f.SetValue(c, value);
+				if (f == null || !f.FieldType.IsInstanceOfType(value)) continue;
+				if (f.GetValue(c) is Collider blank && blank != value) blank.enabled = false;
+				f.SetValue(c, value);
 			}
 	}
 
-	static void Trigger(GameObject go)
+	static GameObject Trigger(GameObject go)
 	{
 		go.AddComponent<Collider>().isTrigger = true;
+		return go;
 	}
 
 	/// <summary>A root object with these scripts.</summary>

@@ -77,7 +77,7 @@ public class AnimalTests
 		var pter = Animal<AIPteradactylCharacterController>(out game);
 		AIHumanCharacterControllerJS player = game.OurAIHumanCharController;
 		Vector3 body = pter.PterdactylRigidbody.transform.position;
-		player.FPSArrowTransform.position = new Vector3(body.x, body.y, body.z - 0.2f);
+		player.FPSArrowTransform.position = new Vector3(body.x, body.y, body.z - 0.75f);
 		player.FPSArrowTransform.rotation = Quaternion.identity;
 		pter.AnimalPause = true;
 		Play.Run("send PlayerControl UseCompoundBow", "send PlayerControl CompoundFirePressed", "send PlayerControl FireReleased", "frames 1");
@@ -111,5 +111,79 @@ public class AnimalTests
 		Play.Run("send AIInsectCharacterController Die");
 		Assert.Equal(1, scene.BeeDeadCount);
 		Assert.NotEqual(spawn, scene.BeeSpawnTransform.position);
+	}
+
+	[Fact]
+	public void TheOctopusComesOutNearThePlayerKillsOnTouchAndHidesAgain()
+	{
+		DinosaurMainLoop game;
+		var octopus = Animal<AOctopusCharacterController>(out game);
+		Vector3 spawn = octopus.OctopusSpawnTransfom[1].position;
+		Play.Run("move Player " + spawn.x + " 0 " + (spawn.z + 7), "frames 600");
+		Assert.True(octopus.OctopusObj.activeSelf);
+		Assert.Equal(spawn, octopus.OctopusTrans.position);
+		Assert.False(game.OurAIHumanCharController.RangerDead);
+		Play.Run("move Player " + spawn.x + " 0 " + (spawn.z + 0.5f), "frames 2");
+		Assert.True(game.OurAIHumanCharController.RangerDead);
+		Play.Run("move Player " + spawn.x + " 0 " + (spawn.z + 80), "frames 100");
+		Assert.False(octopus.OctopusObj.activeSelf);
+	}
+
+	[Fact]
+	public void TheLakeFishLungesAtAWadingPlayerAndDiesOfOneShot()
+	{
+		DinosaurMainLoop game;
+		var fish = Animal<ADunkleFishCharacterController>(out game);
+		Vector3 p = fish.transform.position;
+		Play.Run("move Player " + (p.x + 10) + " 0 " + p.z, "frames 40");
+		Assert.True(fish.AnimalAttack || fish.AnimalJump);
+		int health = game.HealthBarNo;
+		Play.Run("frames 100");
+		Assert.True(game.HealthBarNo < health);
+		fish.AnimalPause = true;
+		Shoot(game, fish.AnimalRigidbody);
+		Assert.True(fish.AnimalDying);
+		Play.NoExceptions();
+	}
+
+	[Fact]
+	public void AShotMonkeyFadesAndComesBackInAnotherTree()
+	{
+		DinosaurMainLoop game;
+		var monkey = Animal<AIMonkeyCharacterController>(out game);
+		Vector3 tree = monkey.transform.position;
+		Play.Run("move Player " + tree.x + " 0 " + (tree.z - 10), "frames 30");
+		Assert.True(monkey.AnimalObj.activeSelf);
+		Shoot(game, monkey.AnimalRigidbody);
+		Assert.True(monkey.AnimalDying);
+		Play.Run("frames 200");
+		Assert.False(monkey.AnimalDying || monkey.AnimalDead);
+		Assert.Equal(game.OurSceneController.MonkeyTransform[monkey.MonkeyNo].position, monkey.transform.position);
+		Assert.NotEqual(tree, monkey.transform.position);
+		Play.NoExceptions();
+	}
+
+	[Fact]
+	public void TheCanyonHerdStampedesToTheGrasslandAndThreeShotsKill()
+	{
+		DinosaurMainLoop game;
+		var canyon = Animal<AICanyonCharacterController>(out game);
+		Play.MoveTo("Jeep", Play.Script<CanyonRun>("CanyonRun").transform);
+		Play.Run("frames 30");
+		Assert.True(canyon.AnimaCanyonRun && canyon.AnimalObj.activeSelf);
+		Vector3 grass = canyon.AnimalNavMeshAgent.destination;
+		Assert.Contains(game.OurSceneController.CanyonSvannahTransform, t => t.position == grass);
+		float left = Vector3.Distance(canyon.transform.position, grass);
+		Play.Run("frames 50");
+		Assert.True(Vector3.Distance(canyon.transform.position, grass) < left);
+		canyon.AnimalPause = true;
+		canyon.XpAddValue = 5;
+		for (int i = 0; i < 2; i++) { Shoot(game, canyon.AnimalRigidbody); Play.Run("frames 1"); }
+		Assert.False(canyon.AnimalDying);
+		Shoot(game, canyon.AnimalRigidbody);
+		Assert.True(canyon.AnimalDying);
+		Assert.Equal(5f, game.AwardCalc);
+		Assert.Equal(canyon.transform.position, game.OurAIHumanCharController.BoneStartTransform.position);
+		Play.NoExceptions();
 	}
 }

@@ -57,10 +57,10 @@ public class SceneryTests
 		Play.Run("frames 2");
 		Assert.False(canyon.AnimalCodeObj.activeSelf);
 		Driver("JeepDriver");
-		Play.Run("move JeepDriver 0 0 0", "frames 2");
+		Play.MoveTo("JeepDriver", Play.Script<CanyonRun>("CanyonRun").transform);
+		Play.Run("frames 2");
 		Assert.True(canyon.AnimalCodeObj.activeSelf);
-		Play.Run("move JeepDriver 0 0 50", "frames 2");
-		Play.Script<CanyonRunOff>("CanyonRunOff").transform.position = new Vector3(0, 0, 50);
+		Play.MoveTo("JeepDriver", Play.Script<CanyonRunOff>("CanyonRunOff").transform);
 		Play.Run("frames 2");
 		Assert.False(canyon.AnimalOn);
 	}

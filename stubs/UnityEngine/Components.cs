@@ -74,6 +74,8 @@ namespace UnityEngine
 		public AnimationCullingType cullingType;
 		public WrapMode wrapMode;
 		public AnimationClip clip;
+		/// <summary>The clip plays from its start each time the object becomes active.</summary>
+		public bool playAutomatically = true;
 
 		public AnimationState this[string name]
 		{
@@ -240,10 +242,13 @@ namespace UnityEngine
 			return Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled && !c.destroyed).ToList();
 		}
 
+		/// <summary>A ray that starts inside a box does not meet it.</summary>
 		static bool Meets(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float t)
 		{
 			float near = 0, far = float.MaxValue;
 			float[] oo = { o.x, o.y, o.z }, dd = { d.x, d.y, d.z }, lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
+			t = 0;
+			if (Enumerable.Range(0, 3).All(i => oo[i] > lo[i] && oo[i] < hi[i])) return false;
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(dd[i]) < 1e-8f) { if (oo[i] < lo[i] || oo[i] > hi[i]) { t = 0; return false; } continue; }

@@ -159,6 +159,7 @@ namespace UnityEngine
 		{
 			foreach (Component c in go.components.ToList())
 			{
+				if (on && c is Animation a && a.playAutomatically && a.clip != null) a.Play(a.clip.name);
 				if (on) { if (!awoken.Contains(c)) { Awake(c); continue; } }
 				else coroutines.RemoveAll(r => r.owner == c);
 				if (c is Behaviour b && b.enabled && awoken.Contains(c)) Call(c, on ? "OnEnable" : "OnDisable");
