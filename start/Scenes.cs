@@ -164,8 +164,9 @@ public static class Scenes
 			quest.Animal_Quest_Name_Str[slot + 1] = t.Name;
 			foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
 				if (t.GetField(field) != null) Set(script, field, slot);
-			// The animal's body moves with its object: its moving transform and its agent are the object's own.
-			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans", "AnimalNavMeshAgent");
+			// The animal's body moves with its object: its moving transform, its agent, and the older
+			// animal's controller, motor and wandering AI are the object's own.
+			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans", "AnimalNavMeshAgent", "OurCharacterController", "OurNormalCharacterMotor", "OurWanderingAICharacterController");
 		}
 		GameObject pterodactyl = animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))];
 		pterodactyl.GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
@@ -227,6 +228,9 @@ public static class Scenes
 			Share("RangerWaterSplash", player.WaterSplash);
 			Share("HumanWaterSplash", player.WaterSplash);
 			fish.AnimalAttackTransform.localPosition = new Vector3(0, 0, 6);
+			// The older animal's tail is behind its body.
+			var older = (AICharacterControllerBackUp)animals[Array.IndexOf(Animals, typeof(AICharacterControllerBackUp))].GetComponent(typeof(AICharacterControllerBackUp));
+			older.AnimalTailRigidbody.transform.localPosition = older.AnimalTailColTrans.localPosition = new Vector3(0, 0, -2);
 			// The jeep's driver, whom the canyon's triggers know by tag, rides in it.
 			carMain.DriverColRigidBody.transform.SetParent(carMain.DriverColObj.transform);
 			carMain.DriverColRigidBody.gameObject.tag = "JeepDriver";
@@ -258,13 +262,13 @@ public static class Scenes
 	}
 
 	/// <summary>Points the script's fields of these names (those it has) at its own object's
-	/// transform, rigidbody or agent: the body that the script moves.</summary>
+	/// transform, rigidbody or another component: the body that the script moves.</summary>
 	static void Body(Component script, params string[] fields)
 	{
 		foreach (string field in fields)
 		{
 			FieldInfo f = script.GetType().GetField(field);
-			if (f != null) f.SetValue(script, f.FieldType == typeof(Rigidbody) ? script.rigidbody : f.FieldType == typeof(NavMeshAgent) ? script.gameObject.AddComponent<NavMeshAgent>() : (object)script.transform);
+			if (f != null) f.SetValue(script, f.FieldType == typeof(Transform) ? script.transform : f.FieldType == typeof(Rigidbody) ? script.rigidbody : script.gameObject.AddComponent(f.FieldType));
 		}
 	}
 

@@ -186,4 +186,41 @@ public class AnimalTests
 		Assert.Equal(canyon.transform.position, game.OurAIHumanCharController.BoneStartTransform.position);
 		Play.NoExceptions();
 	}
+
+	[Fact]
+	public void TheOlderAnimalWandersChasesWhenShotAndARaptorsDeathIsCountedInItsPack()
+	{
+		DinosaurMainLoop game;
+		var raptor = Animal<AICharacterControllerBackUp>(out game);
+		SceneController scene = game.OurSceneController;
+		raptor.Raptor = true;
+		Vector3 p = raptor.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 60), "frames 30");
+		Assert.True(raptor.AnimalObj.activeSelf && raptor.AnimalIdle);
+		Assert.NotEqual(p, raptor.transform.position);
+		Shoot(game, raptor.AnimalRigidbody);
+		Assert.True(raptor.AnimalChaseRanger);
+		Assert.Equal(game.OurAIHumanCharController.HumanTransform.position, raptor.AnimalNavMeshAgent.destination);
+		raptor.AnimalPause = true;
+		Vector3 spawn = scene.RaptorSpawnTransform.position;
+		for (int i = 0; i < 2; i++) { Play.Run("frames 1"); Shoot(game, raptor.AnimalRigidbody); }
+		Assert.True(raptor.AnimalDying);
+		Assert.Equal(1, scene.RaptorDeadCount);
+		Assert.NotEqual(spawn, scene.RaptorSpawnTransform.position);
+	}
+
+	[Fact]
+	public void AVelociraptorOutOfRangeRaisesItsTooFarFlag()
+	{
+		DinosaurMainLoop game;
+		var velociraptor = Animal<AICharacterControllerBackUp>(out game);
+		velociraptor.Velociraptor = true;
+		velociraptor.AnimalUniqueNo = 50;
+		Vector3 p = velociraptor.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 150), "frames 2");
+		Assert.True(game.VelIsTooFar[0]);
+		Assert.False(velociraptor.AnimalObj.activeSelf);
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 60), "frames 2");
+		Assert.False(game.VelIsTooFar[0]);
+	}
 }
