@@ -191,7 +191,10 @@ public static class Scenes
 		fish.AnimalKillDistance = 3;
 		fish.AnimalAttackDamage = 10;
 		fish.AnimalTooFarDistance = 150;
-		animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>().SpawnTransform = new Transform[176];
+		var insect = animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>();
+		insect.SpawnTransform = new Transform[176];
+		// An insect's sting costs 5 health.
+		insect.AnimalAttackDamage = 5;
 		Engine.WhenFilled(delegate
 		{
 			foreach (GameObject a in animals) a.transform.SetParent(loop.AnimalsObj.transform);
@@ -228,9 +231,13 @@ public static class Scenes
 			Share("RangerWaterSplash", player.WaterSplash);
 			Share("HumanWaterSplash", player.WaterSplash);
 			fish.AnimalAttackTransform.localPosition = new Vector3(0, 0, 6);
-			// The older animal's tail is behind its body.
-			var older = (AICharacterControllerBackUp)animals[Array.IndexOf(Animals, typeof(AICharacterControllerBackUp))].GetComponent(typeof(AICharacterControllerBackUp));
-			older.AnimalTailRigidbody.transform.localPosition = older.AnimalTailColTrans.localPosition = new Vector3(0, 0, -2);
+			// An animal's tail is behind its body.
+			for (int i = 0; i < Animals.Length; i++)
+				foreach (string tail in new[] { "AnimalTailRigidbody", "AnimalTailColTrans" })
+				{
+					FieldInfo f = Animals[i].GetField(tail);
+					if (f != null) ((Component)f.GetValue(animals[i].GetComponent(Animals[i]))).transform.localPosition = new Vector3(0, 0, -2);
+				}
 			// The jeep's driver, whom the canyon's triggers know by tag, rides in it.
 			carMain.DriverColRigidBody.transform.SetParent(carMain.DriverColObj.transform);
 			carMain.DriverColRigidBody.gameObject.tag = "JeepDriver";

@@ -57,12 +57,36 @@ public class AnimalTests
 	}
 
 	[Fact]
-	public void AFlamingoTakesThreeHits()
+	public void AMeerkatDucksFromANearPlayerAndPopsUpAtAnotherHole()
+	{
+		DinosaurMainLoop game;
+		var meerkat = Animal<AIMeerkatCharacterController>(out game);
+		Vector3 hole = meerkat.transform.position;
+		Play.Run("move Player " + hole.x + " 0 " + (hole.z - 30), "frames 30");
+		Play.Run("move Player " + hole.x + " 0 " + (hole.z - 1), "frames 2");
+		Assert.True(meerkat.AnimalDown);
+		Play.Run("frames 60");
+		Vector3 now = game.OurSceneController.MeerkatTransform[meerkat.MeerkatNo].position;
+		Assert.Equal(new Vector3(now.x, now.y + 0.15f, now.z), meerkat.transform.position);
+		Assert.NotEqual(hole, meerkat.transform.position);
+	}
+
+	[Fact]
+	public void AFlamingoFliesOffAtANearMissAndTakesThreeHits()
 	{
 		DinosaurMainLoop game;
 		var flamingo = Animal<AIFlamingoCharacterController>(out game);
 		Play.MoveTo("Player", flamingo.transform);
 		Play.Run("frames 2");
+		// A shot into the ground beside it makes it fly off.
+		GunAimer gun = Play.Script<GunAimer>("GunAimer");
+		Vector3 f = flamingo.transform.position;
+		gun.transform.position = new Vector3(f.x + 3, 1, f.z);
+		gun.transform.rotation = Quaternion.Euler(90, 0, 0);
+		game.OurWeaponStateController.bullets = 5;
+		Play.Run("send PlayerControl DoubleTapFireClicked");
+		Assert.False(flamingo.FlamingOnFoot);
+		gun.transform.rotation = Quaternion.identity;
 		for (int i = 0; i < 2; i++) { Shoot(game, flamingo.AnimalRigidbody); Play.Run("frames 1"); }
 		Assert.False(flamingo.AnimalDying || flamingo.AnimalDead);
 		Shoot(game, flamingo.AnimalRigidbody);
@@ -82,18 +106,67 @@ public class AnimalTests
 		pter.AnimalPause = true;
 		Play.Run("send PlayerControl UseCompoundBow", "send PlayerControl CompoundFirePressed", "send PlayerControl FireReleased", "frames 1");
 		Assert.True(pter.PterdactylDying || pter.PterdactylDead);
+		GameObject rag = GameObject.Find("PterRagBody");
+		Assert.Equal(pter.PterdactylRigidbody.transform.position, rag.transform.position);
+		pter.AnimalPause = false;
+		Play.Run("frames 150");
+		Assert.False(pter.PterdactylDying || pter.PterdactylDead);
+		Assert.True(Vector3.Distance(player.HumanTransform.position, pter.Pterdactyl.position) >= 175);
 	}
 
 	[Fact]
-	public void TheBrontosaurusIsTurnedOnByTheMainLoopAndHidesOutOfRange()
+	public void ThePterodactylSwoopsOnANearPlayerAndKills()
+	{
+		DinosaurMainLoop game;
+		var pter = Animal<AIPteradactylCharacterController>(out game);
+		Vector3 p = pter.Pterdactyl.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 40), "frames 10");
+		Assert.True(pter.PterdactylSwoop);
+		Play.Run("frames 400");
+		Assert.True(game.OurAIHumanCharController.RangerDead);
+		Assert.True(pter.Pterdactyl.position.y > 1);
+	}
+
+	[Fact]
+	public void TheBrontosaurusIsTurnedOnChasesWhenShotKillsAndDiesOfThreeHits()
 	{
 		DinosaurMainLoop game;
 		var bronto = Animal<AIBrontosaurusController>(out game);
 		Assert.True(bronto.AnimalOn && bronto.AnimalCodeObj.activeSelf);
 		Assert.DoesNotContain(Debug.Errors, e => e.Contains("AIBrontosaurusController"));
-		Play.MoveTo("Player", bronto.transform);
-		Play.Run("frames 5");
+		Vector3 p = bronto.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 300), "frames 5");
+		Assert.False(bronto.AnimalObj.activeSelf);
+		p = bronto.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 15), "frames 30");
 		Assert.True(bronto.AnimalObj.activeSelf);
+		Shoot(game, bronto.AnimalRigidbody);
+		Assert.True(bronto.AnimalChaseRanger);
+		Play.Run("frames 300");
+		Assert.True(game.OurAIHumanCharController.RangerDead);
+		bronto.AnimalPause = true;
+		game.AwardCalc = 0;
+		bronto.XpAddValue = 6;
+		for (int i = 0; i < 2; i++) { Play.Run("frames 1"); Shoot(game, bronto.AnimalRigidbody); }
+		Assert.True(bronto.AnimalDying);
+		Assert.Equal(6f, game.AwardCalc);
+		bronto.AnimalPause = false;
+		Play.Run("frames 200");
+		Assert.False(bronto.AnimalDying || bronto.AnimalDead);
+		Assert.Equal(0, bronto.AnimalHitCount);
+	}
+
+	[Fact]
+	public void AnInsectChasesAndStingsANearPlayer()
+	{
+		DinosaurMainLoop game;
+		var insect = Animal<AIInsectCharacterController>(out game);
+		Vector3 p = insect.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 8), "frames 2");
+		Assert.False(insect.AnimalIdle);
+		int health = game.HealthBarNo;
+		Play.Run("frames 400");
+		Assert.True(game.HealthBarNo < health);
 	}
 
 	[Fact]
