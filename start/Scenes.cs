@@ -206,6 +206,7 @@ public static class Scenes
 			player.HumanObj.transform.SetParent(human);
 			player.WaterCheckTransform.SetParent(human);
 			player.OurCharacterController.transform.SetParent(human);
+			player.GasCanisterHandTransform.SetParent(human);
 			Share("AnimalsObj", loop.AnimalsObj);
 			// The art's bodies are solid: the tutorial's bottles, and every object with a
 			// rigidbody, so that a shot hits them; and the layer masks see every layer.
@@ -262,6 +263,10 @@ public static class Scenes
 						if (((LayerMask)f.GetValue(c)).value == 0) f.SetValue(c, (LayerMask)(-1));
 			Share("HumanObj", player.HumanObj);
 			Share("OurHumanCharacterController", player.OurCharacterController);
+			// The player's thrown gas canister and mines are the ones the animals keep away from.
+			Share("GasCanister", player.GasCanisterTransform);
+			Share("ProxMineTrams", player.ProxMineTransform);
+			Share("ProxMineObj", player.ProxMineObj);
 			Share("OurAIHumanCharacterObj", player.gameObject);
 			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
 				Share(field, human);
@@ -281,7 +286,7 @@ public static class Scenes
 
 	/// <summary>Points the field of that name, on every script that has one, at the value; a blank
 	/// collider that it held is no longer solid.</summary>
-	static void Share(string field, UnityEngine.Object value)
+	static void Share(string field, object value)
 	{
 		foreach (GameObject g in Engine.Objects)
 			foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g))

@@ -5,10 +5,11 @@ using Xunit;
 
 public class AnimalTests
 {
-	static T Animal<T>(out DinosaurMainLoop game) where T : Component
+	/// <summary>The game with the animal's slot bought, and the items' slots.</summary>
+	static T Animal<T>(out DinosaurMainLoop game, params int[] items) where T : Component
 	{
 		int slot = Scenes.AnimalSlots[Array.IndexOf(Scenes.Animals, typeof(T))];
-		game = Play.Game(slot);
+		game = Play.Game(items.Append(slot).ToArray());
 		return Play.Script<T>(typeof(T).Name);
 	}
 
@@ -31,6 +32,21 @@ public class AnimalTests
 		Assert.False(game.OurAIHumanCharController.RangerDead);
 		Play.Run("move Player " + p.x + " 0 " + (p.z + 2), "frames 10");
 		Assert.True(game.OurAIHumanCharController.RangerDead);
+	}
+
+	[Fact]
+	public void ThreeShotsKillTheTrappedAnimalAndItsTrapFadesOut()
+	{
+		DinosaurMainLoop game;
+		var trapped = Animal<AIAnimalTrappedController>(out game);
+		Vector3 p = trapped.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 20), "frames 30");
+		for (int i = 0; i < 3; i++) { Shoot(game, trapped.AnimalRigidbody); Play.Run("frames 1"); }
+		Assert.True(trapped.AnimalDying || trapped.AnimalDead);
+		Play.Run("frames 200");
+		Assert.False(trapped.AnimalOn);
+		Assert.True(game.OurAIHumanCharController.TrapFadingObj[1]);
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -217,6 +233,33 @@ public class AnimalTests
 		Shoot(game, fish.AnimalRigidbody);
 		Assert.True(fish.AnimalDying);
 		Play.NoExceptions();
+	}
+
+	[Fact]
+	public void TheLakeFishDiesOnAMineThePlayerThrew()
+	{
+		DinosaurMainLoop game;
+		var fish = Animal<ADunkleFishCharacterController>(out game, 45);
+		Vector3 p = fish.transform.position;
+		Play.Run("move Player " + (p.x + 10) + " 0 " + p.z, "send PlayerControl UseProxMine", "frames 40");
+		AIHumanCharacterControllerJS player = game.OurAIHumanCharController;
+		Assert.True(player.ProxMineObj[1].activeSelf && fish.ProxMineActive[1]);
+		Play.Run("frames 60");
+		Assert.True(fish.AnimalDying || fish.AnimalDead);
+		Assert.False(player.ProxMineObj[1].activeSelf || player.ProxMineActive[1]);
+	}
+
+	[Fact]
+	public void TheCanyonHerdDiesInTheGasOnItsWay()
+	{
+		DinosaurMainLoop game;
+		var canyon = Animal<AICanyonCharacterController>(out game, 44);
+		Play.MoveTo("Jeep", Play.Script<CanyonRun>("CanyonRun").transform);
+		Play.Run("frames 30");
+		Vector3 way = canyon.transform.position + (canyon.AnimalNavMeshAgent.destination - canyon.transform.position).normalized * 8;
+		Play.Run("move Player " + way.x + " 0 " + way.z, "send PlayerControl UseGasCanister", "frames 200");
+		Assert.True(canyon.GasCanisterOn);
+		Assert.True(canyon.AnimalDying || canyon.AnimalDead);
 	}
 
 	[Fact]
