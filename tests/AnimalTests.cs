@@ -339,4 +339,20 @@ public class AnimalTests
 		Play.Run("move Player " + p.x + " 0 " + (p.z - 60), "frames 2");
 		Assert.False(game.VelIsTooFar[0]);
 	}
+
+	[Fact]
+	public void ThePauseMapFreezesTheHerdAndResumeLetsItRunOn()
+	{
+		DinosaurMainLoop game;
+		var canyon = Animal<AICanyonCharacterController>(out game);
+		Play.MoveTo("Jeep", Play.Script<CanyonRun>("CanyonRun").transform);
+		Play.Run("frames 30", "send NGUIMessages PauseClicked");
+		Assert.True(canyon.AnimalPause);
+		Vector3 at = canyon.transform.position;
+		Play.Run("frames 50");
+		Assert.Equal(at, canyon.transform.position);
+		Play.Run("send NGUIMessages PauseClicked", "send NGUIMessages PauseResumeClicked", "frames 100");
+		Assert.False(canyon.AnimalPause);
+		Assert.NotEqual(at, canyon.transform.position);
+	}
 }
