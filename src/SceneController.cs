@@ -79,49 +79,52 @@ public class SceneController : MonoBehaviour
 		VelociraptorDeadCount++;
 	}
 
+	/// <summary>
+	/// A bee or insectorsaurus group's fourth death, and a mallard flock's fifth, is its last (the
+	/// callers move its spawn point then): the count goes back to 0, which brings the faded group
+	/// back (MakeFlyingAnimalsRespawn).
+	/// </summary>
 	public virtual void BeeDie()
 	{
-		BeeDeadCount++;
+		BeeDeadCount = (BeeDeadCount + 1) % 4;
 	}
 
 	public virtual void MallardDie()
 	{
-		MallardDeadCount++;
+		MallardDeadCount = (MallardDeadCount + 1) % 5;
 	}
 
 	public virtual void InsectorsaurusDie()
 	{
-		InsectorsaurusDeadCount++;
+		InsectorsaurusDeadCount = (InsectorsaurusDeadCount + 1) % 4;
 	}
 
+	/// <summary>
+	/// The New*Spawn calls move a group's spawn point; its count is the main loop's to reset.
+	/// </summary>
 	public virtual void NewSpawn()
 	{
 		RaptorSpawnTransform.position = RandomSpawnPosition();
-		RaptorDeadCount = 0;
 	}
 
 	public virtual void NewVelociraptorSpawn()
 	{
 		VelociraptorSpawnTransform.position = RandomSpawnPosition();
-		VelociraptorDeadCount = 0;
 	}
 
 	public virtual void NewBeeSpawn()
 	{
 		BeeSpawnTransform.position = RandomSpawnPosition();
-		BeeDeadCount = 0;
 	}
 
 	public virtual void NewMallardSpawn()
 	{
 		MallardSpawnTransform.position = RandomSpawnPosition();
-		MallardDeadCount = 0;
 	}
 
 	public virtual void NewInsectorsaurusSpawn()
 	{
 		InsectorsaurusSpawnTransform.position = InsectorsaurusHivesTransform[UnityEngine.Random.Range(0, InsectorsaurusHivesTransform.Length)].position;
-		InsectorsaurusDeadCount = 0;
 	}
 
 	/// <summary>

@@ -186,7 +186,7 @@ public class AnimalTests
 	}
 
 	[Fact]
-	public void AGroupsDeathsAreCountedAndItsSpawnMovesWithTheLast()
+	public void AGroupsLastDeathMovesItsSpawnAndBringsTheGroupBack()
 	{
 		DinosaurMainLoop game;
 		var insect = Animal<AIInsectCharacterController>(out game);
@@ -198,8 +198,10 @@ public class AnimalTests
 		Vector3 spawn = scene.BeeSpawnTransform.position;
 		insect.AnimalDying = false;
 		Play.Run("send AIInsectCharacterController Die");
-		Assert.Equal(1, scene.BeeDeadCount);
+		Assert.Equal(0, scene.BeeDeadCount);
 		Assert.NotEqual(spawn, scene.BeeSpawnTransform.position);
+		Play.Run("frames 200");
+		Assert.False(insect.AnimalDying || insect.AnimalDead);
 	}
 
 	[Fact]
