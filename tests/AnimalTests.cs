@@ -88,7 +88,7 @@ public class AnimalTests
 	}
 
 	[Fact]
-	public void AFlamingoFliesOffAtANearMissAndTakesThreeHits()
+	public void AFlamingoFliesOffAtANearMissDiesOfThreeHitsAndComesBackOnFoot()
 	{
 		DinosaurMainLoop game;
 		var flamingo = Animal<AIFlamingoCharacterController>(out game);
@@ -108,6 +108,9 @@ public class AnimalTests
 		Shoot(game, flamingo.AnimalRigidbody);
 		Assert.Equal(3, flamingo.AnimalHitCount);
 		Assert.True(flamingo.AnimalDying || flamingo.AnimalDead);
+		Play.Run("frames 400");
+		Assert.False(flamingo.AnimalDying || flamingo.AnimalDead);
+		Assert.True(flamingo.FlamingOnFoot);
 	}
 
 	[Fact]
