@@ -222,8 +222,8 @@ public static class Scenes
 			octopus.OctopusAnimation.transform.SetParent(octopus.OctopusObj.transform);
 			octopus.OctopusAnimation.clip = new AnimationClip { name = "OctopusAttack" };
 			octopus.OctopusAnimation.wrapMode = WrapMode.ClampForever;
-			// The lake: water along the fish's points, its surface just above the ground. The player's splash shows a wading player;
-			// the fish lunges at a point ahead of it.
+			// The lake: water along the fish's points, its surface just above the ground. The
+			// player's splash shows a wading player; the fish lunges at a point ahead of it.
 			Vector3 first = fish.AnimalSpawnTransfom[0].position, last = fish.AnimalSpawnTransfom[69].position;
 			GameObject lake = Add("Lake");
 			lake.tag = "Water";

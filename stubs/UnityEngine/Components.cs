@@ -251,7 +251,7 @@ namespace UnityEngine
 			if (Enumerable.Range(0, 3).All(i => oo[i] > lo[i] && oo[i] < hi[i])) return false;
 			for (int i = 0; i < 3; i++)
 			{
-				if (Math.Abs(dd[i]) < 1e-8f) { if (oo[i] < lo[i] || oo[i] > hi[i]) { t = 0; return false; } continue; }
+				if (Math.Abs(dd[i]) < 1e-8f) { if (oo[i] < lo[i] || oo[i] > hi[i]) return false; continue; }
 				float a = (lo[i] - oo[i]) / dd[i], b = (hi[i] - oo[i]) / dd[i];
 				near = Math.Max(near, Math.Min(a, b));
 				far = Math.Min(far, Math.Max(a, b));
