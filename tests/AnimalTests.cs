@@ -331,6 +331,21 @@ public class AnimalTests
 	}
 
 	[Fact]
+	public void AShotRaptorSendsItsPackRunning()
+	{
+		DinosaurMainLoop game;
+		var raptor = Animal<AICharacterControllerBackUp>(out game, Scenes.AnimalSlots[0]);
+		var packmate = Play.Script<AIBrontosaurusController>("AIBrontosaurusController");
+		raptor.Raptor = packmate.Raptor = true;
+		Vector3 p = raptor.transform.position;
+		Play.Run("move AIBrontosaurusController " + p.x + " 0 " + (p.z + 30));
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 60), "frames 30");
+		Assert.True(packmate.AnimalIdle);
+		Shoot(game, raptor.AnimalRigidbody);
+		Assert.False(packmate.AnimalIdle);
+	}
+
+	[Fact]
 	public void AVelociraptorOutOfRangeRaisesItsTooFarFlag()
 	{
 		DinosaurMainLoop game;
