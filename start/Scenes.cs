@@ -168,7 +168,9 @@ public static class Scenes
 			// animal's controller, motor and wandering AI are the object's own.
 			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans", "AnimalNavMeshAgent", "OurCharacterController", "OurNormalCharacterMotor", "OurWanderingAICharacterController");
 		}
-		GameObject pterodactyl = animals[Array.IndexOf(Animals, typeof(AIPteradactylCharacterController))];
+		// The script of that type on its animal's object.
+		T Animal<T>() where T : Component { return animals[Array.IndexOf(Animals, typeof(T))].GetComponent<T>(); }
+		GameObject pterodactyl = Animal<AIPteradactylCharacterController>().gameObject;
 		pterodactyl.GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
 		// The pterodactyl drops a ragdoll of its own, which it finds by name.
 		var ragdoll = pterodactyl.AddComponent<RagdollInstantiator>();
@@ -177,12 +179,12 @@ public static class Scenes
 		ragdoll.RagdollPrefab.transform.SetParent(pterodactyl.transform);
 		ragdoll.RagdollPrefab.SetActive(false);
 		// The octopus comes out for a player within 30 units, and its arms reach 2.
-		var octopus = animals[Array.IndexOf(Animals, typeof(AOctopusCharacterController))].GetComponent<AOctopusCharacterController>();
+		var octopus = Animal<AOctopusCharacterController>();
 		octopus.OctopusAttackDistance = 30;
 		for (int i = 0; i < 8; i++) octopus.OctopusCollideDistance[i] = 2;
 		// The lake fish swims between 30 points (the older safari games' 30 lie 40 slots on),
 		// lunges at 8 units and bites at 3.
-		var fish = animals[Array.IndexOf(Animals, typeof(ADunkleFishCharacterController))].GetComponent<ADunkleFishCharacterController>();
+		var fish = Animal<ADunkleFishCharacterController>();
 		fish.SpawnMax = 30;
 		fish.AnimalSpawnTransfom = new Transform[70];
 		fish.AnimalSwimSlowSpeed = 2;
@@ -191,7 +193,7 @@ public static class Scenes
 		fish.AnimalKillDistance = 3;
 		fish.AnimalAttackDamage = 10;
 		fish.AnimalTooFarDistance = 150;
-		var insect = animals[Array.IndexOf(Animals, typeof(AIInsectCharacterController))].GetComponent<AIInsectCharacterController>();
+		var insect = Animal<AIInsectCharacterController>();
 		insect.SpawnTransform = new Transform[176];
 		// An insect's sting costs 5 health.
 		insect.AnimalAttackDamage = 5;
