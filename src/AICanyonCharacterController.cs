@@ -484,7 +484,7 @@ public class AICanyonCharacterController : MonoBehaviour
 	// AlwaysAnimate keeps the Die clip advancing off screen, which Update waits on. Activate
 	// restores BasedOnRenderers.
 	AnimalAnimation.cullingType = AnimationCullingType.AlwaysAnimate;	
-	OurDinoMainLoop.AwardCalc = XpAddValue;
+	OurDinoMainLoop.AwardCalc += XpAddValue;
 	OurDinoMainLoop.ShotSomething();
     }
 

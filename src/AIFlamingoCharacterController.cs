@@ -737,6 +737,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			AnimalInRangeDistance = OurDinoMainLoop.FarClipPlaneMax + 10f;
 			AnimalDying = false;
 			AnimalDead = false;
+			AnimalHitCount = 0;
 			FlamingoWalking = false;
 			FlamingoFlying = false;
 			FlamingoGlide = false;

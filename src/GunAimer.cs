@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The aim: a shot is cast along this object's forward. RayHitSomething keeps the last hit, which
 /// the animals compare with their bodies. In the tutorial a hit on one of the bottles smashes it
-/// and counts it.
+/// and counts it; a hit on the supply crate bursts it.
 /// </summary>
 [Serializable]
 public class GunAimer : MonoBehaviour
@@ -25,6 +25,8 @@ public class GunAimer : MonoBehaviour
 		if (!Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out RayHitSomething, AimDistance, AimLayerMask))
 			return;
 		BottleCheck();
+		if (RayHitSomething.transform.IsChildOf(OurDinoMainLoop.ParachuteTransform))
+			OurDinoMainLoop.ParachuteExplode();
 		OurDinoMainLoop.AnimalsObj.BroadcastMessage(message, RayHitSomething.point, SendMessageOptions.DontRequireReceiver);
 	}
 

@@ -51,6 +51,19 @@ public class ShooterGameCamera : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The jeep scope's zoom: the camera closes in on the jeep's rifle target, then looks through the rifle.
+	/// </summary>
+	public virtual void LateUpdate()
+	{
+		if (!CameraJeepZoom)
+			return;
+		float distance = Vector3.Distance(transform.position, SmoothFollowJeepTarget.position);
+		transform.position = Vector3.MoveTowards(transform.position, SmoothFollowJeepTarget.position, Mathf.Max(distance, 1) * 4 * Time.deltaTime);
+		if (Vector3.Distance(transform.position, SmoothFollowJeepTarget.position) < 0.01f)
+			ZoomInEnd();
+	}
+
+	/// <summary>
 	/// The jeep scope's zoom has ended: the camera now looks through the rifle.
 	/// </summary>
 	public virtual void ZoomInEnd()

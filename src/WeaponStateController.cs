@@ -82,7 +82,10 @@ public class WeaponStateController : MonoBehaviour
 		PlayerPrefs.SetInt("CrossbowArrowsNo", arrows);
 		OurAIHumanCharController.CrossbowArrowsNo = arrows;
 		OurAIHumanCharController.CrossbowArrowsNoLabel.text = arrows.ToString("f0");
-		OurGunAimer.Shoot("OnArrow");
+		// The bolt is cast as the bow's arrow is: into the player's RayHitSomething, which OnArrow compares.
+		Transform aim = OurGunAimer.transform;
+		if (Physics.Raycast(aim.position, aim.TransformDirection(Vector3.forward), out OurAIHumanCharController.RayHitSomething, OurGunAimer.AimDistance, OurGunAimer.AimLayerMask))
+			OurAIHumanCharController.AnimalsObj.BroadcastMessage("OnArrow", OurAIHumanCharController.RayHitSomething.point, SendMessageOptions.DontRequireReceiver);
 		CrossbowReload();
 	}
 

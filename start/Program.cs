@@ -23,6 +23,8 @@ public static class Program
 			try { Run(line); }
 			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) { Console.WriteLine("? " + line + ": " + e.Message); }
 		}
+		// The engine writes the save when the game quits.
+		PlayerPrefs.Save();
 		return 0;
 	}
 
@@ -60,7 +62,7 @@ public static class Program
 				Input.Set(w[1], F(w[2]));
 				break;
 			case "show":
-				Console.WriteLine(w[1] + " at " + Find(w[1]).transform.position + (Find(w[1]).activeInHierarchy ? "" : " (inactive)"));
+				Console.WriteLine(w[1] + " at " + Find(w[1]).transform.position + (Find(w[1]).activeInHierarchy ? "" : " (inactive)") + (Find(w[1]).isStatic ? " (static)" : ""));
 				foreach (Component c in Find(w[1]).GetComponentsInChildren(typeof(Component)).Where(c => c.gameObject.name == w[1]))
 					foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 						Console.WriteLine(c.GetType().Name + "." + f.Name + " = " + Show(f.GetValue(c)));
@@ -101,7 +103,8 @@ public static class Program
 
 	static object Value(string s)
 	{
-		int i; float f;
+		int i; float f; bool b;
+		if (bool.TryParse(s, out b)) return b;
 		if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) return i;
 		if (float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f)) return f;
 		return s;

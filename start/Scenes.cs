@@ -77,6 +77,7 @@ public static class Scenes
 	/// other scripts still call on stands on "GameLoop".</summary>
 	static void Game(string kind, bool rail)
 	{
+		int sceneStart = Engine.Objects.Count;
 		var loop = Add(rail ? "GameLoop" : "MainLoop", typeof(DinosaurMainLoop)).GetComponent<DinosaurMainLoop>();
 		if (rail)
 		{
@@ -100,8 +101,14 @@ public static class Scenes
 		scene.SafariSpawnMax = scene.DinoSpawnMax = scene.IceAgeSpawnMax = scene.FlamingoSpawnMax = 70;
 		scene.CanyonSpawnMax = scene.CanyonSvannahMax = 20;
 		scene.SafeAreaMax = 10;
-		var player = Add("PlayerControl", typeof(AIHumanCharacterControllerJS), typeof(WeaponStateController)).GetComponent<AIHumanCharacterControllerJS>();
+		var player = Add("PlayerControl", typeof(AIHumanCharacterControllerJS), typeof(WeaponStateController), typeof(RagdollInstantiator)).GetComponent<AIHumanCharacterControllerJS>();
 		player.HumanSpawnTransform = new Transform[176];
+		// The player respawns at one of the portal mirror's 170 points.
+		player.HumanSpawnMax = 170;
+		// The daily bottle's rewards, its messages and the app's name.
+		for (int day = 0; day < 10; day++) { player.DayRewardMin[day] = 5 * (day + 1); player.DayRewardMax[day] = 10 * (day + 1); }
+		for (int i = 0; i < 15; i++) player.TweetMessagesString[i] = "Message " + i;
+		player.TweetAppNameString = "Safari";
 		// How many pickups of each kind lie about, for each number of buildings built.
 		for (int built = 0; built < 20; built++)
 		{
@@ -114,23 +121,29 @@ public static class Scenes
 		var carMain = jeep.GetComponent<CarMain>();
 		carMain.Cars = new[] { jeep.GetComponent<CarControl>() };
 		carMain.m_Car = carMain.Cars[0];
-		Body(carMain, "JeepTransform", "JeepRigidBody");
+		Body(carMain, "JeepTransform", "JeepRigidBody", "JeepNavMeshAgent");
 		jeep.transform.position = new Vector3(20, 0, -20);
+		carMain.JeepStartTransform = Add("JeepStartTransform").transform;
+		carMain.JeepStartTransform.position = jeep.transform.position;
 		var bikeMain = Add("Bike", typeof(BikeMain), typeof(JBike)).GetComponent<BikeMain>();
 		Body(bikeMain, "BikeTransform", "BikeRigidBody");
 		bikeMain.BikeEngineRevSound = new AudioSource[3];
-		Engine.Objects.Last().transform.position = new Vector3(-20, 0, -20);
+		bikeMain.transform.position = new Vector3(-20, 0, -20);
+		bikeMain.BikeStartTransform = Add("BikeStartTransform").transform;
+		bikeMain.BikeStartTransform.position = bikeMain.transform.position;
 		// The ground, solid everywhere just below 0.
 		Add("Ground").AddComponent<Collider>().size = new Vector3(1e6f, 1.98f, 1e6f);
 		Engine.Objects.Last().transform.position = new Vector3(0, -1, 0);
 		Add("Ice Age Scene", typeof(IceAgeIslandMainLoop));
-		Add("Tutorial Parts");
+		loop.TutorialSceneObj = Add("Tutorial Parts");
 		var portal = Add("PortalMirror", typeof(AIPortalMirror)).GetComponent<AIPortalMirror>();
 		portal.HumanSpawnMax = 170;
 		portal.MapAreaMax = 31;
 		// The ranger carries a gun of its own.
 		Add("Ranger", typeof(AIRangerCharacterControllerJS), typeof(WeaponStateController));
-		Add("ZipLine", typeof(AIZipLineControllerJS));
+		var zipLine = Add("ZipLine", typeof(AIZipLineControllerJS)).GetComponent<AIZipLineControllerJS>();
+		// The horse, among the animals, where the main loop's UpdateOn reaches it.
+		GameObject horse = Add("AHorseCharacterController", typeof(AHorseCharacterController));
 		Add("Gulls", typeof(Core)).GetComponent<Core>().waypointGroup = new GameObject[2];
 		Add("StaticScenery", typeof(CombineStatic));
 		// The canyon's mouth, where the run starts, and its far end, where it ends.
@@ -164,6 +177,11 @@ public static class Scenes
 			quest.Animal_Quest_Name_Str[slot + 1] = t.Name;
 			foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
 				if (t.GetField(field) != null) Set(script, field, slot);
+			// A kill's XP, and each animal's own number (the insects', the lake fish's and the
+			// raptors' are the ones the code looks for).
+			Set(script, "XpAddValue", 5f);
+			if (t.GetField("AnimalUniqueNo") != null)
+				Set(script, "AnimalUniqueNo", t == typeof(AIInsectCharacterController) ? 30 : t == typeof(ADunkleFishCharacterController) ? 321 : t == typeof(AICharacterControllerBackUp) ? 50 : slot + 1);
 			// The animal's body moves with its object: its moving transform, its agent, and the older
 			// animal's controller, motor and wandering AI are the object's own.
 			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans", "AnimalNavMeshAgent", "OurCharacterController", "OurNormalCharacterMotor", "OurWanderingAICharacterController");
@@ -199,7 +217,7 @@ public static class Scenes
 		insect.AnimalAttackDamage = 5;
 		Engine.WhenFilled(delegate
 		{
-			foreach (GameObject a in animals) a.transform.SetParent(loop.AnimalsObj.transform);
+			foreach (GameObject a in animals.Append(horse)) a.transform.SetParent(loop.AnimalsObj.transform);
 			// The inspector references that the scene's scripts share: the animals, and the player,
 			// the human that walks (named "Player", its model HumanObj under it), which the
 			// player's scripts on "PlayerControl" move.
@@ -210,6 +228,35 @@ public static class Scenes
 			player.OurCharacterController.transform.SetParent(human);
 			player.GasCanisterHandTransform.SetParent(human);
 			Share("AnimalsObj", loop.AnimalsObj);
+			ShareHud(Engine.Objects.Skip(sceneStart).ToList(), loop);
+			// The player's own ragdoll, dropped where the walking human falls.
+			var playerRagdoll = player.GetComponent<RagdollInstantiator>();
+			playerRagdoll.Body = human;
+			playerRagdoll.RagdollPrefab.SetActive(false);
+			// The continue button shows once the blood has faded.
+			loop.ContinueObj.SetActive(false);
+			// The archery target, tagged as the arrows look for it, at the tutorial's shooting place.
+			GameObject target = new GameObject("ArcheryTarget") { tag = "ArcheryTarget" };
+			target.AddComponent<Collider>();
+			target.transform.SetParent(loop.OurStarBurstController.AllArcheryObj.transform);
+			target.transform.position = loop.OurStarBurstController.TargetsShootTransform.position;
+			// The supply crate is the drop's own object, solid, its box's start under it; each reward
+			// and box part is one object.
+			loop.ParachuteTransform = loop.ParachuteObj.transform;
+			loop.ParachuteObj.AddComponent<Collider>();
+			loop.ParachuteBoxStartTrans.SetParent(loop.ParachuteTransform);
+			for (int i = 0; i < 4; i++)
+			{
+				loop.ParachuteRewardsObj[i] = loop.ParachuteRewardsRigidbody[i].gameObject;
+				loop.ParachuteRewardsTransform[i] = loop.ParachuteRewardsRigidbody[i].transform;
+			}
+			for (int i = 0; i < 12; i++) loop.ParachuteBoxPartsTransform[i] = loop.ParachuteBoxPartsRigidbody[i].transform;
+			// Each bone is one object: the one whose rigidbody the explosion pushes.
+			for (int i = 0; i < player.BoneRigidbody.Length; i++)
+			{
+				player.BoneObj[i] = player.BoneRigidbody[i].gameObject;
+				player.BoneTransform[i] = player.BoneRigidbody[i].transform;
+			}
 			// The art's bodies are solid: the tutorial's bottles, and every object with a
 			// rigidbody, so that a shot hits them; and the layer masks see every layer.
 			foreach (GameObject bottle in loop.OurStarBurstController.BottleObj) bottle.AddComponent<Collider>();
@@ -241,15 +288,34 @@ public static class Scenes
 					FieldInfo f = Animals[i].GetField(tail);
 					if (f != null) ((Component)f.GetValue(animals[i].GetComponent(Animals[i]))).transform.localPosition = new Vector3(0, 0, -2);
 				}
+			// The bodies that ride on a mover do not fall: the animals', the jeep's glass and driver.
+			for (int i = 0; i < Animals.Length; i++)
+				foreach (FieldInfo f in Animals[i].GetFields().Where(f => f.FieldType == typeof(Rigidbody)))
+					((Rigidbody)f.GetValue(animals[i].GetComponent(Animals[i]))).isKinematic = true;
+			carMain.DriverColRigidBody.isKinematic = carMain.JeepGlassFrontRigidBody.isKinematic = carMain.JeepGlassInsideRigidBody.isKinematic = true;
+			// The jeep's scope looks ahead over the windscreen; the driver sits in the front seat.
+			carMain.CameraTransform.localPosition = new Vector3(0, 2, -1);
+			carMain.JeepGlassInsideRigidBody.transform.localPosition = new Vector3(0, 2, 1.5f);
+			carMain.JeepGlassFrontRigidBody.transform.localPosition = new Vector3(0, 2, 2);
+			carMain.DriverColObj.transform.localPosition = new Vector3(-1, 2, 1);
+			// The jeep and the bike know the portal mirror that the player throws; it is thrown
+			// from a little ahead of the player; the zip line's rider hangs from its carrier.
+			Share("PortalMirrorTransform", portal.PortalMirrorTransform);
+			Share("PortalMirrorObj", portal.PortalMirrorObj);
+			portal.PortalThrowStartTransform.SetParent(human);
+			portal.PortalThrowStartTransform.localPosition = new Vector3(0, 1, 1);
+			zipLine.HumanZipLineFollowTransform.SetParent(zipLine.ZipLineMoveTrans);
+			zipLine.HumanZipLineFollowTransform.localPosition = Vector3.zero;
 			// The jeep's driver, whom the canyon's triggers know by tag, rides in it.
 			carMain.DriverColRigidBody.transform.SetParent(carMain.DriverColObj.transform);
+			carMain.DriverColRigidBody.transform.localPosition = Vector3.zero;
 			carMain.DriverColRigidBody.gameObject.tag = "JeepDriver";
 			// The re-entry countdowns are saved hidden.
 			carMain.JeepEnterCounterObj.SetActive(false);
 			bikeMain.EnterCounterObj.SetActive(false);
 			// The art's clips that the code waits on past their first second.
 			bikeMain.HumanSubAnimation["AssassinSomersualtLand"].length = 1.5f;
-			((AIZipLineControllerJS)Engine.Objects.First(g => g.name == "ZipLine").GetComponent(typeof(AIZipLineControllerJS))).HumanSubAnimation["ZipLineTakeOff"].length = 1.5f;
+			zipLine.HumanSubAnimation["ZipLineTakeOff"].length = 1.5f;
 			// A script's colliders belong to its body (its first rigidbody).
 			foreach (GameObject g in Engine.Objects.ToList())
 				foreach (Component c in g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g))
@@ -300,9 +366,29 @@ public static class Scenes
 			}
 	}
 
+	static readonly Type[] Widgets = { typeof(UILabel), typeof(UISprite), typeof(UITweener), typeof(TweenColor), typeof(UIJoystick), typeof(UISlider), typeof(UICheckbox), typeof(UIAnchor), typeof(UIStretch), typeof(TypewriterEffect) };
+
+	/// <summary>The HUD is one: the scene's fields of one name that hold an NGUI widget or a GUI
+	/// object (…GUIObj, …ButtonObj) all hold the main loop's (else the first script's).</summary>
+	static void ShareHud(List<GameObject> scene, Component loop)
+	{
+		List<Component> scripts = scene.SelectMany(g => g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g)).ToList();
+		scripts.Insert(0, loop);
+		var hud = new Dictionary<string, object>();
+		foreach (Component c in scripts)
+			foreach (FieldInfo f in c.GetType().GetFields().Where(f => Widgets.Contains(f.FieldType) || f.FieldType == typeof(GameObject) && (f.Name.EndsWith("GUIObj") || f.Name.EndsWith("ButtonObj"))))
+			{
+				if (!hud.ContainsKey(f.Name)) hud[f.Name] = f.GetValue(c);
+				else if (f.FieldType.IsInstanceOfType(hud[f.Name])) f.SetValue(c, hud[f.Name]);
+			}
+	}
+
+	/// <summary>A trigger volume as tall and wide as a jeep with its driver.</summary>
 	static GameObject Trigger(GameObject go)
 	{
-		go.AddComponent<Collider>().isTrigger = true;
+		Collider volume = go.AddComponent<Collider>();
+		volume.isTrigger = true;
+		volume.size = new Vector3(6, 6, 6);
 		return go;
 	}
 

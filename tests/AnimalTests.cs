@@ -159,9 +159,13 @@ public class AnimalTests
 		p = bronto.transform.position;
 		Play.Run("move Player " + p.x + " 0 " + (p.z - 15), "frames 30");
 		Assert.True(bronto.AnimalObj.activeSelf);
+		Vector3 human = game.OurAIHumanCharController.HumanTransform.position;
+		float far = Vector3.Distance(bronto.transform.position, human);
 		Shoot(game, bronto.AnimalRigidbody);
 		Assert.True(bronto.AnimalChaseRanger);
-		Play.Run("frames 300");
+		Play.Run("frames 30");
+		Assert.True(Vector3.Distance(bronto.transform.position, human) < far - 1);
+		Play.Run("frames 270");
 		Assert.True(game.OurAIHumanCharController.RangerDead);
 		bronto.AnimalPause = true;
 		game.AwardCalc = 0;
@@ -175,13 +179,26 @@ public class AnimalTests
 		Assert.Equal(0, bronto.AnimalHitCount);
 	}
 
+	/// <summary>Walks the player toward the insect until it is in sight (a hidden one comes out
+	/// just beyond sight as the player nears), and waits while it fades in.</summary>
+	static Vector3 WalkUpTo(AIInsectCharacterController insect, float distance)
+	{
+		for (int i = 0; i < 5; i++)
+		{
+			Vector3 p = insect.transform.position;
+			Play.Run("move Player " + p.x + " 0 " + (p.z - distance), "frames 2");
+			if (insect.transform.position == p) break;
+		}
+		return insect.transform.position;
+	}
+
 	[Fact]
 	public void AnInsectChasesAndStingsANearPlayer()
 	{
 		DinosaurMainLoop game;
 		var insect = Animal<AIInsectCharacterController>(out game);
-		Vector3 p = insect.transform.position;
-		Play.Run("move Player " + p.x + " 0 " + (p.z - 8), "frames 2");
+		WalkUpTo(insect, 8);
+		Play.Run("frames 110");
 		Assert.False(insect.AnimalIdle);
 		int health = game.HealthBarNo;
 		Play.Run("frames 400");
@@ -193,6 +210,7 @@ public class AnimalTests
 	{
 		DinosaurMainLoop game;
 		var insect = Animal<AIInsectCharacterController>(out game);
+		WalkUpTo(insect, 30);
 		SceneController scene = game.OurSceneController;
 		insect.AnimalBee = true;
 		scene.BeeDeadCount = 2;
@@ -298,13 +316,22 @@ public class AnimalTests
 		Play.Run("frames 50");
 		Assert.True(Vector3.Distance(canyon.transform.position, grass) < left);
 		canyon.AnimalPause = true;
-		canyon.XpAddValue = 5;
 		for (int i = 0; i < 2; i++) { Shoot(game, canyon.AnimalRigidbody); Play.Run("frames 1"); }
 		Assert.False(canyon.AnimalDying);
 		Shoot(game, canyon.AnimalRigidbody);
 		Assert.True(canyon.AnimalDying);
 		Assert.Equal(5f, game.AwardCalc);
 		Assert.Equal(canyon.transform.position, game.OurAIHumanCharController.BoneStartTransform.position);
+		// Its bones fly up, come to rest on the ground, and each pays 1 XP to the player who walks to it.
+		AIHumanCharacterControllerJS player = game.OurAIHumanCharController;
+		Assert.True(player.BonesAlive);
+		Play.Run("frames 100");
+		Vector3 bone = player.BoneTransform[1].position;
+		Assert.InRange(bone.y, -0.05f, 0.05f);
+		game.AwardCalc = 0;
+		Play.Run("move Player " + bone.x + " 0 " + bone.z, "frames 1");
+		Assert.False(player.BoneObj[1].activeSelf);
+		Assert.True(game.AwardCalc >= 1);
 		Play.NoExceptions();
 	}
 

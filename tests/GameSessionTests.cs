@@ -143,8 +143,7 @@ public class GameSessionTests
 		Assert.True(Play.Script<MenuMainLoop>("MenuMainLoop").MoreUIObj.activeSelf);
 		Assert.False(game.NGUIAllObj.activeSelf);
 		MenuMainLoop menu = Play.Script<MenuMainLoop>("MenuMainLoop");
-		menu.GyroCheckbox.isChecked = true;
-		menu.SensitivitySliderUI.sliderValue = 0.5f;
+		Play.Run("send GyroCheckbox OnClick", "send SensitivitySliderUI OnDrag 0.5");
 		Play.Run("send MenuMainLoop GyroClicked", "send MenuMainLoop OnSliderChange", "send MenuMainLoop MoreClosed");
 		Assert.True(game.GyroOn);
 		Assert.Equal(0.5f, game.OurShooterGameCamera.AimSensitivity);

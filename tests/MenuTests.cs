@@ -39,10 +39,7 @@ public class MenuTests
 		MenuMainLoop menu = Menu("DinoSafariGame", "AndroidVersion");
 		Play.Run("send MenuMainLoop MoreClicked");
 		Assert.True(menu.MoreUIObj.activeSelf);
-		menu.MusicCheckbox.isChecked = false;
-		menu.GyroCheckbox.isChecked = true;
-		menu.InvertYCheckbox.isChecked = true;
-		menu.SensitivitySliderUI.sliderValue = 0.01f;
+		Play.Run("send MusicCheckbox OnClick", "send GyroCheckbox OnClick", "send InvertYCheckbox OnClick", "send SensitivitySliderUI OnDrag 0.01");
 		Play.Run("send MenuMainLoop MusicClicked", "send MenuMainLoop GyroClicked", "send MenuMainLoop InvertYClicked", "send MenuMainLoop OnSliderChange", "send MenuMainLoop MoreClosed");
 		Assert.Equal(0, PlayerPrefs.GetInt("ControlsMusicOn"));
 		Assert.Equal(1, PlayerPrefs.GetInt("ControlsGyroOn"));

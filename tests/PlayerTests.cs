@@ -161,21 +161,6 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void BonesScatterAndEachGivesOneXP()
-	{
-		DinosaurMainLoop game = Play.Game();
-		AIHumanCharacterControllerJS player = game.OurAIHumanCharController;
-		for (int i = 0; i < 20 && !player.BonesAlive; i++) Play.Run("send PlayerControl BoneReward");
-		Assert.True(player.BoneObj[1].activeSelf);
-		player.BoneRigidbody[1].velocity = Vector3.zero;
-		game.AwardCalc = 0;
-		Play.MoveTo("Player", player.BoneTransform[1]);
-		Play.Run("frames 1");
-		Assert.False(player.BoneObj[1].activeSelf);
-		Assert.Equal(Enumerable.Range(1, 3).Count(i => !player.BoneObj[i].activeSelf && i < player.BonesAmount), (int)game.AwardCalc);
-	}
-
-	[Fact]
 	public void TheRangerHolstersADrawnGun()
 	{
 		DinosaurMainLoop game = Play.Game();

@@ -46,8 +46,7 @@ public class RailJeepTests
 	{
 		DinosaurMainLooBpack rail = Rail();
 		float before = rail.CameraTransform.eulerAngles.y;
-		rail.OurUIJoystick.position = new Vector2(1, 0);
-		Play.Run("frames 20");
+		Play.Run("input Horizontal 1", "frames 20");
 		Assert.NotEqual(before, rail.CameraTransform.eulerAngles.y);
 	}
 

@@ -39,8 +39,7 @@ public class VehicleTests
 		Play.Run("frames 80");
 		Assert.True(car.CanJeepDrive);
 		Vector3 start = car.JeepTransform.position;
-		car.OurUIJoystick.position = new Vector2(0, 1);
-		Play.Run("frames 100");
+		Play.Run("input Vertical 1", "frames 100");
 		Assert.True(car.Cars[0].motorInput > 0);
 		Assert.True(Vector3.Distance(start, car.JeepTransform.position) > 5);
 		Assert.Equal(car.JeepTransform.position, game.OurAIHumanCharController.HumanTransform.position);
@@ -77,7 +76,8 @@ public class VehicleTests
 		Play.Run("send Jeep FireButtonClicked", "frames 40");
 		Assert.Equal(2, car.JeepRifleBulletsNo);
 		Play.Run("send Jeep JeepLayRiffleSetup", "frames 80");
-		Assert.False(car.JeepPickRiffle);
+		Assert.False(car.JeepPickRiffle || car.JeepLayRiffle);
+		Assert.True(car.CanJeepDrive);
 	}
 
 	[Fact]

@@ -1,11 +1,12 @@
-// Stand-in for the NGUI touch joystick: its stick's position (-1 to 1 on each axis), and its
-// return to the centre.
+// Stand-in for the NGUI touch joystick: its stick's position (-1 to 1 on each axis), which follows
+// the held axes (Horizontal, Vertical), as a thumb on the touch screen holds it.
 using UnityEngine;
 
 public class UIJoystick : MonoBehaviour
 {
-	public Vector2 position;
+	public Vector2 position { get { return new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical")); } }
 
-	public void ResetJoystick() { position = new Vector2(0, 0); }
-	public void ResetPoJoystick() { position = new Vector2(0, 0); }
+	/// <summary>The stick is where the held axes put it: a released axis is its centre.</summary>
+	public void ResetJoystick() { }
+	public void ResetPoJoystick() { }
 }

@@ -91,12 +91,12 @@ namespace UnityEngine
 		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
 		public bool IsPlaying(string name) { AnimationState s; return states.TryGetValue(name, out s) && s.enabled; }
 		public bool Play() { return Play(clip != null ? clip.name : "default"); }
-		/// <summary>Starts the clip from its start and stops the others on its layer.</summary>
+		/// <summary>Starts the clip from its start (its end at a negative speed) and stops the others on its layer.</summary>
 		public bool Play(string name)
 		{
 			AnimationState s = this[name];
 			foreach (AnimationState o in states.Values) if (o.layer == s.layer && o != s) o.enabled = false;
-			s.time = 0;
+			s.time = s.speed < 0 ? s.length : 0;
 			s.enabled = true;
 			All.Add(this);
 			return true;
@@ -108,7 +108,7 @@ namespace UnityEngine
 		public void Stop(string name) { AnimationState s = this[name]; s.enabled = false; s.time = 0; }
 
 		internal static readonly HashSet<Animation> All = new HashSet<Animation>();
-		/// <summary>Runs the clips one frame on; a clip that is not looping ends at its length.</summary>
+		/// <summary>Runs the clips one frame on; a clip that is not looping ends at its length (at 0 backwards).</summary>
 		internal static void Step(float dt)
 		{
 			foreach (Animation a in All.ToList())
@@ -118,7 +118,7 @@ namespace UnityEngine
 				{
 					s.time += dt * s.speed;
 					WrapMode w = s.wrapMode;
-					if (w != WrapMode.Loop && w != WrapMode.PingPong && w != WrapMode.ClampForever && s.time >= s.length) { s.enabled = false; s.time = 0; }
+					if (w != WrapMode.Loop && w != WrapMode.PingPong && w != WrapMode.ClampForever && (s.speed < 0 ? s.time <= 0 : s.time >= s.length)) { s.enabled = false; s.time = 0; }
 				}
 			}
 			foreach (AudioSource a in AudioSource.Playing.ToList())
@@ -158,9 +158,10 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
-		public bool isKinematic, useGravity;
+		public bool isKinematic, useGravity = true;
 		public float mass = 1;
 		public bool sleeping;
+		internal Vector3? restsAt;
 		public void Sleep() { sleeping = true; velocity = Vector3.zero; }
 		public void WakeUp() { sleeping = false; }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
@@ -186,7 +187,8 @@ namespace UnityEngine
 		bool stopped;
 
 		public Vector3 destination { get { return target; } set { SetDestination(value); } }
-		public bool SetDestination(Vector3 point) { target = point; hasPath = true; return true; }
+		/// <summary>A new destination sets a stopped agent moving again.</summary>
+		public bool SetDestination(Vector3 point) { target = point; hasPath = true; stopped = false; return true; }
 		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0; } }
 		public void Stop() { stopped = true; velocity = Vector3.zero; }
 		public void Stop(bool stopUpdates) { Stop(); }
@@ -242,7 +244,7 @@ namespace UnityEngine
 			return Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled && !c.destroyed).ToList();
 		}
 
-		/// <summary>A ray that starts inside a box does not meet it.</summary>
+		/// <summary>A ray that starts inside a box, or runs along one of its faces, does not meet it.</summary>
 		static bool Meets(Vector3 o, Vector3 d, Vector3 min, Vector3 max, out float t)
 		{
 			float near = 0, far = float.MaxValue;
@@ -251,7 +253,7 @@ namespace UnityEngine
 			if (Enumerable.Range(0, 3).All(i => oo[i] > lo[i] && oo[i] < hi[i])) return false;
 			for (int i = 0; i < 3; i++)
 			{
-				if (Math.Abs(dd[i]) < 1e-8f) { if (oo[i] < lo[i] || oo[i] > hi[i]) return false; continue; }
+				if (Math.Abs(dd[i]) < 1e-8f) { if (oo[i] <= lo[i] || oo[i] >= hi[i]) return false; continue; }
 				float a = (lo[i] - oo[i]) / dd[i], b = (hi[i] - oo[i]) / dd[i];
 				near = Math.Max(near, Math.Min(a, b));
 				far = Math.Min(far, Math.Max(a, b));
@@ -260,15 +262,34 @@ namespace UnityEngine
 			return near <= far;
 		}
 
+		/// <summary>A body moves by its velocity and falls under gravity onto the top of the highest
+		/// static collider (one with no body) below it, where it rests unless something moves it on.</summary>
+		static void Fall(Rigidbody r, float dt, Lazy<List<Collider>> solid)
+		{
+			if (r.restsAt == r.transform.position && r.velocity == Vector3.zero) return;
+			r.restsAt = null;
+			if (r.useGravity) r.velocity = r.velocity - Vector3.up * (9.81f * dt);
+			Vector3 from = r.transform.position, to = from + r.velocity * dt;
+			if (r.velocity.y < 0)
+				foreach (Collider c in solid.Value)
+				{
+					Vector3 min = c.Min, max = c.Max;
+					if (from.x < min.x || from.x > max.x || from.z < min.z || from.z > max.z) continue;
+					if (max.y <= from.y + 1e-3f && max.y >= to.y) { to.y = max.y; r.velocity = new Vector3(r.velocity.x, 0, r.velocity.z); r.restsAt = to; }
+				}
+			r.transform.position = to;
+		}
+
 		static readonly HashSet<KeyValuePair<Collider, Collider>> inside = new HashSet<KeyValuePair<Collider, Collider>>();
 
 		/// <summary>Moves bodies and agents, then sends OnTriggerEnter to a trigger that another collider has come into.</summary>
 		internal static void Step(float dt)
 		{
+			var solid = new Lazy<List<Collider>>(() => Colliders().Where(c => !c.isTrigger && c.attachedRigidbody == null).ToList());
 			foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy).ToList())
 				foreach (Component c in g.components.ToList())
 				{
-					if (c is Rigidbody r && !r.isKinematic && !r.sleeping) r.transform.position = r.transform.position + r.velocity * dt;
+					if (c is Rigidbody r && !r.isKinematic && !r.sleeping) Fall(r, dt, solid);
 					if (c is NavMeshAgent a) a.Step(dt);
 				}
 			List<Collider> all = Colliders().ToList();
