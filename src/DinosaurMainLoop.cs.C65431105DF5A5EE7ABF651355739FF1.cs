@@ -868,6 +868,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 		this.SungaAmount = PlayerPrefs.GetInt("SungaAmount");
 		this.XPSungaLabel.text = this.SungaAmount.ToString("f0");
 		this.XPBarNo = PlayerPrefs.GetInt("XPBarNoAmount");
+		this.XPBarFloatNo = this.XPBarNo;
 		this.XPPercentLabel.text = this.XPBarNo.ToString("f0") + "%";
 		// The same percent-to-width rule as the award path: scale x = XPBarNo * 2.
 		var TmpScaleAm = this.XPBarNo * 2;
@@ -1888,6 +1889,8 @@ public class DinosaurMainLooBpack : MonoBehaviour
 
 	public virtual void HitSomething()
 	{
+		// The animals compare the hit with the player's aimer's.
+		this.OurAIHumanCharController.OurGunAimer.RayHitSomething = this.RayHitSomething;
 		this.AnimalsObj.BroadcastMessage("OnFire", this.RayHitSomething.point, SendMessageOptions.DontRequireReceiver);
 		// The windscreen and driver are checked by rigidbody before anything else. A hit on either
 		// ends the bullet cam at once, and animals are still told about the hit point through the

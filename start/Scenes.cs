@@ -73,15 +73,19 @@ public static class Scenes
 	/// Safari or IceAge), and what the code finds by name.</summary>
 	public static void Game(string kind) { Game(kind, false); }
 
-	/// <summary>With rail, the rail main loop stands on "MainLoop", and the main loop that the
-	/// other scripts still call on stands on "GameLoop".</summary>
+	/// <summary>With rail, the rail main loop stands on "MainLoop" beside the main loop that the
+	/// other scripts still call on, so that the animals' messages reach both.</summary>
 	static void Game(string kind, bool rail)
 	{
 		int sceneStart = Engine.Objects.Count;
-		var loop = Add(rail ? "GameLoop" : "MainLoop", typeof(DinosaurMainLoop)).GetComponent<DinosaurMainLoop>();
+		var loop = Add("MainLoop", typeof(DinosaurMainLoop)).GetComponent<DinosaurMainLoop>();
 		if (rail)
 		{
-			var railLoop = Add("MainLoop", typeof(DinosaurMainLooBpack)).GetComponent<DinosaurMainLooBpack>();
+			var railLoop = (DinosaurMainLooBpack)loop.gameObject.AddComponent(typeof(DinosaurMainLooBpack));
+			// Its kill stats hold the 11 animals that the curve clears.
+			railLoop.StatsDinoObj = new GameObject[11];
+			railLoop.StatsDinoMaterial = new Material[11];
+			railLoop.AnimalNameDilophosaurus = new string[11];
 			for (int i = 0; i < 37; i++) { railLoop.PathLeft[i] = (i + 1) % 37; railLoop.PathRight[i] = (i + 2) % 37; }
 			railLoop.RiffleBulletGUIObj = new GameObject[4];
 			// Its jeep is the body that the jeep's agent moves.
@@ -89,6 +93,18 @@ public static class Scenes
 			railLoop.JeepTransform = railLoop.JeepNavMeshAgent.transform;
 			Add("Scene Spruces");
 			Add("Scene Spruces 2");
+			// The rifle's camera pivot looks over the rail jeep's windscreen; its driver sits in front.
+			Engine.WhenFilled(delegate
+			{
+				foreach (var part in new[] { new KeyValuePair<Transform, Vector3>(railLoop.CamPivotRightTransform, new Vector3(0, 2, -1)),
+					new KeyValuePair<Transform, Vector3>(railLoop.JeepWindScreenRigidBody.transform, new Vector3(0, 2, 2)),
+					new KeyValuePair<Transform, Vector3>(railLoop.JeepDriverRigidBody.transform, new Vector3(-1, 2, 1)) })
+				{
+					part.Key.SetParent(railLoop.JeepTransform);
+					part.Key.localPosition = part.Value;
+					if (part.Key.GetComponent<Rigidbody>() != null) part.Key.GetComponent<Rigidbody>().isKinematic = true;
+				}
+			});
 		}
 		// The roster: every shop slot belongs to every edition; each animal script has its slot,
 		// whose quest is the slot's number plus one.
@@ -147,11 +163,14 @@ public static class Scenes
 		Add("Gulls", typeof(Core)).GetComponent<Core>().waypointGroup = new GameObject[2];
 		Add("StaticScenery", typeof(CombineStatic));
 		// The canyon's mouth, where the run starts, and its far end, where it ends.
-		Trigger(Add("CanyonRun", typeof(CanyonRun))).transform.position = new Vector3(-100, 0, -100);
-		Trigger(Add("CanyonRunOff", typeof(CanyonRunOff))).transform.position = new Vector3(-200, 0, -100);
+		var canyonRun = Trigger(Add("CanyonRun", typeof(CanyonRun))).GetComponent<CanyonRun>();
+		canyonRun.transform.position = new Vector3(-100, 0, -100);
+		var canyonRunOff = Trigger(Add("CanyonRunOff", typeof(CanyonRunOff))).GetComponent<CanyonRunOff>();
+		canyonRunOff.transform.position = new Vector3(-200, 0, -100);
 		var animals = new List<GameObject>();
 		// The pause map marks each of the 35 quest animals.
-		Add("NGUIMessages", typeof(NGUIMessages)).GetComponent<NGUIMessages>().MapGCObj = new GameObject[36];
+		var map = Add("NGUIMessages", typeof(NGUIMessages)).GetComponent<NGUIMessages>();
+		map.MapGCObj = new GameObject[36];
 		var quest = Add("Quest", typeof(Quest)).GetComponent<Quest>();
 		for (int k = 1; k < 6; k++) { quest.AnimalQuestAwardMin[k] = 5 * k; quest.AnimalQuestAwardMAx[k] = 10 * k; }
 		// Fifty build sites, each a minute's work for 10 XP.
@@ -180,6 +199,7 @@ public static class Scenes
 			// A kill's XP, and each animal's own number (the insects', the lake fish's and the
 			// raptors' are the ones the code looks for).
 			Set(script, "XpAddValue", 5f);
+			if (t.GetField("AnimalQuestNo") != null) Set(script, "AnimalQuestNo", slot + 1);
 			if (t.GetField("AnimalUniqueNo") != null)
 				Set(script, "AnimalUniqueNo", t == typeof(AIInsectCharacterController) ? 30 : t == typeof(ADunkleFishCharacterController) ? 321 : t == typeof(AICharacterControllerBackUp) ? 50 : slot + 1);
 			// The animal's body moves with its object: its moving transform, its agent, and the older
@@ -228,6 +248,10 @@ public static class Scenes
 			player.OurCharacterController.transform.SetParent(human);
 			player.GasCanisterHandTransform.SetParent(human);
 			Share("AnimalsObj", loop.AnimalsObj);
+			// The canyon's triggers run and stop the canyon herd, its own group among the animals.
+			canyonRun.AnimalsObj = canyonRunOff.AnimalsObj = new GameObject("CanyonHerd");
+			canyonRun.AnimalsObj.transform.SetParent(loop.AnimalsObj.transform);
+			Animal<AICanyonCharacterController>().transform.SetParent(canyonRun.AnimalsObj.transform);
 			ShareHud(Engine.Objects.Skip(sceneStart).ToList(), loop);
 			// The player's own ragdoll, dropped where the walking human falls.
 			var playerRagdoll = player.GetComponent<RagdollInstantiator>();
@@ -288,6 +312,18 @@ public static class Scenes
 					FieldInfo f = Animals[i].GetField(tail);
 					if (f != null) ((Component)f.GetValue(animals[i].GetComponent(Animals[i]))).transform.localPosition = new Vector3(0, 0, -2);
 				}
+			// An animal's points are the scene's, not its own: its spawn and destination points stand
+			// where they are (the python's destination some way off), and it attacks a few units ahead.
+			for (int i = 0; i < Animals.Length; i++)
+				foreach (FieldInfo f in Animals[i].GetFields().Where(f => f.FieldType == typeof(Transform) || f.FieldType == typeof(Transform[])))
+				{
+					object v = f.GetValue(animals[i].GetComponent(Animals[i]));
+					if (f.Name == "AnimalAttackTransform") { if (Animals[i] != typeof(ADunkleFishCharacterController)) ((Transform)v).localPosition = new Vector3(0, 0, 3); }
+					else if (new[] { "Spawn", "Dest", "Area" }.Any(f.Name.Contains))
+						foreach (Transform point in v as Transform[] ?? new[] { (Transform)v })
+							if (point.IsChildOf(animals[i].transform)) point.SetParent(null);
+				}
+			Animal<AIPythonCharacterController>().SnakeDestination.position += new Vector3(0, 0, 30);
 			// The bodies that ride on a mover do not fall: the animals', the jeep's glass and driver.
 			for (int i = 0; i < Animals.Length; i++)
 				foreach (FieldInfo f in Animals[i].GetFields().Where(f => f.FieldType == typeof(Rigidbody)))
@@ -338,6 +374,10 @@ public static class Scenes
 			Share("OurAIHumanCharacterObj", player.gameObject);
 			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
 				Share(field, human);
+			// The pause map's markers follow the player, the jeep and the bike.
+			map.MapRangerTransform = map.MapAssassinTransform = human;
+			map.MapJeepTransform = jeep.transform;
+			map.MapBikeTransform = bikeMain.transform;
 		});
 	}
 
