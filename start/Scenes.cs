@@ -147,9 +147,10 @@ public static class Scenes
 		bikeMain.transform.position = new Vector3(-20, 0, -20);
 		bikeMain.BikeStartTransform = Add("BikeStartTransform").transform;
 		bikeMain.BikeStartTransform.position = bikeMain.transform.position;
-		// The ground, solid everywhere just below 0.
-		Add("Ground").AddComponent<Collider>().size = new Vector3(1e6f, 1.98f, 1e6f);
-		Engine.Objects.Last().transform.position = new Vector3(0, -1, 0);
+		// The ground, solid just below 0 from -50 to 570 in x and -50 to 560 in z: the spawn tables'
+		// grid, where every spot has spawn points 100 to 200 units away.
+		Add("Ground").AddComponent<Collider>().size = new Vector3(620, 1.98f, 610);
+		Engine.Objects.Last().transform.position = new Vector3(260, -1, 255);
 		Add("Ice Age Scene", typeof(IceAgeIslandMainLoop));
 		loop.TutorialSceneObj = Add("Tutorial Parts");
 		var portal = Add("PortalMirror", typeof(AIPortalMirror)).GetComponent<AIPortalMirror>();
@@ -164,9 +165,9 @@ public static class Scenes
 		Add("StaticScenery", typeof(CombineStatic));
 		// The canyon's mouth, where the run starts, and its far end, where it ends.
 		var canyonRun = Trigger(Add("CanyonRun", typeof(CanyonRun))).GetComponent<CanyonRun>();
-		canyonRun.transform.position = new Vector3(-100, 0, -100);
+		canyonRun.transform.position = new Vector3(-30, 0, 150);
 		var canyonRunOff = Trigger(Add("CanyonRunOff", typeof(CanyonRunOff))).GetComponent<CanyonRunOff>();
-		canyonRunOff.transform.position = new Vector3(-200, 0, -100);
+		canyonRunOff.transform.position = new Vector3(-30, 0, 300);
 		var animals = new List<GameObject>();
 		// The pause map marks each of the 35 quest animals.
 		var map = Add("NGUIMessages", typeof(NGUIMessages)).GetComponent<NGUIMessages>();
@@ -187,7 +188,7 @@ public static class Scenes
 		foreach (Type t in Animals)
 		{
 			GameObject animal = Add(t.Name, t);
-			animal.transform.position = new Vector3(100 * animals.Count + 150, 0, -20);
+			animal.transform.position = new Vector3(40 * animals.Count + 60, 0, -20);
 			animals.Add(animal);
 			Component script = animal.GetComponent(t);
 			if (t.GetField(kind) != null) Set(script, kind, true);
@@ -295,13 +296,14 @@ public static class Scenes
 			octopus.OctopusAnimation.transform.SetParent(octopus.OctopusObj.transform);
 			octopus.OctopusAnimation.clip = new AnimationClip { name = "OctopusAttack" };
 			octopus.OctopusAnimation.wrapMode = WrapMode.ClampForever;
-			// The lake: water along the fish's points, its surface just above the ground. The
-			// player's splash shows a wading player; the fish lunges at a point ahead of it.
-			Vector3 first = fish.AnimalSpawnTransfom[0].position, last = fish.AnimalSpawnTransfom[69].position;
+			// The lake: water along the ground's far edge (z 530), where the fish's points lie 8
+			// apart, its surface just above the ground. The player's splash shows a wading player;
+			// the fish lunges at a point ahead of it.
+			for (int i = 0; i < fish.AnimalSpawnTransfom.Length; i++) fish.AnimalSpawnTransfom[i].position = new Vector3(8 * i, 0, 530);
 			GameObject lake = Add("Lake");
 			lake.tag = "Water";
-			lake.transform.position = new Vector3((first.x + last.x) / 2, -0.25f, first.z);
-			lake.AddComponent<Collider>().size = new Vector3(last.x - first.x + 20, 0.49f, 4);
+			lake.transform.position = new Vector3(276, -0.25f, 530);
+			lake.AddComponent<Collider>().size = new Vector3(572, 0.49f, 4);
 			Share("RangerWaterSplash", player.WaterSplash);
 			Share("HumanWaterSplash", player.WaterSplash);
 			fish.AnimalAttackTransform.localPosition = new Vector3(0, 0, 6);
@@ -334,12 +336,17 @@ public static class Scenes
 			carMain.JeepGlassInsideRigidBody.transform.localPosition = new Vector3(0, 2, 1.5f);
 			carMain.JeepGlassFrontRigidBody.transform.localPosition = new Vector3(0, 2, 2);
 			carMain.DriverColObj.transform.localPosition = new Vector3(-1, 2, 1);
-			// The jeep and the bike know the portal mirror that the player throws; it is thrown
-			// from a little ahead of the player; the zip line's rider hangs from its carrier.
+			// The jeep and the bike know the portal mirror that the player throws (one object, the
+			// body that the throw pushes); it is thrown from a little ahead of the player toward a
+			// point further ahead; the zip line's rider hangs from its carrier.
+			portal.PortalMirrorTransform = portal.PortalRigidBody.transform;
+			portal.PortalMirrorObj = portal.PortalRigidBody.gameObject;
 			Share("PortalMirrorTransform", portal.PortalMirrorTransform);
 			Share("PortalMirrorObj", portal.PortalMirrorObj);
 			portal.PortalThrowStartTransform.SetParent(human);
 			portal.PortalThrowStartTransform.localPosition = new Vector3(0, 1, 1);
+			portal.aimTarget.SetParent(human);
+			portal.aimTarget.localPosition = new Vector3(0, 1, 10);
 			zipLine.HumanZipLineFollowTransform.SetParent(zipLine.ZipLineMoveTrans);
 			zipLine.HumanZipLineFollowTransform.localPosition = Vector3.zero;
 			// The jeep's driver, whom the canyon's triggers know by tag, rides in it.

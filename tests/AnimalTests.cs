@@ -23,6 +23,18 @@ public class AnimalTests
 	}
 
 	[Fact]
+	public void AnywhereOnTheGroundTheOlderAnimalComesBackWithinReach()
+	{
+		DinosaurMainLoop game;
+		var older = Animal<AICharacterControllerBackUp>(out game);
+		foreach (string spot in new[] { "300 0 300", "565 0 555", "-45 0 -45" })
+		{
+			Play.Run("move Player " + spot, "frames 70");
+			Assert.InRange(Vector3.Distance(older.transform.position, game.OurAIHumanCharController.HumanTransform.position), 0f, 200f);
+		}
+	}
+
+	[Fact]
 	public void TheTrappedAnimalKillsAPlayerWhoComesNear()
 	{
 		DinosaurMainLoop game;
@@ -237,7 +249,7 @@ public class AnimalTests
 		Assert.False(game.OurAIHumanCharController.RangerDead);
 		Play.Run("move Player " + spawn.x + " 0 " + (spawn.z + 0.5f), "frames 2");
 		Assert.True(game.OurAIHumanCharController.RangerDead);
-		Play.Run("move Player " + spawn.x + " 0 " + (spawn.z + 80), "frames 100");
+		Play.Run("move Player " + (spawn.x + 27.5f) + " 0 " + (spawn.z + 37.5f), "frames 100");
 		Assert.False(octopus.OctopusObj.activeSelf);
 	}
 

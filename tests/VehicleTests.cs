@@ -153,17 +153,21 @@ public class VehicleTests
 	}
 
 	[Fact]
-	public void ThePortalMirrorIsThrownCountsDownAndCarries()
+	public void ThePortalMirrorStandsUpInFrontOfTheThrowerAndCarriesThePlayerWhoWalksIn()
 	{
 		DinosaurMainLoop game = Play.Game("IceAgeGame", 5, 36);
 		AIPortalMirror portal = Play.Script<AIPortalMirror>("PortalMirror");
 		Assert.True(portal.PortalActivate);
-		Play.Run("send PlayerControl UsePortal", "frames 5");
+		Play.Run("move Player 100 0 100", "send PlayerControl UsePortal", "frames 5");
 		Assert.True(portal.PortalOn && portal.PortalCameraObj.activeSelf);
-		Assert.Contains("Map" + Enumerable.Range(1, 30).First(i => game.MapPortalAreaLoaded[i]), Play.Loads());
-		Play.Run("frames 60");
+		Play.Run("frames 100");
 		Assert.True(portal.PortalMirrorObj.activeSelf);
-		Play.Run("frames 2000");
+		Vector3 mirror = portal.PortalMirrorTransform.position;
+		Assert.InRange(mirror.z - 100, 2f, 15f);
+		Play.Run("move Player " + mirror.x + " 0 " + mirror.z, "frames 100");
+		Vector3 at = game.OurAIHumanCharController.HumanTransform.position;
+		Assert.True(Vector3.Distance(at, mirror) > 5);
+		Assert.Contains(portal.HumanSpawnTransform, t => t.position == at);
 		Assert.False(portal.PortalOn);
 		Play.NoExceptions();
 	}

@@ -263,7 +263,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>A body moves by its velocity and falls under gravity onto the top of the highest
-		/// static collider (one with no body) below it, where it rests unless something moves it on.</summary>
+		/// static collider (one with no body) below it: there a falling body comes to rest, and one
+		/// already on it goes on along it.</summary>
 		static void Fall(Rigidbody r, float dt, Lazy<List<Collider>> solid)
 		{
 			if (r.restsAt == r.transform.position && r.velocity == Vector3.zero) return;
@@ -275,7 +276,7 @@ namespace UnityEngine
 				{
 					Vector3 min = c.Min, max = c.Max;
 					if (from.x < min.x || from.x > max.x || from.z < min.z || from.z > max.z) continue;
-					if (max.y <= from.y + 1e-3f && max.y >= to.y) { to.y = max.y; r.velocity = new Vector3(r.velocity.x, 0, r.velocity.z); r.restsAt = to; }
+					if (max.y <= from.y + 1e-3f && max.y >= to.y) { to.y = max.y; r.velocity = from.y > max.y + 1e-3f ? Vector3.zero : new Vector3(r.velocity.x, 0, r.velocity.z); r.restsAt = to; }
 				}
 			r.transform.position = to;
 		}

@@ -16,11 +16,12 @@ namespace UnityEngine
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		/// <summary>Everything the player would see logged: scene loads, log lines, alerts.</summary>
 		public static Action<string> Output = delegate { };
-		/// <summary>How far apart the placeholders in the slots of one array stand along x (slot 0
-		/// this far from the origin; a long array goes on in a new row after 70 slots). Each array's
-		/// row is moved a little from the row before it (a few units in x and z, repeating after 56
-		/// arrays), so that two arrays' slots rarely meet.</summary>
-		public const float SlotSpacing = 100;
+		/// <summary>The placeholders in the slots of one array stand on a grid over the ground: ten
+		/// slots a row, SlotSpacing apart in x, rows RowSpacing apart in z, seven rows (0 to 495 in x,
+		/// 0 to 450 in z); slots past the 70th lie again over the same grid, moved 20 in x and 25 in
+		/// z. Each array's grid is moved a little from the one before it (a few units in x and z,
+		/// repeating after 56 arrays), so that two arrays' slots rarely meet.</summary>
+		public const float SlotSpacing = 55, RowSpacing = 75;
 		static int arrays;
 
 		internal static readonly HashSet<Component> awoken = new HashSet<Component>();
@@ -103,7 +104,7 @@ namespace UnityEngine
 						{
 							Object p = Placeholder(c, f.Name + i, e, made);
 							Transform at = p is GameObject pg ? pg.transform : IsGame(e) ? null : (p as Component)?.transform;
-							if (at != null) at.position = new Vector3(SlotSpacing * (i % 70 + 1) + 3 * (arrays % 7), 0, 5 * (arrays % 56 / 7) + 50 * (i / 70));
+							if (at != null) at.position = new Vector3(SlotSpacing * (i % 10) + 20 * (i / 70) + 3 * (arrays % 7), 0, RowSpacing * (i / 10 % 7) + 25 * (i / 70) + 5 * (arrays % 56 / 7));
 							a.SetValue(p, i);
 						}
 				}
