@@ -265,11 +265,15 @@ public static class Scenes
 			target.AddComponent<Collider>();
 			target.transform.SetParent(loop.OurStarBurstController.AllArcheryObj.transform);
 			target.transform.position = loop.OurStarBurstController.TargetsShootTransform.position;
-			// The supply crate is the drop's own object, solid, its box's start under it; each reward
-			// and box part is one object.
+			// The supply crate is the drop's own object, its box's start under it; its closed box (the
+			// layer that bursts) is solid; each reward and box part is one object.
 			loop.ParachuteTransform = loop.ParachuteObj.transform;
-			loop.ParachuteObj.AddComponent<Collider>();
-			loop.ParachuteBoxStartTrans.SetParent(loop.ParachuteTransform);
+			loop.ParachuteLayer1Obj.AddComponent<Collider>();
+			foreach (Transform t in new[] { loop.ParachuteLayer1Obj.transform, loop.ParachuteBoxStartTrans })
+			{
+				t.SetParent(loop.ParachuteTransform);
+				t.localPosition = Vector3.zero;
+			}
 			for (int i = 0; i < 4; i++)
 			{
 				loop.ParachuteRewardsObj[i] = loop.ParachuteRewardsRigidbody[i].gameObject;

@@ -75,12 +75,13 @@ public class AnimalTests
 	{
 		DinosaurMainLoop game;
 		var meerkat = Animal<AIMeerkatCharacterController>(out game);
-		meerkat.XpAddValue = 4;
 		game.AwardCalc = 0;
 		Shoot(game, meerkat.AnimalRigidbody);
 		Assert.Equal(1, meerkat.AnimalHitCount);
 		Assert.True(meerkat.AnimalDying || meerkat.AnimalDead);
-		Assert.Equal(4f, game.AwardCalc);
+		Assert.Equal(5f, game.AwardCalc);
+		Play.Run("send MainLoop AwardTweenerFinished");
+		Assert.Equal(45, PlayerPrefs.GetInt("XPBarNoAmount"));
 		Play.NoExceptions();
 	}
 
@@ -181,10 +182,9 @@ public class AnimalTests
 		Assert.True(game.OurAIHumanCharController.RangerDead);
 		bronto.AnimalPause = true;
 		game.AwardCalc = 0;
-		bronto.XpAddValue = 6;
 		for (int i = 0; i < 2; i++) { Play.Run("frames 1"); Shoot(game, bronto.AnimalRigidbody); }
 		Assert.True(bronto.AnimalDying);
-		Assert.Equal(6f, game.AwardCalc);
+		Assert.Equal(5f, game.AwardCalc);
 		bronto.AnimalPause = false;
 		Play.Run("frames 200");
 		Assert.False(bronto.AnimalDying || bronto.AnimalDead);
@@ -212,6 +212,7 @@ public class AnimalTests
 		WalkUpTo(insect, 8);
 		Play.Run("frames 110");
 		Assert.False(insect.AnimalIdle);
+		Assert.True(game.HealthAllObj.activeSelf);
 		int health = game.HealthBarNo;
 		Play.Run("frames 400");
 		Assert.True(game.HealthBarNo < health);

@@ -40,7 +40,7 @@ public class GameSessionTests
 		Assert.True(game.Tutorial && guide.BottlesDid);
 		Assert.True(game.OurAIPortalMirror.PortalActivate == (PlayerPrefs.GetInt("ShopSQBought36") >= 1));
 		Assert.All(Play.Script<IceAgeIslandMainLoop>("Ice Age Scene").TutorialScenearyObj, o => Assert.False(o.activeSelf));
-		Assert.True(GameObject.Find("Tutorial Parts") != null);
+		Assert.True(game.TutorialSceneObj.activeSelf);
 		for (int i = 1; i < 4; i++)
 		{
 			Vector3 bottle = guide.BottleObj[i].transform.position;
@@ -56,13 +56,16 @@ public class GameSessionTests
 		Vector3 medi = guide.PickUpMediTransform[0].position;
 		Play.Run("move Player " + medi.x + " " + medi.y + " " + medi.z, "frames 2");
 		Assert.True(guide.ArcheryDid);
-		game.OurAIHumanCharController.TutorialArcheryHits = 3;
-		game.OurAIHumanCharController.TouchScreenArcheryObj.SetActive(false);
-		Play.Run("frames 2");
+		// Three arrows at the archery target, each hit's view closed with a tap.
+		Vector3 target = GameObject.Find("ArcheryTarget").transform.position;
+		Play.Run("send PlayerControl UseCompoundBow");
+		for (int i = 0; i < 3; i++)
+			Play.Run("move FPSArrowTransform " + target.x + " " + (target.y + 0.3f) + " " + (target.z - 5), "send PlayerControl DoubleTapFireClicked", "frames 10", "send PlayerControl ArrowTouchScreen", "frames 50");
+		Assert.Equal(3, game.OurAIHumanCharController.TutorialArcheryHits);
 		Assert.True(guide.SpeechCompleteObj.activeSelf);
-		Play.Run("send MainLoop TutorialEnd", "frames 5");
+		Play.Run("send MainLoop TutorialEnd", "frames 100");
 		Assert.Equal(5, PlayerPrefs.GetInt("TutorialNo"));
-		Assert.False(game.Tutorial);
+		Assert.False(game.Tutorial || game.TutorialSceneObj.activeSelf);
 		Play.NoExceptions();
 	}
 
@@ -81,6 +84,7 @@ public class GameSessionTests
 		Assert.Equal(0, PlayerPrefs.GetInt("HealthBarNoAmount"));
 		Assert.True(game.OurAIHumanCharController.RangerDead);
 		Assert.True(game.OurSceneController.RangerDead);
+		Assert.False(game.ContinueObj.activeSelf);
 		Play.Run("send MainLoop BloodFinished");
 		Assert.True(game.ContinueObj.activeSelf);
 		Play.NoExceptions();
@@ -125,11 +129,16 @@ public class GameSessionTests
 		game.ParachuteCount = game.ParachuteCountMax - 1;
 		Play.Run("frames 2");
 		Assert.True(game.ParachuteObj.activeSelf && !game.ParachuteOff);
-		Play.Run("send MainLoop ParachuteExplode");
+		Vector3 crate = game.ParachuteTransform.position;
+		Play.Run("move GunAimer " + crate.x + " " + crate.y + " " + (crate.z - 5), "send PlayerControl DoubleTapFireClicked");
 		Assert.True(game.ParachuteShot && game.ParachuteBoxObj.activeSelf);
 		Assert.True(game.ParachuteRewardsObj[0].activeSelf);
 		Assert.False(game.ParachuteRewardsObj[3].activeSelf);
+		// The rewards burst from the crate and fall to the ground below it.
+		Play.Run("frames 290");
 		Vector3 clip = game.ParachuteRewardsTransform[0].position;
+		Assert.InRange(clip.y, -0.05f, 0.05f);
+		Assert.InRange(Vector3.Distance(new Vector3(clip.x, 0, clip.z), new Vector3(crate.x, 0, crate.z)), 0f, 5f);
 		Play.Run("move Player " + clip.x + " " + clip.y + " " + clip.z, "frames 2");
 		Assert.False(game.ParachuteRewardsObj[0].activeSelf);
 		Assert.Equal(4, PlayerPrefs.GetInt("GunClipsNo"));

@@ -62,6 +62,19 @@ public class PlayerTests
 	}
 
 	[Fact]
+	public void ACrossbowBoltHitsTheAnimalItIsAimedAt()
+	{
+		DinosaurMainLoop game = Play.Game(MonkeySlot, 49);
+		var monkey = Play.Script<AIMonkeyCharacterController>("AIMonkeyCharacterController");
+		Play.MoveTo("Player", monkey.transform);
+		Play.Run("frames 5", "send PlayerControl PickUpPistolArrows", "send PlayerControl UsePistolCrossbow");
+		Aim(monkey.AnimalRigidbody.transform);
+		Play.Run("send PlayerControl DoubleTapFireClicked", "frames 1");
+		Assert.Equal(2, PlayerPrefs.GetInt("CrossbowArrowsNo"));
+		Assert.True(monkey.AnimalHitCount == 1 || monkey.AnimalDying);
+	}
+
+	[Fact]
 	public void ItemsViewMediKitsGasAndMines()
 	{
 		DinosaurMainLoop game = Play.Game(44, 45);
@@ -70,6 +83,7 @@ public class PlayerTests
 		Assert.True(player.ItemsView && player.ItemMediKitObj.activeSelf);
 		Play.Run("send PlayerControl UseMediKit");
 		Assert.Equal(100, PlayerPrefs.GetInt("HealthBarNoAmount"));
+		Assert.Equal("100%", game.HealthPercentLabel.text);
 		Assert.Equal(1, PlayerPrefs.GetInt("MediKitsNo"));
 		Assert.False(player.ItemsView);
 		PlayerPrefs.SetInt("MediKitsNo", 0);
@@ -144,6 +158,7 @@ public class PlayerTests
 		TwitterManager.RaiseRequestDidFinish(null);
 		Assert.Equal(1, PlayerPrefs.GetInt("DayRwardLevelNo"));
 		Assert.Equal(player.TodaysRewardValue, game.AwardCalc);
+		Assert.True(game.AwardCalc > 0);
 	}
 
 	[Fact]
@@ -151,13 +166,14 @@ public class PlayerTests
 	{
 		DinosaurMainLoop game = Play.Game();
 		AIHumanCharacterControllerJS player = game.OurAIHumanCharController;
-		Play.Run("send PlayerControl OnDie");
-		Assert.True(player.RangerDead && player.BloodSlashGUIObj.activeSelf);
-		Assert.NotNull(player.OurRagdollInstantiator.Ragdoll);
+		Play.Run("move Player 200 0 200", "send PlayerControl OnDie");
+		Assert.True(player.RangerDead && player.BloodSlashGUIObj.activeSelf && game.BloodSlashGUIObj.activeSelf);
+		Assert.Equal(new Vector3(200, 0, 200), player.OurRagdollInstantiator.Ragdoll.transform.position);
 		Play.Run("frames 1", "send PlayerControl Activate", "frames 1");
 		Assert.False(player.RangerDead);
 		Assert.True(player.OurRagdollInstantiator.Ragdoll == null);
 		Assert.Contains(player.HumanSpawnTransform, t => t != null && t.position == player.HumanTransform.position);
+		Assert.NotEqual(new Vector3(200, 0, 200), player.HumanTransform.position);
 	}
 
 	[Fact]
