@@ -22,6 +22,8 @@ public class VehicleTests
 		Assert.True(car.JeepEnter && game.OurShooterGameCamera.CanJeepDrive);
 		Assert.True(car.HumanSubObj.activeSelf && !car.HumanObj.activeSelf);
 		Assert.True(car.JeepDoorAnimation.IsPlaying("DoorEnter"));
+		// The Assassin edition's jeep, which keeps the player out only beside the portal mirror.
+		Assert.True(IntoTheJeep(Play.Game("AssassinGame", 5, Jeep)).JeepEnter);
 		game = Play.Game(Jeep);
 		PlayerPrefs.SetInt("GasLevelNo", 0);
 		PlayerPrefs.SetInt("GasCansNo", 0);
@@ -75,6 +77,7 @@ public class VehicleTests
 		Assert.True(car.JeepPickRiffle && car.DisplayScope);
 		Play.Run("send Jeep FireButtonClicked", "frames 40");
 		Assert.Equal(2, car.JeepRifleBulletsNo);
+		Assert.False(car.JeepWindScreenObj.activeSelf);
 		Play.Run("send Jeep JeepLayRiffleSetup", "frames 80");
 		Assert.False(car.JeepPickRiffle || car.JeepLayRiffle);
 		Assert.True(car.CanJeepDrive);
@@ -87,9 +90,10 @@ public class VehicleTests
 		CarMain car = IntoTheJeep(game);
 		Play.Run("frames 80", "send Jeep DriverSteerSetUp", "send Jeep BrakeGo");
 		Assert.True(car.DriverSteer && car.JeepNavMeshAgent.hasPath);
-		Vector3 start = car.JeepNavMeshAgent.transform.position;
+		Vector3 start = car.JeepTransform.position;
 		Play.Run("frames 50");
-		Assert.NotEqual(start, car.JeepNavMeshAgent.transform.position);
+		Assert.True(Vector3.Distance(start, car.JeepTransform.position) > 1);
+		Assert.Equal(car.JeepTransform.position, game.OurAIHumanCharController.HumanTransform.position);
 		Play.Run("send Jeep BrakeStop");
 		Assert.False(car.JeepNavMeshAgent.enabled);
 		Play.Run("send Jeep PauseBrakeStop");
@@ -101,11 +105,13 @@ public class VehicleTests
 	{
 		DinosaurMainLoop game = Play.Game(Jeep);
 		CarMain car = IntoTheJeep(game);
-		Play.Run("frames 80", "send Jeep StopJeep");
+		Vector3 start = car.JeepTransform.position;
+		Play.Run("frames 80", "input Vertical 1", "frames 100", "input Vertical 0", "send Jeep StopJeep");
 		Assert.False(car.CanJeepDrive);
 		Assert.True(car.JeepRigidBody.isKinematic);
+		Assert.True(Vector3.Distance(start, car.JeepTransform.position) > 5);
 		Play.Run("send Jeep Restart");
-		Assert.Equal(car.JeepStartTransform.position, car.JeepTransform.position);
+		Assert.Equal(new Vector3(start.x, 0, start.z), car.JeepTransform.position);
 	}
 
 	[Fact]
@@ -129,13 +135,15 @@ public class VehicleTests
 	}
 
 	[Fact]
-	public void TheHorseIsOnlyWhistledWhileNotRidden()
+	public void TheItemsViewShowsTheWhistleOnlyWithTheHorseBought()
 	{
-		DinosaurMainLoop game = Play.Game(Jeep, 35);
-		Assert.True(game.OurNGUIMessages.MapHorseOn);
-		game.OurCarMain.OurHorse.HorseWhistled = true;
-		IntoTheJeep(game);
-		Assert.False(game.OurCarMain.OurHorse.HorseWhistled);
+		foreach (bool bought in new[] { true, false })
+		{
+			DinosaurMainLoop game = bought ? Play.Game(Jeep, 35) : Play.Game(Jeep);
+			Play.Run("send PlayerControl ItemVeiwSetUp", "send PlayerControl ItemVeiwClose");
+			Assert.Equal(bought, game.OurNGUIMessages.MapHorseOn);
+			Assert.Equal(bought, game.OurAIHumanCharController.ItemWhistleObj.activeSelf);
+		}
 	}
 
 	[Fact]
@@ -143,8 +151,11 @@ public class VehicleTests
 	{
 		DinosaurMainLoop game = Play.Game(42);
 		var zip = Play.Script<AIZipLineControllerJS>("ZipLine");
+		Vector3 start = zip.ZipLineMoveTrans.position;
 		Play.Run("send ZipLine ZipLineStrapOnSetUp", "frames 80");
 		Assert.True(zip.ZipLineInMotion);
+		Assert.True(Vector3.Distance(start, zip.ZipLineMoveTrans.position) > 5);
+		Assert.Equal(zip.ZipLineMoveTrans.position, game.OurAIHumanCharController.HumanTransform.position);
 		Play.Run("frames 60", "send ZipLine ZipLineReleaseSetUp");
 		Assert.True(zip.ZipLineRelease);
 		Play.Run("frames 300");
