@@ -15,7 +15,9 @@ public static class Scenes
 	public const string First = "LoadingScene";
 	public static readonly string[] MenuScenes = { "AssassinMenuScene", "DinoSafariMenuScene", "DinoSafari2MenuScene", "IceAgeMenuScene", "Safari2MenuScene", "Safari4x4MenuScene", "TrophyHuntMenuScene" };
 	public static readonly string[] GameScenes = { "AssassinScene", "Safari2Scene", "IceAgeScene", "DinoSafari2Scene", "DinoSafariScene", "Safari4x4Scene", "TrophyHUntScene" };
-	/// <summary>One object each under the main loop's AnimalsObj, where the broadcasts reach them.</summary>
+	/// <summary>The animals' scripts, each on its own objects under the main loop's AnimalsObj, where
+	/// the broadcasts reach them (one object a script; the insects' group four; the older ground
+	/// animal one, and its raptor pack five more).</summary>
 	public static readonly Type[] Animals = { typeof(AIBrontosaurusController), typeof(AICharacterControllerBackUp), typeof(AICanyonCharacterController),
 		typeof(AIFlamingoCharacterController), typeof(ADunkleFishCharacterController), typeof(AIPteradactylCharacterController), typeof(AOctopusCharacterController),
 		typeof(AIMeerkatCharacterController), typeof(AIMonkeyCharacterController), typeof(AIAnimalTrappedController), typeof(AIInsectCharacterController),
@@ -185,30 +187,37 @@ public static class Scenes
 			quest.Quest_Build_Time_Str[i] = "1m";
 			quest.Quest_Build_Cost_Int[i] = 10;
 		}
-		foreach (Type t in Animals)
-		{
-			GameObject animal = Add(t.Name, t);
-			animal.transform.position = new Vector3(40 * animals.Count + 60, 0, -20);
-			animals.Add(animal);
-			Component script = animal.GetComponent(t);
-			if (t.GetField(kind) != null) Set(script, kind, true);
-			int slot = AnimalSlots[animals.Count - 1];
-			loop.AnimalsQuestUnlocked[slot] = slot + 1;
-			quest.Animal_Quest_Name_Str[slot + 1] = t.Name;
-			foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
-				if (t.GetField(field) != null) Set(script, field, slot);
-			// A kill's XP, and each animal's own number (the insects', the lake fish's and the
-			// raptors' are the ones the code looks for).
-			Set(script, "XpAddValue", 5f);
-			if (t.GetField("AnimalQuestNo") != null) Set(script, "AnimalQuestNo", slot + 1);
-			if (t.GetField("AnimalUniqueNo") != null)
-				Set(script, "AnimalUniqueNo", t == typeof(AIInsectCharacterController) ? 30 : t == typeof(ADunkleFishCharacterController) ? 321 : t == typeof(AICharacterControllerBackUp) ? 50 : slot + 1);
-			// The animal's body moves with its object: its moving transform, its agent, and the older
-			// animal's controller, motor and wandering AI are the object's own.
-			Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans", "AnimalNavMeshAgent", "OurCharacterController", "OurNormalCharacterMotor", "OurWanderingAICharacterController");
-		}
-		// The script of that type on its animal's object.
-		T Animal<T>() where T : Component { return animals[Array.IndexOf(Animals, typeof(T))].GetComponent<T>(); }
+		// The insects fly as a group of four; beside the older ground animal runs a raptor pack of
+		// five of its kind; a group's members stand side by side.
+		var scripts = new List<Component>();
+		for (int k = 0; k < Animals.Length; k++)
+			for (int member = 0; member < (Animals[k] == typeof(AIInsectCharacterController) ? 4 : Animals[k] == typeof(AICharacterControllerBackUp) ? 6 : 1); member++)
+			{
+				Type t = Animals[k];
+				GameObject animal = Add(t.Name, t);
+				animal.transform.position = new Vector3(40 * k + 60, 0, -20 + 6 * member);
+				animals.Add(animal);
+				Component script = animal.GetComponent(t);
+				scripts.Add(script);
+				if (t.GetField(kind) != null) Set(script, kind, true);
+				int slot = AnimalSlots[k];
+				loop.AnimalsQuestUnlocked[slot] = slot + 1;
+				quest.Animal_Quest_Name_Str[slot + 1] = t.Name;
+				foreach (string field in new[] { "AnimalShopNo", "AnimalNo" })
+					if (t.GetField(field) != null) Set(script, field, slot);
+				// A kill's XP, and each animal's own number (the insects', the lake fish's and the
+				// raptors' are the ones the code looks for).
+				Set(script, "XpAddValue", 5f);
+				if (t.GetField("AnimalQuestNo") != null) Set(script, "AnimalQuestNo", slot + 1);
+				if (t.GetField("AnimalUniqueNo") != null)
+					Set(script, "AnimalUniqueNo", t == typeof(AIInsectCharacterController) ? 30 + member : t == typeof(ADunkleFishCharacterController) ? 321 : t == typeof(AICharacterControllerBackUp) && member > 0 ? 49 + member : slot + 1);
+				if (t == typeof(AICharacterControllerBackUp) && member > 0) Set(script, "Raptor", true);
+				// The animal's body moves with its object: its moving transform, its agent, and the older
+				// animal's controller, motor and wandering AI are the object's own.
+				Body(script, "AnimalTransform", "Pterdactyl", "OctopusTrans", "AnimalNavMeshAgent", "OurCharacterController", "OurNormalCharacterMotor", "OurWanderingAICharacterController");
+			}
+		// The script of that type on its (group's first) animal's object.
+		T Animal<T>() where T : Component { return (T)scripts.First(s => s is T); }
 		GameObject pterodactyl = Animal<AIPteradactylCharacterController>().gameObject;
 		pterodactyl.GetComponent<AIPteradactylCharacterController>().SpawnTransform = new Transform[130];
 		// The pterodactyl drops a ragdoll of its own, which it finds by name.
@@ -232,10 +241,12 @@ public static class Scenes
 		fish.AnimalKillDistance = 3;
 		fish.AnimalAttackDamage = 10;
 		fish.AnimalTooFarDistance = 150;
-		var insect = Animal<AIInsectCharacterController>();
-		insect.SpawnTransform = new Transform[176];
-		// An insect's sting costs 5 health.
-		insect.AnimalAttackDamage = 5;
+		foreach (AIInsectCharacterController insect in scripts.OfType<AIInsectCharacterController>())
+		{
+			insect.SpawnTransform = new Transform[176];
+			// An insect's sting costs 5 health.
+			insect.AnimalAttackDamage = 5;
+		}
 		Engine.WhenFilled(delegate
 		{
 			foreach (GameObject a in animals.Append(horse)) a.transform.SetParent(loop.AnimalsObj.transform);
@@ -301,8 +312,7 @@ public static class Scenes
 			octopus.OctopusAnimation.clip = new AnimationClip { name = "OctopusAttack" };
 			octopus.OctopusAnimation.wrapMode = WrapMode.ClampForever;
 			// The lake: water along the ground's far edge (z 530), where the fish's points lie 8
-			// apart, its surface just above the ground. The player's splash shows a wading player;
-			// the fish lunges at a point ahead of it.
+			// apart, its surface just above the ground. The player's splash shows a wading player.
 			for (int i = 0; i < fish.AnimalSpawnTransfom.Length; i++) fish.AnimalSpawnTransfom[i].position = new Vector3(8 * i, 0, 530);
 			GameObject lake = Add("Lake");
 			lake.tag = "Water";
@@ -310,30 +320,29 @@ public static class Scenes
 			lake.AddComponent<Collider>().size = new Vector3(572, 0.49f, 4);
 			Share("RangerWaterSplash", player.WaterSplash);
 			Share("HumanWaterSplash", player.WaterSplash);
-			fish.AnimalAttackTransform.localPosition = new Vector3(0, 0, 6);
 			// An animal's tail is behind its body.
-			for (int i = 0; i < Animals.Length; i++)
+			foreach (Component script in scripts)
 				foreach (string tail in new[] { "AnimalTailRigidbody", "AnimalTailColTrans" })
 				{
-					FieldInfo f = Animals[i].GetField(tail);
-					if (f != null) ((Component)f.GetValue(animals[i].GetComponent(Animals[i]))).transform.localPosition = new Vector3(0, 0, -2);
+					FieldInfo f = script.GetType().GetField(tail);
+					if (f != null) ((Component)f.GetValue(script)).transform.localPosition = new Vector3(0, 0, -2);
 				}
 			// An animal's points are the scene's, not its own: its spawn and destination points stand
-			// where they are (the python's destination some way off), and it attacks a few units ahead.
-			for (int i = 0; i < Animals.Length; i++)
-				foreach (FieldInfo f in Animals[i].GetFields().Where(f => f.FieldType == typeof(Transform) || f.FieldType == typeof(Transform[])))
+			// where they are (the python's destination some way off), and it lunges at a point 6 units ahead.
+			foreach (Component script in scripts)
+				foreach (FieldInfo f in script.GetType().GetFields().Where(f => f.FieldType == typeof(Transform) || f.FieldType == typeof(Transform[])))
 				{
-					object v = f.GetValue(animals[i].GetComponent(Animals[i]));
-					if (f.Name == "AnimalAttackTransform") { if (Animals[i] != typeof(ADunkleFishCharacterController)) ((Transform)v).localPosition = new Vector3(0, 0, 3); }
+					object v = f.GetValue(script);
+					if (f.Name == "AnimalAttackTransform") { ((Transform)v).localPosition = new Vector3(0, 0, 6); }
 					else if (new[] { "Spawn", "Dest", "Area" }.Any(f.Name.Contains))
 						foreach (Transform point in v as Transform[] ?? new[] { (Transform)v })
-							if (point.IsChildOf(animals[i].transform)) point.SetParent(null);
+							if (point.IsChildOf(script.transform)) point.SetParent(null);
 				}
 			Animal<AIPythonCharacterController>().SnakeDestination.position += new Vector3(0, 0, 30);
 			// The bodies that ride on a mover do not fall: the animals', the jeep's glass and driver.
-			for (int i = 0; i < Animals.Length; i++)
-				foreach (FieldInfo f in Animals[i].GetFields().Where(f => f.FieldType == typeof(Rigidbody)))
-					((Rigidbody)f.GetValue(animals[i].GetComponent(Animals[i]))).isKinematic = true;
+			foreach (Component script in scripts)
+				foreach (FieldInfo f in script.GetType().GetFields().Where(f => f.FieldType == typeof(Rigidbody)))
+					((Rigidbody)f.GetValue(script)).isKinematic = true;
 			carMain.DriverColRigidBody.isKinematic = carMain.JeepGlassFrontRigidBody.isKinematic = carMain.JeepGlassInsideRigidBody.isKinematic = true;
 			// The jeep's scope looks ahead over the windscreen; the driver sits in the front seat.
 			carMain.CameraTransform.localPosition = new Vector3(0, 2, -1);

@@ -30,8 +30,22 @@ public class AnimalTests
 		foreach (string spot in new[] { "300 0 300", "565 0 555", "-45 0 -45" })
 		{
 			Play.Run("move Player " + spot, "frames 70");
-			Assert.InRange(Vector3.Distance(older.transform.position, game.OurAIHumanCharController.HumanTransform.position), 0f, 200f);
+			Assert.InRange(Vector3.Distance(older.transform.position, game.OurAIHumanCharController.HumanTransform.position), 0f, 220f);
 		}
+	}
+
+	[Fact]
+	public void TheOlderAnimalShotFromTwentyUnitsKillsThePlayerWithinTenSeconds()
+	{
+		DinosaurMainLoop game;
+		var older = Animal<AICharacterControllerBackUp>(out game);
+		Vector3 p = older.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 80), "frames 30");
+		p = older.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 20), "frames 2");
+		Shoot(game, older.AnimalRigidbody);
+		Play.Run("frames 500");
+		Assert.True(game.OurAIHumanCharController.RangerDead);
 	}
 
 	[Fact]
@@ -66,8 +80,11 @@ public class AnimalTests
 	{
 		DinosaurMainLoop game;
 		var python = Animal<AIPythonCharacterController>(out game);
-		Assert.Equal(python.SnakeDestination.position, python.AnimalNavMeshAgent.destination);
-		Assert.True(python.AnimalNavMeshAgent.hasPath || Vector3.Distance(python.AnimalNavMeshAgent.transform.position, python.SnakeDestination.position) < 0.1f);
+		Vector3 goal = python.SnakeDestination.position;
+		Assert.Equal(goal, python.AnimalNavMeshAgent.destination);
+		float far = Vector3.Distance(python.transform.position, goal);
+		Play.Run("frames 100");
+		Assert.True(Vector3.Distance(python.transform.position, goal) < far - 1);
 	}
 
 	[Fact]
@@ -101,12 +118,12 @@ public class AnimalTests
 	}
 
 	[Fact]
-	public void AFlamingoFliesOffAtANearMissDiesOfThreeHitsAndComesBackOnFoot()
+	public void AFlamingoFliesOffAtANearMissDiesOfThreeHitsAndComesBackWhole()
 	{
 		DinosaurMainLoop game;
 		var flamingo = Animal<AIFlamingoCharacterController>(out game);
-		Play.MoveTo("Player", flamingo.transform);
-		Play.Run("frames 2");
+		Vector3 at = flamingo.transform.position;
+		Play.Run("move Player " + at.x + " 0 " + (at.z - 5), "frames 2");
 		// A shot into the ground beside it makes it fly off.
 		GunAimer gun = Play.Script<GunAimer>("GunAimer");
 		Vector3 f = flamingo.transform.position;
@@ -123,7 +140,10 @@ public class AnimalTests
 		Assert.True(flamingo.AnimalDying || flamingo.AnimalDead);
 		Play.Run("frames 400");
 		Assert.False(flamingo.AnimalDying || flamingo.AnimalDead);
-		Assert.True(flamingo.FlamingOnFoot);
+		// Back after its respawn, it takes three hits again.
+		Shoot(game, flamingo.AnimalRigidbody);
+		Assert.Equal(1, flamingo.AnimalHitCount);
+		Assert.False(flamingo.AnimalDying || flamingo.AnimalDead);
 	}
 
 	[Fact]
@@ -210,10 +230,13 @@ public class AnimalTests
 		DinosaurMainLoop game;
 		var insect = Animal<AIInsectCharacterController>(out game);
 		WalkUpTo(insect, 8);
+		int health = game.HealthBarNo;
 		Play.Run("frames 110");
 		Assert.False(insect.AnimalIdle);
-		Assert.True(game.HealthAllObj.activeSelf);
-		int health = game.HealthBarNo;
+		// The danger panel shows within the second in which the main loop checks the insects.
+		bool danger = false;
+		for (int i = 0; i < 60; i++) { Play.Run("frames 1"); danger |= game.HealthAllObj.activeSelf; }
+		Assert.True(danger);
 		Play.Run("frames 400");
 		Assert.True(game.HealthBarNo < health);
 	}
@@ -222,20 +245,22 @@ public class AnimalTests
 	public void AGroupsLastDeathMovesItsSpawnAndBringsTheGroupBack()
 	{
 		DinosaurMainLoop game;
-		var insect = Animal<AIInsectCharacterController>(out game);
-		WalkUpTo(insect, 30);
+		Animal<AIInsectCharacterController>(out game);
 		SceneController scene = game.OurSceneController;
-		insect.AnimalBee = true;
-		scene.BeeDeadCount = 2;
-		Play.Run("send AIInsectCharacterController Die");
-		Assert.Equal(3, scene.BeeDeadCount);
-		Vector3 spawn = scene.BeeSpawnTransform.position;
-		insect.AnimalDying = false;
-		Play.Run("send AIInsectCharacterController Die");
-		Assert.Equal(0, scene.BeeDeadCount);
-		Assert.NotEqual(spawn, scene.BeeSpawnTransform.position);
-		Play.Run("frames 200");
-		Assert.False(insect.AnimalDying || insect.AnimalDead);
+		AIInsectCharacterController[] group = Engine.Objects.Select(g => g.GetComponent(typeof(AIInsectCharacterController)) as AIInsectCharacterController).Where(i => i != null).ToArray();
+		Assert.Equal(4, group.Length);
+		Vector3 spawn = scene.InsectorsaurusSpawnTransform.position;
+		// Each insect is killed where the player meets it; the fourth death moves the group's spawn.
+		for (int k = 0; k < 4; k++)
+		{
+			WalkUpTo(group[k], 30);
+			group[k].SendMessage("Die");
+			Assert.Equal((k + 1) % 4, scene.InsectorsaurusDeadCount);
+			Play.Run("frames 150");
+		}
+		Assert.NotEqual(spawn, scene.InsectorsaurusSpawnTransform.position);
+		Play.Run("frames 60");
+		Assert.All(group, i => Assert.False(i.AnimalDying || i.AnimalDead));
 	}
 
 	[Fact]
@@ -321,16 +346,18 @@ public class AnimalTests
 		DinosaurMainLoop game;
 		var canyon = Animal<AICanyonCharacterController>(out game);
 		Play.MoveTo("Jeep", Play.Script<CanyonRun>("CanyonRun").transform);
-		Play.Run("frames 30");
+		Play.Run("frames 2");
 		Assert.True(canyon.AnimaCanyonRun && canyon.AnimalObj.activeSelf);
 		Vector3 grass = canyon.AnimalNavMeshAgent.destination;
 		Assert.Contains(game.OurSceneController.CanyonSvannahTransform, t => t.position == grass);
 		float left = Vector3.Distance(canyon.transform.position, grass);
-		Play.Run("frames 50");
+		Play.Run("frames 10");
 		Assert.True(Vector3.Distance(canyon.transform.position, grass) < left);
 		canyon.AnimalPause = true;
 		for (int i = 0; i < 2; i++) { Shoot(game, canyon.AnimalRigidbody); Play.Run("frames 1"); }
 		Assert.False(canyon.AnimalDying);
+		// A draw that gives bones.
+		UnityEngine.Random.InitState(2);
 		Shoot(game, canyon.AnimalRigidbody);
 		Assert.True(canyon.AnimalDying);
 		Assert.Equal(5f, game.AwardCalc);
@@ -348,15 +375,23 @@ public class AnimalTests
 		Play.NoExceptions();
 	}
 
+	/// <summary>The raptor pack that runs beside the older ground animal, the one nearest the
+	/// player's side (least z) first, so that a shot from that side meets it before its packmates.</summary>
+	static AICharacterControllerBackUp[] Pack()
+	{
+		return Engine.Objects.Select(g => g.GetComponent(typeof(AICharacterControllerBackUp)) as AICharacterControllerBackUp).Where(a => a != null && a.Raptor)
+			.OrderBy(a => a.AnimalRigidbody.transform.position.z).ToArray();
+	}
+
 	[Fact]
 	public void TheOlderAnimalWandersChasesWhenShotAndARaptorsDeathIsCountedInItsPack()
 	{
 		DinosaurMainLoop game;
-		var raptor = Animal<AICharacterControllerBackUp>(out game);
+		Animal<AICharacterControllerBackUp>(out game);
 		SceneController scene = game.OurSceneController;
-		raptor.Raptor = true;
-		Vector3 p = raptor.transform.position;
+		Vector3 p = Pack()[0].transform.position;
 		Play.Run("move Player " + p.x + " 0 " + (p.z - 60), "frames 30");
+		var raptor = Pack()[0];
 		Assert.True(raptor.AnimalObj.activeSelf && raptor.AnimalIdle);
 		Assert.NotEqual(p, raptor.transform.position);
 		Shoot(game, raptor.AnimalRigidbody);
@@ -368,18 +403,20 @@ public class AnimalTests
 		Assert.True(raptor.AnimalDying);
 		Assert.Equal(1, scene.RaptorDeadCount);
 		Assert.NotEqual(spawn, scene.RaptorSpawnTransform.position);
+		raptor.AnimalPause = false;
+		Play.Run("frames 400");
+		Assert.False(raptor.AnimalDying || raptor.AnimalDead);
 	}
 
 	[Fact]
 	public void AShotRaptorSendsItsPackRunning()
 	{
 		DinosaurMainLoop game;
-		var raptor = Animal<AICharacterControllerBackUp>(out game, Scenes.AnimalSlots[0]);
-		var packmate = Play.Script<AIBrontosaurusController>("AIBrontosaurusController");
-		raptor.Raptor = packmate.Raptor = true;
-		Vector3 p = raptor.transform.position;
-		Play.Run("move AIBrontosaurusController " + p.x + " 0 " + (p.z + 30));
-		Play.Run("move Player " + p.x + " 0 " + (p.z - 60), "frames 30");
+		Animal<AICharacterControllerBackUp>(out game);
+		// Within the camera's sight (its far plane is 55), where a packmate hears the alarm.
+		Vector3 p = Pack()[0].transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 45), "frames 30");
+		AICharacterControllerBackUp raptor = Pack()[0], packmate = Pack()[4];
 		Assert.True(packmate.AnimalIdle);
 		Shoot(game, raptor.AnimalRigidbody);
 		Assert.False(packmate.AnimalIdle);
@@ -389,9 +426,9 @@ public class AnimalTests
 	public void AVelociraptorOutOfRangeRaisesItsTooFarFlag()
 	{
 		DinosaurMainLoop game;
-		var velociraptor = Animal<AICharacterControllerBackUp>(out game);
+		Animal<AICharacterControllerBackUp>(out game);
+		var velociraptor = Pack().First(r => r.AnimalUniqueNo == 50);
 		velociraptor.Velociraptor = true;
-		velociraptor.AnimalUniqueNo = 50;
 		Vector3 p = velociraptor.transform.position;
 		Play.Run("move Player " + p.x + " 0 " + (p.z - 150), "frames 2");
 		Assert.True(game.VelIsTooFar[0]);

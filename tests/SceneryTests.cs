@@ -63,6 +63,8 @@ public class SceneryTests
 		Play.MoveTo("JeepDriver", Play.Script<CanyonRunOff>("CanyonRunOff").transform);
 		Play.Run("frames 2");
 		Assert.False(canyon.AnimalOn);
+		// Only the canyon herd: the other animals stay on.
+		Assert.True(Play.Script<AICharacterControllerBackUp>("AICharacterControllerBackUp").AnimalOn);
 	}
 
 	[Fact]
