@@ -394,10 +394,10 @@ public static class Scenes
 			Share("OurAIHumanCharacterObj", player.gameObject);
 			foreach (string field in new[] { "Ranger", "RangerTransform", "HumanTransform" })
 				Share(field, human);
-			// The pause map's markers follow the player, the jeep and the bike.
+			// The pause map's markers follow the player, the jeep and the bike (the ice age's skidoo).
 			map.MapRangerTransform = map.MapAssassinTransform = human;
 			map.MapJeepTransform = jeep.transform;
-			map.MapBikeTransform = bikeMain.transform;
+			map.MapBikeTransform = map.MapSkidooTransform = bikeMain.transform;
 		});
 	}
 

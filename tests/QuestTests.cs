@@ -104,11 +104,16 @@ public class QuestTests
 	{
 		DinosaurMainLoop game = Play.Game();
 		NGUIMessages messages = game.OurNGUIMessages;
-		Play.Run("send NGUIMessages PauseClicked");
+		Play.Run("move Player 130 0 60", "send NGUIMessages PauseClicked");
 		Assert.True(game.OurSceneController.GamePaused && messages.MapScrollObj.activeSelf);
 		Assert.True(AdMobAndroid.BannerShown);
 		Play.Run("frames 100");
 		Assert.True(messages.MapObj.activeSelf);
+		// The map marks the player, the jeep and the bike where they stand.
+		Vector3 jeep = game.OurCarMain.JeepTransform.position, bike = game.OurBikeMain.BikeTransform.position;
+		Assert.Equal(new Vector3(130, 14, 60), messages.MapGCRangerTransform.position);
+		Assert.Equal(new Vector3(jeep.x, 13, jeep.z), messages.MapGCJeepTransform.position);
+		Assert.Equal(new Vector3(bike.x, 12, bike.z), messages.MapGCBikeTransform.position);
 		Play.Run("send NGUIMessages PauseClicked");
 		Play.Run("send NGUIMessages PauseResumeClicked", "frames 100");
 		Assert.False(game.OurSceneController.GamePaused);

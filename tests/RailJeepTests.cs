@@ -4,9 +4,12 @@ using Xunit;
 
 public class RailJeepTests
 {
+	/// <summary>The rail scene with a save of 38% XP and 50% health and the slots bought.</summary>
 	static DinosaurMainLooBpack Rail(params int[] boughtSlots)
 	{
 		Play.Fresh();
+		PlayerPrefs.SetInt("XPBarNoAmount", 38);
+		PlayerPrefs.SetInt("HealthBarNoAmount", 50);
 		foreach (int slot in boughtSlots) PlayerPrefs.SetInt("ShopSQBought" + slot, 2);
 		PlayerPrefs.SetInt("DinoSafariGame", 1);
 		PlayerPrefs.SetInt("AndroidVersion", 1);
@@ -77,13 +80,24 @@ public class RailJeepTests
 	}
 
 	[Fact]
-	public void AKillOpensTheStatsScreenAndTheCurveClosesIt()
+	public void TheRifleKillsAnAnimalItsStatsOpenAndTheCurveClosesThem()
 	{
 		DinosaurMainLooBpack rail = Rail();
-		Play.Run("send MainLoop StatsSetUp 1", "frames 5");
+		var animal = Play.Script<AICharacterControllerBackUp>("AICharacterControllerBackUp");
+		// The player rides in the rail jeep; the animal stands 10 units ahead of the rifle.
+		Vector3 seat = rail.JeepTransform.position;
+		Play.Run("move Player " + seat.x + " 0 " + seat.z, "send MainLoop ZoomTouched", "frames 5");
+		for (int i = 0; i < 3 && !animal.AnimalDying; i++)
+		{
+			Vector3 at = rail.CameraTransform.position + rail.CameraTransform.TransformDirection(Vector3.forward) * 10;
+			Play.Run("move AICharacterControllerBackUp " + at.x + " " + at.y + " " + at.z, "frames 2", "send MainLoop FireButtonClicked", "frames 60");
+		}
+		Assert.True(animal.AnimalDying || animal.AnimalDead);
+		Play.Run("frames 100");
 		Assert.True(rail.StatsScreen);
-		Play.Run("send MainLoop StatsCurveClicked");
+		Play.Run("send MainLoop StatsCurveClicked", "frames 2");
 		Assert.False(rail.StatsScreen);
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -103,13 +117,13 @@ public class RailJeepTests
 	public void HealthAndXPAreSavedAsTheMainLoopSavesThem()
 	{
 		DinosaurMainLooBpack rail = Rail();
-		rail.HealthBarNo = 50;
+		// An animal's bite, sent to its main loop's object as the animals send it.
 		Play.Run("send MainLoop HealthMinus 20");
 		Assert.Equal(30, PlayerPrefs.GetInt("HealthBarNoAmount"));
 		Play.Run("send MainLoop ShotSomething");
 		rail.AwardCalc = 30;
 		Play.Run("send MainLoop AwardTweenerFinished");
-		Assert.Equal(30, PlayerPrefs.GetInt("XPBarNoAmount"));
+		Assert.Equal(68, PlayerPrefs.GetInt("XPBarNoAmount"));
 	}
 
 	[Fact]
