@@ -95,17 +95,22 @@ public static class Scenes
 			railLoop.JeepTransform = railLoop.JeepNavMeshAgent.transform;
 			Add("Scene Spruces");
 			Add("Scene Spruces 2");
-			// The rifle's camera pivot looks over the rail jeep's windscreen; its driver sits in front.
+			// The rifle's camera (its start and pivot) looks over the rail jeep's windscreen; its
+			// driver sits in front.
 			Engine.WhenFilled(delegate
 			{
 				foreach (var part in new[] { new KeyValuePair<Transform, Vector3>(railLoop.CamPivotRightTransform, new Vector3(0, 2, -1)),
-					new KeyValuePair<Transform, Vector3>(railLoop.JeepWindScreenRigidBody.transform, new Vector3(0, 2, 2)),
+					new KeyValuePair<Transform, Vector3>(railLoop.CameraStartRightTrans, new Vector3(0, 2, -1)),
+					new KeyValuePair<Transform, Vector3>(railLoop.JeepWindScreenObj.transform, new Vector3(0, 2, 2)),
 					new KeyValuePair<Transform, Vector3>(railLoop.JeepDriverRigidBody.transform, new Vector3(-1, 2, 1)) })
 				{
 					part.Key.SetParent(railLoop.JeepTransform);
 					part.Key.localPosition = part.Value;
-					if (part.Key.GetComponent<Rigidbody>() != null) part.Key.GetComponent<Rigidbody>().isKinematic = true;
 				}
+				// The windscreen's body is the windscreen's, gone once it breaks.
+				railLoop.JeepWindScreenRigidBody.transform.SetParent(railLoop.JeepWindScreenObj.transform);
+				railLoop.JeepWindScreenRigidBody.transform.localPosition = Vector3.zero;
+				railLoop.JeepWindScreenRigidBody.isKinematic = railLoop.JeepDriverRigidBody.isKinematic = true;
 			});
 		}
 		// The roster: every shop slot belongs to every edition; each animal script has its slot,
@@ -344,10 +349,15 @@ public static class Scenes
 				foreach (FieldInfo f in script.GetType().GetFields().Where(f => f.FieldType == typeof(Rigidbody)))
 					((Rigidbody)f.GetValue(script)).isKinematic = true;
 			carMain.DriverColRigidBody.isKinematic = carMain.JeepGlassFrontRigidBody.isKinematic = carMain.JeepGlassInsideRigidBody.isKinematic = true;
-			// The jeep's scope looks ahead over the windscreen; the driver sits in the front seat.
+			// The jeep's scope looks ahead through the windscreen, whose glass is its own (gone once it
+			// breaks); the driver sits in the front seat.
 			carMain.CameraTransform.localPosition = new Vector3(0, 2, -1);
-			carMain.JeepGlassInsideRigidBody.transform.localPosition = new Vector3(0, 2, 1.5f);
-			carMain.JeepGlassFrontRigidBody.transform.localPosition = new Vector3(0, 2, 2);
+			carMain.JeepWindScreenObj.transform.localPosition = new Vector3(0, 2, 2);
+			foreach (Rigidbody glass in new[] { carMain.JeepGlassInsideRigidBody, carMain.JeepGlassFrontRigidBody })
+			{
+				glass.transform.SetParent(carMain.JeepWindScreenObj.transform);
+				glass.transform.localPosition = glass == carMain.JeepGlassInsideRigidBody ? new Vector3(0, 0, -0.5f) : Vector3.zero;
+			}
 			carMain.DriverColObj.transform.localPosition = new Vector3(-1, 2, 1);
 			// The jeep and the bike know the portal mirror that the player throws (one object, the
 			// body that the throw pushes); it is thrown from a little ahead of the player toward a

@@ -70,6 +70,15 @@ public class RailJeepTests
 	}
 
 	[Fact]
+	public void AShotStraightAheadBreaksTheWindscreen()
+	{
+		DinosaurMainLooBpack rail = Rail();
+		Play.Run("send MainLoop ZoomTouched", "frames 5", "send MainLoop FireButtonClicked");
+		Assert.False(rail.JeepWindScreenObj.activeSelf);
+		Assert.True(rail.JeepGlassObj.activeSelf);
+	}
+
+	[Fact]
 	public void TheRifleFiresThreeRoundsThenReloads()
 	{
 		DinosaurMainLooBpack rail = Rail();
@@ -87,10 +96,13 @@ public class RailJeepTests
 		// The player rides in the rail jeep; the animal stands 10 units ahead of the rifle.
 		Vector3 seat = rail.JeepTransform.position;
 		Play.Run("move Player " + seat.x + " 0 " + seat.z, "send MainLoop ZoomTouched", "frames 5");
-		for (int i = 0; i < 3 && !animal.AnimalDying; i++)
+		// The first round breaks the windscreen; the rifle reloads after its three.
+		for (int i = 0; i < 6; i++)
 		{
 			Vector3 at = rail.CameraTransform.position + rail.CameraTransform.TransformDirection(Vector3.forward) * 10;
-			Play.Run("move AICharacterControllerBackUp " + at.x + " " + at.y + " " + at.z, "frames 2", "send MainLoop FireButtonClicked", "frames 60");
+			Play.Run("move AICharacterControllerBackUp " + at.x + " " + at.y + " " + at.z, "frames 2", "send MainLoop FireButtonClicked", "frames 1");
+			if (animal.AnimalDying) break;
+			Play.Run("frames 300");
 		}
 		Assert.True(animal.AnimalDying || animal.AnimalDead);
 		Play.Run("frames 100");

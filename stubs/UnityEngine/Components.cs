@@ -200,7 +200,8 @@ namespace UnityEngine
 			Vector3 from = transform.position, to = Vector3.MoveTowards(from, target, speed * dt);
 			velocity = (to - from) / dt;
 			if (updatePosition) transform.position = to;
-			if (updateRotation && (target - from).magnitude > 1e-3f) transform.LookAt(new Vector3(target.x, from.y, target.z));
+			Vector3 ahead = new Vector3(target.x, from.y, target.z);
+			if (updateRotation && (ahead - from).magnitude > 1e-3f) transform.LookAt(ahead);
 			if (Vector3.Distance(to, target) <= Math.Max(stoppingDistance, 1e-3f)) { hasPath = false; velocity = Vector3.zero; }
 		}
 	}
