@@ -293,6 +293,13 @@ public class AnimalTests
 		fish.AnimalPause = true;
 		Shoot(game, fish.AnimalRigidbody);
 		Assert.True(fish.AnimalDying);
+		// It comes back in the lake, again and again.
+		fish.AnimalPause = false;
+		for (int i = 0; i < 3; i++)
+		{
+			Play.Run("frames 300");
+			Assert.InRange(fish.transform.position.z, 520f, 540f);
+		}
 		Play.NoExceptions();
 	}
 
@@ -360,6 +367,7 @@ public class AnimalTests
 		UnityEngine.Random.InitState(2);
 		Shoot(game, canyon.AnimalRigidbody);
 		Assert.True(canyon.AnimalDying);
+		Assert.Equal(Scenes.AnimalSlots[2] + 1, game.OurQuest.AnimalKilledNo);
 		Assert.Equal(5f, game.AwardCalc);
 		Assert.Equal(canyon.transform.position, game.OurAIHumanCharController.BoneStartTransform.position);
 		// Its bones fly up, come to rest on the ground, and each pays 1 XP to the player who walks to it.

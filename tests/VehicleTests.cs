@@ -74,7 +74,7 @@ public class VehicleTests
 		DinosaurMainLoop game = Play.Game(Jeep);
 		CarMain car = IntoTheJeep(game);
 		Play.Run("frames 80", "send Jeep JeepPickRiffleSetup", "frames 80");
-		Assert.True(car.JeepPickRiffle && car.DisplayScope);
+		Assert.True(car.JeepPickRiffle && car.DisplayScope && game.OurShooterGameCamera.InJeepRifleCam);
 		Play.Run("send Jeep FireButtonClicked", "frames 40");
 		Assert.Equal(2, car.JeepRifleBulletsNo);
 		Assert.False(car.JeepWindScreenObj.activeSelf);
