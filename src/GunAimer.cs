@@ -22,12 +22,21 @@ public class GunAimer : MonoBehaviour
 	/// </summary>
 	public virtual void Shoot(string message)
 	{
+		if (Cast())
+			OurDinoMainLoop.AnimalsObj.BroadcastMessage(message, RayHitSomething.point, SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>
+	/// Casts the shot into RayHitSomething, where a hit bottle or supply crate takes it; false for a miss.
+	/// </summary>
+	public virtual bool Cast()
+	{
 		if (!Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out RayHitSomething, AimDistance, AimLayerMask))
-			return;
+			return false;
 		BottleCheck();
 		if (RayHitSomething.transform.IsChildOf(OurDinoMainLoop.ParachuteTransform))
 			OurDinoMainLoop.ParachuteExplode();
-		OurDinoMainLoop.AnimalsObj.BroadcastMessage(message, RayHitSomething.point, SendMessageOptions.DontRequireReceiver);
+		return true;
 	}
 
 	/// <summary>

@@ -82,10 +82,12 @@ public class WeaponStateController : MonoBehaviour
 		PlayerPrefs.SetInt("CrossbowArrowsNo", arrows);
 		OurAIHumanCharController.CrossbowArrowsNo = arrows;
 		OurAIHumanCharController.CrossbowArrowsNoLabel.text = arrows.ToString("f0");
-		// The bolt is cast as the bow's arrow is: into the player's RayHitSomething, which OnArrow compares.
-		Transform aim = OurGunAimer.transform;
-		if (Physics.Raycast(aim.position, aim.TransformDirection(Vector3.forward), out OurAIHumanCharController.RayHitSomething, OurGunAimer.AimDistance, OurGunAimer.AimLayerMask))
+		// The bolt's hit goes, as the bow's arrow's does, into the player's RayHitSomething, which OnArrow compares.
+		if (OurGunAimer.Cast())
+		{
+			OurAIHumanCharController.RayHitSomething = OurGunAimer.RayHitSomething;
 			OurAIHumanCharController.AnimalsObj.BroadcastMessage("OnArrow", OurAIHumanCharController.RayHitSomething.point, SendMessageOptions.DontRequireReceiver);
+		}
 		CrossbowReload();
 	}
 

@@ -62,8 +62,9 @@ public static class Program
 				Input.Set(w[1], F(w[2]));
 				break;
 			case "show":
-				Console.WriteLine(w[1] + " at " + Find(w[1]).transform.position + (Find(w[1]).activeInHierarchy ? "" : " (inactive)") + (Find(w[1]).isStatic ? " (static)" : ""));
-				foreach (Component c in Find(w[1]).GetComponentsInChildren(typeof(Component)).Where(c => c.gameObject.name == w[1]))
+				GameObject shown = Find(w[1]);
+				Console.WriteLine(w[1] + " at " + shown.transform.position + (shown.activeInHierarchy ? "" : " (inactive)") + (shown.isStatic ? " (static)" : ""));
+				foreach (Component c in shown.GetComponentsInChildren(typeof(Component)).Where(c => c.gameObject.name == w[1]))
 					foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 						Console.WriteLine(c.GetType().Name + "." + f.Name + " = " + Show(f.GetValue(c)));
 				break;

@@ -290,18 +290,10 @@ public static class Scenes
 				t.SetParent(loop.ParachuteTransform);
 				t.localPosition = Vector3.zero;
 			}
-			for (int i = 0; i < 4; i++)
-			{
-				loop.ParachuteRewardsObj[i] = loop.ParachuteRewardsRigidbody[i].gameObject;
-				loop.ParachuteRewardsTransform[i] = loop.ParachuteRewardsRigidbody[i].transform;
-			}
-			for (int i = 0; i < 12; i++) loop.ParachuteBoxPartsTransform[i] = loop.ParachuteBoxPartsRigidbody[i].transform;
+			OneBody(loop.ParachuteRewardsRigidbody, loop.ParachuteRewardsObj, loop.ParachuteRewardsTransform);
+			OneBody(loop.ParachuteBoxPartsRigidbody, null, loop.ParachuteBoxPartsTransform);
 			// Each bone is one object: the one whose rigidbody the explosion pushes.
-			for (int i = 0; i < player.BoneRigidbody.Length; i++)
-			{
-				player.BoneObj[i] = player.BoneRigidbody[i].gameObject;
-				player.BoneTransform[i] = player.BoneRigidbody[i].transform;
-			}
+			OneBody(player.BoneRigidbody, player.BoneObj, player.BoneTransform);
 			// The art's bodies are solid: the tutorial's bottles, and every object with a
 			// rigidbody, so that a shot hits them; and the layer masks see every layer.
 			foreach (GameObject bottle in loop.OurStarBurstController.BottleObj) bottle.AddComponent<Collider>();
@@ -419,6 +411,17 @@ public static class Scenes
 		{
 			FieldInfo f = script.GetType().GetField(field);
 			if (f != null) f.SetValue(script, f.FieldType == typeof(Transform) ? script.transform : f.FieldType == typeof(Rigidbody) ? script.rigidbody : script.gameObject.AddComponent(f.FieldType));
+		}
+	}
+
+	/// <summary>Each slot's object and transform (where the code holds them apart) are those of the
+	/// body in the same slot: the one object that a push moves.</summary>
+	static void OneBody(Rigidbody[] bodies, GameObject[] objects, Transform[] transforms)
+	{
+		for (int i = 0; i < bodies.Length; i++)
+		{
+			if (objects != null) objects[i] = bodies[i].gameObject;
+			transforms[i] = bodies[i].transform;
 		}
 	}
 

@@ -287,14 +287,14 @@ namespace UnityEngine
 		/// <summary>Moves bodies and agents, then sends OnTriggerEnter to a trigger that another collider has come into.</summary>
 		internal static void Step(float dt)
 		{
-			var solid = new Lazy<List<Collider>>(() => Colliders().Where(c => !c.isTrigger && c.attachedRigidbody == null).ToList());
+			List<Collider> all = Colliders().ToList();
+			var solid = new Lazy<List<Collider>>(() => all.Where(c => !c.isTrigger && c.attachedRigidbody == null).ToList());
 			foreach (GameObject g in Engine.Objects.Where(g => g.activeInHierarchy).ToList())
 				foreach (Component c in g.components.ToList())
 				{
 					if (c is Rigidbody r && !r.isKinematic && !r.sleeping) Fall(r, dt, solid);
 					if (c is NavMeshAgent a) a.Step(dt);
 				}
-			List<Collider> all = Colliders().ToList();
 			var now = new HashSet<KeyValuePair<Collider, Collider>>();
 			foreach (Collider trigger in all.Where(c => c.isTrigger))
 				foreach (Collider other in all)
