@@ -309,11 +309,12 @@ public static class Scenes
 			octopus.OctopusAnimation.clip = new AnimationClip { name = "OctopusAttack" };
 			octopus.OctopusAnimation.wrapMode = WrapMode.ClampForever;
 			// The lake: water along the ground's far edge (z 530), where the fish's points lie 8
-			// apart, its surface just above the ground. The player's splash shows a wading player.
+			// apart, its surface just above the ground; the fish's area is the lake's. The player's
+			// splash shows a wading player.
 			for (int i = 0; i < fish.AnimalSpawnTransfom.Length; i++) fish.AnimalSpawnTransfom[i].position = new Vector3(8 * i, 0, 530);
 			GameObject lake = Add("Lake");
 			lake.tag = "Water";
-			lake.transform.position = new Vector3(276, -0.25f, 530);
+			fish.DinoAreaTransform.position = lake.transform.position = new Vector3(276, -0.25f, 530);
 			lake.AddComponent<Collider>().size = new Vector3(572, 0.49f, 4);
 			Share("RangerWaterSplash", player.WaterSplash);
 			Share("HumanWaterSplash", player.WaterSplash);

@@ -304,6 +304,17 @@ public class AnimalTests
 	}
 
 	[Fact]
+	public void TheLakeFishMovesOnForAPlayerFarAlongTheLake()
+	{
+		DinosaurMainLoop game;
+		var fish = Animal<ADunkleFishCharacterController>(out game);
+		Vector3 p = fish.transform.position;
+		Play.Run("move Player " + (p.x + 250) + " 0 530", "frames 700");
+		Assert.True(Vector3.Distance(fish.transform.position, p) > 4);
+		Assert.InRange(fish.transform.position.z, 520f, 540f);
+	}
+
+	[Fact]
 	public void TheLakeFishDiesOnAMineThePlayerThrew()
 	{
 		DinosaurMainLoop game;
