@@ -986,7 +986,10 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 				iLoop++;
 			}
 		}
-		BottleTweetReset();
+		// The day's rewards and bottle at the saved level; Activate's day rules start it over or keep it.
+		DayRwardLevelNo = PlayerPrefs.GetInt("DayRwardLevelNo");
+		TweetMessageNo = PlayerPrefs.GetInt("TweetMessageNo");
+		BottleDayRewards();
 	}
 
 	public virtual void Start()
@@ -1015,7 +1018,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 	/// <summary>
 	/// Grants today's bottle reward once the post finishes. It hides the bottle, adds
 	/// TodaysRewardValue as XP and raises the streak level, capped at 5. The cap keeps iLoop +
-	/// DayRwardLevelNo at 9 or less in Activate, which is the last index of the 10-entry
+	/// DayRwardLevelNo at 9 or less in BottleDayRewards, which is the last index of the 10-entry
 	/// DayRewardMin and DayRewardMax arrays.
 	/// </summary>
 	public virtual void TwiiterCompleteTask()
@@ -3247,6 +3250,37 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Draws the day's rewards at the streak level, capped at 5, and puts out the bottle.
+	/// </summary>
+	public virtual void BottleDayRewards()
+	{
+		if (DayRwardLevelNo > 5)
+		{
+			DayRwardLevelNo = 5;
+		}
+		iLoop = 0;
+		while (iLoop < 5)
+		{
+			// With the level capped at 5, the highest index is 4 + 5 = 9, which fits the
+			// 10-entry arrays.
+			SpawnNo = UnityEngine.Random.Range(DayRewardMin[iLoop + DayRwardLevelNo], DayRewardMax[iLoop + DayRwardLevelNo]);
+			DayRewardValues[iLoop] = SpawnNo;
+			if (iLoop == 0)
+			{
+				TodaysRewardValue = SpawnNo;
+				TweetRewardLabel[iLoop].text = "XP " + SpawnNo.ToString("f0");
+			}
+			else
+			{
+				TweetRewardLabel[iLoop].text = DayRewardMin[iLoop + DayRwardLevelNo].ToString("f0") + "-" + DayRewardMax[iLoop + DayRwardLevelNo].ToString("f0");
+			}
+			iLoop++;
+		}
+		TweetSucessful = false;
+		BottleRespawn();
+	}
+
+	/// <summary>
 	/// SpawnNo runs from 0 to HumanSpawnMax - 1. HumanSpawnMax must not exceed the filled part of
 	/// HumanSpawnTransform.
 	/// </summary>
@@ -3308,28 +3342,6 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 			if (CalcDif == 1)
 			{
 				DayRwardLevelNo = PlayerPrefs.GetInt("DayRwardLevelNo");
-				if (DayRwardLevelNo > 5)
-				{
-					DayRwardLevelNo = 5;
-				}
-				iLoop = 0;
-				while (iLoop < 5)
-				{
-					// With the level capped at 5, the highest index is 4 + 5 = 9, which fits the
-					// 10-entry arrays.
-					SpawnNo = UnityEngine.Random.Range(DayRewardMin[iLoop + DayRwardLevelNo], DayRewardMax[iLoop + DayRwardLevelNo]);
-					DayRewardValues[iLoop] = SpawnNo;
-					if (iLoop == 0)
-					{
-						TodaysRewardValue = SpawnNo;
-						TweetRewardLabel[iLoop].text = "XP " + SpawnNo.ToString("f0");
-					}
-					else
-					{
-						TweetRewardLabel[iLoop].text = DayRewardMin[iLoop + DayRwardLevelNo].ToString("f0") + "-" + DayRewardMax[iLoop + DayRwardLevelNo].ToString("f0");
-					}
-					iLoop++;
-				}
 				TweetMessageNo = PlayerPrefs.GetInt("TweetMessageNo");
 				OurAndroidFacebookHost.TweetMessageNo = TweetMessageNo;
 				TweetMessageNo++;
@@ -3341,8 +3353,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 					OurAndroidFacebookHost.TweetMessageNo = 0;
 				}
 				PlayerPrefs.SetInt("TweetMessageNo", TweetMessageNo);
-				TweetSucessful = false;
-				BottleRespawn();
+				BottleDayRewards();
 			}
 			else
 			{

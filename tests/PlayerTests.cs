@@ -162,6 +162,23 @@ public class PlayerTests
 	}
 
 	[Fact]
+	public void TheDayAfterTheBottleKeepsTheStreakLevelAndDrawsTodaysRewardAtIt()
+	{
+		Play.Fresh();
+		PlayerPrefs.SetInt("TutorialNo", 5);
+		PlayerPrefs.SetInt("StoredDate", 5);
+		// The day before by the game's own rule: the yyyyMMdd numbers differ by one.
+		PlayerPrefs.SetString("Bottle_Date", (long.Parse(System.DateTime.Now.ToString("yyyyMMdd")) - 1).ToString());
+		PlayerPrefs.SetInt("DayRwardLevelNo", 2);
+		Program.Boot("Safari2Game", "AndroidVersion", "FreeVersion");
+		Play.Run("frames 100", "send MenuMainLoop PlayClicked", "frames 300");
+		AIHumanCharacterControllerJS player = Play.Script<DinosaurMainLoop>("MainLoop").OurAIHumanCharController;
+		Assert.Equal(2, player.DayRwardLevelNo);
+		Assert.Equal(2, PlayerPrefs.GetInt("DayRwardLevelNo"));
+		Assert.InRange(player.TodaysRewardValue, player.DayRewardMin[2], player.DayRewardMax[2] - 1);
+	}
+
+	[Fact]
 	public void DeathDropsTheRagdollAndActivateBringsThePlayerBack()
 	{
 		DinosaurMainLoop game = Play.Game();
