@@ -3230,23 +3230,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 		}
 		DayRwardLevelNo = 0;
 		PlayerPrefs.SetInt("DayRwardLevelNo", DayRwardLevelNo);
-		iLoop = 0;
-		while (iLoop < 5)
-		{
-			SpawnNo = UnityEngine.Random.Range(DayRewardMin[iLoop], DayRewardMax[iLoop]);
-			if (iLoop == 0)
-			{
-				TodaysRewardValue = SpawnNo;
-				TweetRewardLabel[iLoop].text = "XP " + SpawnNo.ToString("f0");
-			}
-			else
-			{
-				TweetRewardLabel[iLoop].text = DayRewardMin[iLoop + DayRwardLevelNo].ToString("f0") + "-" + DayRewardMax[iLoop + DayRwardLevelNo].ToString("f0");
-			}
-			iLoop++;
-		}
-		TweetSucessful = false;
-		BottleRespawn();
+		BottleDayRewards();
 	}
 
 	/// <summary>
