@@ -559,12 +559,12 @@ public class ADunkleFishCharacterController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Any explosion within 6 units kills the fish.
+	/// Any explosion within 6 units kills the fish, if it is on and alive.
 	/// </summary>
 	public virtual void Explosion(Vector3 ExplodePosition)
 	{
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-		if ((double)RangerDistance < 6.0)
+		if (AnimalOn && !AnimalDead && !AnimalDying && (double)RangerDistance < 6.0)
 		{
 			Die();
 		}

@@ -88,7 +88,7 @@ public class AIAnimalTrappedController : MonoBehaviour {
 			return; 
 		}
 		 
-		if (RangerDistance < AnimalKillDistance && RangerReady == true && RangerDead == false) {	
+		if (RangerDistance < AnimalKillDistance && RangerReady == true && RangerDead == false && !AnimalDying && !AnimalDead) {	
 			OurAIHumanCharacterController.OnDie(); 
 			
 		} 

@@ -373,8 +373,8 @@ public class AIBrontosaurusController : MonoBehaviour
 		// ## If The Animal Can Kill Then
 		if (AnimalCanKill)
 		{
-			// #1A If Animal In Kill Distance Then
-			if (RangerDistance < AnimalKillDistance && RangerReady && !RangerDead)
+			// #1A If Animal In Kill Distance Then (a velociraptor only damages, below)
+			if (RangerDistance < AnimalKillDistance && RangerReady && !RangerDead && !Velociraptor)
 			{
 			OurAIHumanCharacterController.OnDie();
 			
@@ -677,8 +677,8 @@ public class AIBrontosaurusController : MonoBehaviour
 	{
 	
 	RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-	// Any explosion within 6 units kills outright, whatever the hit count.
-	if (RangerDistance < 6.0f) Die();	
+	// Any explosion within 6 units kills a living animal that is on outright, whatever the hit count.
+	if (AnimalOn && !AnimalDead && !AnimalDying && RangerDistance < 6.0f) Die();	
 		
 	}
 	

@@ -271,7 +271,7 @@ public class AICanyonCharacterController : MonoBehaviour
 		    {
 		        // Animation speed follows agent velocity, capped at 1 so the run clip never plays
 		        // faster than normal.
-		        RunSpeedNew = AnimalOverallSpeed/SpeedCalc;
+		        RunSpeedNew = AnimalOverallSpeed*SpeedCalc;
 		        
 		        
 			    if (RunSpeedNew > 1)
@@ -351,7 +351,7 @@ public class AICanyonCharacterController : MonoBehaviour
 
 		    if (AnimalWalk)
 		    {
-			    RunSpeedNew = AnimalOverallSpeed/SpeedCalc;
+			    RunSpeedNew = AnimalOverallSpeed*SpeedCalc;
 			    
 			    
 			    if(RunSpeedNew > 1)
@@ -375,7 +375,7 @@ public class AICanyonCharacterController : MonoBehaviour
 	    
 		    if (AnimalRun)
 		    {
-			    RunSpeedNew = AnimalOverallSpeed/SpeedCalc;
+			    RunSpeedNew = AnimalOverallSpeed*SpeedCalc;
 
 			    if (RunSpeedNew > 1)
 			    {
@@ -639,6 +639,7 @@ public virtual void  Activate (){
 	AnimalDead = false;
 	AnimaCanyonRun = true;
 	AnimalHitCount = 0;
+	GasHealth = 100;
 	AnimalRenderer.material = AnimalFadeMaterial;
 	AnimalFadeDead = 0;
 	Color fadeColor = AnimalFadeMaterial.color;
@@ -689,7 +690,7 @@ public virtual void  NewSpawn (){
 	Vector3 spawnPosition = AnimalTransform.position;
 	spawnPosition.y = AnimalTransform.position.y - AnimalSpawnHeight;
 	AnimalTransform.position = spawnPosition;
-	NavDestination = SuvannahTransform[UnityEngine.Random.Range(0,(SuvannahMax-1))].position;
+	NavDestination = SuvannahTransform[UnityEngine.Random.Range(0,SuvannahMax)].position;
 	AnimalMoveSpeed = UnityEngine.Random.Range(AnimalRunSpeed - 2, AnimalRunSpeed);
 	AnimalNavMeshAgent.speed = AnimalMoveSpeed;
 	AnimalNavMeshAgent.acceleration = 2;
@@ -699,13 +700,13 @@ public virtual void  NewSpawn (){
 }
 
     public virtual void  NewDest (){
-	    NavDestination = SuvannahTransform[UnityEngine.Random.Range(0,(SuvannahMax-1))].position;
+	    NavDestination = SuvannahTransform[UnityEngine.Random.Range(0,SuvannahMax)].position;
 	
 	    // Needs at least one selectable grassland point 5 or more units away, otherwise this loop
 	    // never ends.
 	    while (Vector3.Distance(NavDestination, AnimalTransform.position) < 5)
 	    {
-		    NavDestination = SuvannahTransform[UnityEngine.Random.Range(0,(SuvannahMax-1))].position;
+		    NavDestination = SuvannahTransform[UnityEngine.Random.Range(0,SuvannahMax)].position;
 	    }
 	
 	    AnimalMoveSpeed = UnityEngine.Random.Range(AnimalRunSpeed - 2, AnimalRunSpeed);

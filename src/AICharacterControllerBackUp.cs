@@ -382,7 +382,7 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			{
 				if (this.AnimalCanKill)
 				{
-					if (this.RangerDistance < this.AnimalKillDistance && this.RangerReady && !this.RangerDead)
+					if (this.RangerDistance < this.AnimalKillDistance && this.RangerReady && !this.RangerDead && !this.Velociraptor)
 					{
 						this.OurAIHumanCharacterController.OnDie();
 						this.AnimalColObj.SetActive(false);
@@ -839,7 +839,7 @@ public class AICharacterControllerBackUp : MonoBehaviour
 		this.AnimalPause = false;
 		this.OurWanderingAICharacterController.AnimalPause = false;
 		this.OurNormalCharacterMotor.AnimalPause = false;
-		this.OurCharacterController.enabled = true;
+		this.OurCharacterController.enabled = this.OurNormalCharacterMotor.enabled;
 	}
 
 	public virtual void MakeRaptorRun()

@@ -468,13 +468,13 @@ public class AIFlamingoCharacterController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// RangerDistance is reused here for the blast distance; any blast within 6 units kills
-	/// outright, regardless of hit count.
+	/// RangerDistance is reused here for the blast distance; any blast within 6 units kills a
+	/// living bird that is on outright, regardless of hit count.
 	/// </summary>
 	public virtual void Explosion(Vector3 ExplodePosition)
 	{
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-		if ((double)RangerDistance < 6.0)
+		if (AnimalOn && !AnimalDead && !AnimalDying && (double)RangerDistance < 6.0)
 		{
 			Die();
 		}

@@ -1322,6 +1322,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 			iLoop++;
 		}
 		ArrowUseNo = 0;
+		ArrowReleased = false;
 		if (PistolCrossbowUnlocked)
 		{
 			if ((!OurDinoMainLoop.Tutorial))

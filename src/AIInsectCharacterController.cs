@@ -444,7 +444,7 @@ public class AIInsectCharacterController : MonoBehaviour
     				AnimalNavMeshAgent.destination = AnimalAttackTransform.position;
     				AnimalAttackCount++;
     				if(AnimalAttackCount > 30){AnimalAttack = false;}
-    			}else{
+    			}else if(AnimalChaseRanger){
     				
     				AnimalNavMeshAgent.destination = Ranger.position;
     				AnimalChaseTime++;
@@ -565,6 +565,7 @@ public class AIInsectCharacterController : MonoBehaviour
             if(AnimalFadeMaterial.color.a <= 0)
             {
             	ToFar();
+            	StopRender();
             	
             	if(AnimalBee)
             	{if(OurSceneController.BeeDeadCount == 0)
@@ -638,7 +639,7 @@ public class AIInsectCharacterController : MonoBehaviour
 	public void Explosion(Vector3 ExplodePosition)
 	{
 	   RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-       if(RangerDistance < 6){Die();}
+       if((AnimalOn)&&(!AnimalDead)&&(!AnimalDying)&&(RangerDistance < 6)){Die();}
 	}
 	
     public void Die()

@@ -222,9 +222,9 @@ public class AIMeerkatCharacterController : MonoBehaviour {
 
 	public virtual void Explosion(Vector3 ExplodePosition){
 		RangerDistance = Vector3.Distance(AnimalTransform.position,ExplodePosition);
-		// Anything within 6 units of the blast dies. RangerDistance is overwritten here and gets
+		// A living meerkat that is on within 6 units of the blast dies. RangerDistance is overwritten here and gets
 		// recomputed on the next Update.
-		if(RangerDistance < 6){
+		if(AnimalOn && !AnimalDead && !AnimalDying && RangerDistance < 6){
 			Die();
 		}
 	}

@@ -174,7 +174,7 @@ public virtual void UpdateOn(){
 
 	public virtual void Explosion(Vector3 ExplodePosition){
 		RangerDistance = Vector3.Distance(AnimalTransform.position,ExplodePosition);
-		if(RangerDistance < 6){
+		if(AnimalOn && !AnimalDead && !AnimalDying && RangerDistance < 6){
 			Die();
 		}
 	}

@@ -277,6 +277,7 @@ using UnityEngine;
 				}else{
 					PortalHumanArrived=false;
 					GameCamera.fieldOfView=60;
+					EnterCounterObj.SetActive(false);
 					PortalOn=false;	
 				}
 			}

@@ -475,7 +475,7 @@ public class AIPteradactylCharacterController : MonoBehaviour
 	public void Explosion(Vector3 ExplodePosition)
 	{
 		RangerDistance = Vector3.Distance(Pterdactyl.position, ExplodePosition);
-		if(RangerDistance < 6){
+		if(AnimalOn && !PterdactylDead && !PterdactylDying && RangerDistance < 6){
 			Die();
 		}	
 	}

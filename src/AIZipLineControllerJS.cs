@@ -128,7 +128,8 @@ public class AIZipLineControllerJS : MonoBehaviour {
 	
 	public virtual void KeysUpdate ()
 	{
-		if (Input.GetKey ("space")) {
+		// Like the strap-on button, the key straps on once, at the start point, between rides.
+		if (Input.GetKeyDown ("space") && ItemStrapObj.activeSelf) {
 			ZipLineStrapOnSetUp ();
 		}
 		// The first 50 swing frames cannot be released; ZipLineReleaseSetUp checks the same rule

@@ -36,6 +36,7 @@ public class AOctopusCharacterController : MonoBehaviour {
 	public Transform OctopusSplashMoveTransform;
 	public AudioSource OctopusWooshSound;
 	public AudioSource OctopusThunpSound;
+	public float OctopusAttackTime;
 	public DinosaurMainLoop OurDinoMainLoop;
 	public GunAimer OurGunAimer;
 	public SceneController OurSceneController;
@@ -89,13 +90,14 @@ public class AOctopusCharacterController : MonoBehaviour {
 			}
 			else {
 				AnimalDistance = Vector3.Distance (OctopusSpawnTransfom[OctopusOutNo].position, Ranger.position);
-				// Exact float equality on normalizedTime will seldom be true.
-				if (OctopusAnimation["OctopusAttack"].normalizedTime == 0.3f) {
+				// Each sound plays on the frame the attack clip passes its point.
+				if (OctopusAttackTime < 0.3f && OctopusAnimation["OctopusAttack"].normalizedTime >= 0.3f) {
 					OctopusWooshSound.Play ();
 				}
-				if (OctopusAnimation["OctopusAttack"].normalizedTime == 0.15f) {
+				if (OctopusAttackTime < 0.15f && OctopusAnimation["OctopusAttack"].normalizedTime >= 0.15f) {
 					OctopusThunpSound.Play ();
 				}
+				OctopusAttackTime = OctopusAnimation["OctopusAttack"].normalizedTime;
 				// Checks up to 10 units below the body part at index 6 for water or ocean to place
 				// the splash effect.
 				if (Physics.Raycast (OctopusCollideTransfom[6].position, - Vector3.up, out OurRayHit, 10)) {

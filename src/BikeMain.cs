@@ -407,14 +407,12 @@ public virtual void  Update (){
         }       
         
         if(HumanSubAnimation["AssassinBikeMount"].normalizedTime > 0.5){
-        // Guarding on the idle sound playing makes this block run only once per mount instead of
-        // every frame.
-        if(!BikeIdleSound.isPlaying){
-            BikeIdleSound.Play();   
+        // Guarding on the idle sound playing starts it only once per mount; smoke, tyre marks and
+        // grounding come on even when the sound still plays from the last ride.
+        if(!BikeIdleSound.isPlaying) BikeIdleSound.Play();
             BikeSmokeObj.SetActive(true);
             BikeTyreMarkRenderer.enabled=true;
             BikeIsGrounded=true;
-            }
         }
     
         // Riding only begins when the mount clip has finished; physics is switched on here so the

@@ -65,7 +65,7 @@ public class Core : MonoBehaviour
 			TimeSpawn += Time.deltaTime;
 		}
 		if (Core.BirdOnScene < MaxBird && TimeSpawn >= 5) {
-			float num = Mathf.Round(UnityEngine.Random.Range(1, 4));
+			float num = Mathf.Round(UnityEngine.Random.Range(1, 7));
 			if (num == 1) {
 				UnityEngine.Object.Instantiate(Gull, Spawn1.transform.position, Quaternion.identity);
 			}

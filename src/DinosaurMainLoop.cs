@@ -66,7 +66,7 @@ public class DinosaurMainLoop : MonoBehaviour
     public GameObject AnimalsObj;
     public int AnimalsAliveNo;
     public bool[] AnimalsUnlocked = new bool[100];
-    public int[] AnimalsQuestUnlocked = new int[30];
+    public int[] AnimalsQuestUnlocked = new int[63];
     public bool[] ScarbIsTooFar = new bool[12];
     public bool[] BeeIsTooFar = new bool[5];
     public bool[] InsIsTooFar = new bool[3];

@@ -1776,7 +1776,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 						this.BulletDistance = ((float)0);
 						this.BulletHeight = ((float)0);
 						this.BulletHitWait = 0;
-						if(this.MacVersion == false || this.PCVersion == false)
+						if(this.MacVersion == false && this.PCVersion == false)
 						{
 							this.BulletCamera.farClipPlane = ((float)60);
 						}
@@ -2541,6 +2541,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 		if(this.XPBarNo >= 100)
 		{
 			this.XPBarNo = this.XPBarNo - 100;
+			this.XPBarFloatNo = this.XPBarNo;
 			this.SungaAmount = this.SungaAmount + 1;
 			PlayerPrefs.SetInt("SungaAmount", this.SungaAmount);
 		}
@@ -2565,6 +2566,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 		{
 			this.XPBarNo = 0;
 		}
+		this.XPBarFloatNo = this.XPBarNo;
 
 		PlayerPrefs.SetInt("XPBarNoAmount", this.XPBarNo);
 		this.XPPercentLabel.text = this.XPBarNo.ToString("f0") + "%";

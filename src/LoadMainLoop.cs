@@ -74,7 +74,7 @@ public class LoadMainLoop : MonoBehaviour
 			}
 		}
 		if (MacVersion || PCVersion) {
-			Screen.SetResolution( 768, 1024, true );
+			Screen.SetResolution( 1024, 768, true );
 			Screen.fullScreen = true;
 			Screen.showCursor = false;
 		}

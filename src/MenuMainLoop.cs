@@ -574,85 +574,64 @@ public class MenuMainLoop : MonoBehaviour
 		if(Safari4x4Game && UpdateNewNo < 1)
 		{
 			// new item
-			ShopSQBoughtData[2] = 0;
-			ShopSQBoughtData[2] = PlayerPrefs.GetInt("ShopSQBought2");
+			// every old item is read before any new one is written, so a new key is not read as an old one
+			for (iLoop = 2; iLoop < 14; iLoop++)
+				ShopSQBoughtData[iLoop] = PlayerPrefs.GetInt("ShopSQBought" + iLoop.ToString("f0"));
 			if(ShopSQBoughtData[2] >= 1)
 			{
 				ShopSQBought[3] = true;
 				PlayerPrefs.SetInt("ShopSQBought3", 2);
 			}
-			ShopSQBoughtData[3] = 0;
-			ShopSQBoughtData[3] = PlayerPrefs.GetInt("ShopSQBought3");
 			if(ShopSQBoughtData[3] >= 1)
 			{
 				ShopSQBought[5] = true;
 				PlayerPrefs.SetInt("ShopSQBought5", 2);
 			}
-			ShopSQBoughtData[4] = 0;
-			ShopSQBoughtData[4] = PlayerPrefs.GetInt("ShopSQBought4");
 			if(ShopSQBoughtData[4] >= 1)
 			{
 				ShopSQBought[8] = true;
 				PlayerPrefs.SetInt("ShopSQBought8", 2);
 			}
-			ShopSQBoughtData[5] = 0;
-			ShopSQBoughtData[5] = PlayerPrefs.GetInt("ShopSQBought5");
 			if(ShopSQBoughtData[5] >= 1)
 			{
 				ShopSQBought[9] = true;
 				PlayerPrefs.SetInt("ShopSQBought9", 2);
 			}
-			ShopSQBoughtData[6] = 0;
-			ShopSQBoughtData[6] = PlayerPrefs.GetInt("ShopSQBought6");
 			if(ShopSQBoughtData[6] >= 1)
 			{
 				ShopSQBought[10] = true;
 				PlayerPrefs.SetInt("ShopSQBought10", 2);
 			}
-			ShopSQBoughtData[7] = 0;
-			ShopSQBoughtData[7] = PlayerPrefs.GetInt("ShopSQBought7");
 			if(ShopSQBoughtData[7] >= 1)
 			{
 				ShopSQBought[12] = true;
 				PlayerPrefs.SetInt("ShopSQBought12", 2);
 			}
-			ShopSQBoughtData[8] = 0;
-			ShopSQBoughtData[8] = PlayerPrefs.GetInt("ShopSQBought8");
 			if(ShopSQBoughtData[8] >= 1)
 			{
 				ShopSQBought[20] = true;
 				PlayerPrefs.SetInt("ShopSQBought20", 2);
 			}
-			ShopSQBoughtData[9] = 0;
-			ShopSQBoughtData[9] = PlayerPrefs.GetInt("ShopSQBought9");
 			if(ShopSQBoughtData[9] >= 1)
 			{
 				ShopSQBought[23] = true;
 				PlayerPrefs.SetInt("ShopSQBought23", 2);
 			}
-			ShopSQBoughtData[10] = 0;
-			ShopSQBoughtData[10] = PlayerPrefs.GetInt("ShopSQBought10");
 			if(ShopSQBoughtData[10] >= 1)
 			{
 				ShopSQBought[25] = true;
 				PlayerPrefs.SetInt("ShopSQBought25", 2);
 			}
-			ShopSQBoughtData[11] = 0;
-			ShopSQBoughtData[11] = PlayerPrefs.GetInt("ShopSQBought11");
 			if(ShopSQBoughtData[11] >= 1)
 			{
 				ShopSQBought[29] = true;
 				PlayerPrefs.SetInt("ShopSQBought29", 2);
 			}
-			ShopSQBoughtData[12] = 0;
-			ShopSQBoughtData[12] = PlayerPrefs.GetInt("ShopSQBought12");
 			if(ShopSQBoughtData[12] >= 1)
 			{
 				ShopSQBought[27] = true;
 				PlayerPrefs.SetInt("ShopSQBought27", 2);
 			}
-			ShopSQBoughtData[13] = 0;
-			ShopSQBoughtData[13] = PlayerPrefs.GetInt("ShopSQBought13");
 			if(ShopSQBoughtData[13] >= 1)
 			{
 				ShopSQBought[32] = true;
@@ -664,78 +643,59 @@ public class MenuMainLoop : MonoBehaviour
 		if(Safari2Game && UpdateNewNo < 1)
 		{
 			// new item
-			ShopSQBoughtData[2] = 0;
-			ShopSQBoughtData[2] = PlayerPrefs.GetInt("ShopSQBought2");
+			// every old item is read before any new one is written, so a new key is not read as an old one
+			for (iLoop = 2; iLoop < 14; iLoop++)
+				ShopSQBoughtData[iLoop] = PlayerPrefs.GetInt("ShopSQBought" + iLoop.ToString("f0"));
 			if(ShopSQBoughtData[2] >= 1)
 			{
 				ShopSQBought[3] = true;
 				PlayerPrefs.SetInt("ShopSQBought3", 2);
 			}
-			ShopSQBoughtData[3] = 0;
-			ShopSQBoughtData[3] = PlayerPrefs.GetInt("ShopSQBought3");
 			if(ShopSQBoughtData[3] >= 1)
 			{
 				ShopSQBought[5] = true;
 				PlayerPrefs.SetInt("ShopSQBought5", 2);
 			}
-			ShopSQBoughtData[4] = 0;
-			ShopSQBoughtData[4] = PlayerPrefs.GetInt("ShopSQBought4");
 			if(ShopSQBoughtData[4] >= 1)
 			{
 				ShopSQBought[8] = true;
 				PlayerPrefs.SetInt("ShopSQBought8", 2);
 			}
-			ShopSQBoughtData[5] = 0;
-			ShopSQBoughtData[5] = PlayerPrefs.GetInt("ShopSQBought5");
 			if(ShopSQBoughtData[5] >= 1)
 			{
 				ShopSQBought[21] = true;
 				PlayerPrefs.SetInt("ShopSQBought21", 2);
 			}
-			ShopSQBoughtData[6] = 0;
-			ShopSQBoughtData[6] = PlayerPrefs.GetInt("ShopSQBought6");
 			if(ShopSQBoughtData[6] >= 1)
 			{
 				ShopSQBought[9] = true;
 				PlayerPrefs.SetInt("ShopSQBought9", 2);
 			}
-			ShopSQBoughtData[7] = 0;
-			ShopSQBoughtData[7] = PlayerPrefs.GetInt("ShopSQBought7");
 			if(ShopSQBoughtData[7] >= 1)
 			{
 				ShopSQBought[10] = true;
 				PlayerPrefs.SetInt("ShopSQBought10", 2);
 			}
-			ShopSQBoughtData[8] = 0;
-			ShopSQBoughtData[8] = PlayerPrefs.GetInt("ShopSQBought8");
 			if(ShopSQBoughtData[8] >= 1)
 			{
 				ShopSQBought[12] = true;
 				PlayerPrefs.SetInt("ShopSQBought12", 2);
 			}
-			ShopSQBoughtData[9] = 0;
-			ShopSQBoughtData[9] = PlayerPrefs.GetInt("ShopSQBought9");
 			if(ShopSQBoughtData[9] >= 1)
 			{
 				ShopSQBought[20] = true;
 				PlayerPrefs.SetInt("ShopSQBought20", 2);
 			}
-			ShopSQBoughtData[10] = 0;
-			ShopSQBoughtData[10] = PlayerPrefs.GetInt("ShopSQBought10");
 			if(ShopSQBoughtData[10] >= 1)
 			{
 				ShopSQBought[23] = true;
 				PlayerPrefs.SetInt("ShopSQBought23", 2);
 			}
-			ShopSQBoughtData[11] = 0;
-			ShopSQBoughtData[11] = PlayerPrefs.GetInt("ShopSQBought11");
 			if(ShopSQBoughtData[11] >= 1)
 			{
 				ShopSQBought[25] = true;
 				PlayerPrefs.SetInt("ShopSQBought25", 2);
 			}
-			ShopSQBoughtData[12] = 0;
-			ShopSQBoughtData[12] = PlayerPrefs.GetInt("ShopSQBought12");
 			if(ShopSQBoughtData[12] >= 1)
 			{
 				ShopSQBought[29] = true;

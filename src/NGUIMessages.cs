@@ -459,6 +459,7 @@ public class NGUIMessages : MonoBehaviour
 	{
 		// Positions are copied only when the counter is above 29. After a copy the counter goes
 		// back to 0.
+		MapUpdateCount++;
 		if (MapUpdateCount > 29)
 		{
 			MapUpdateCount = 0;

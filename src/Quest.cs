@@ -373,8 +373,9 @@ using UnityEngine;
 						}
 					}
 					else {
-						// The return key builds on desktop. QuestBuildNow re-checks the XP cost.
-						if(( !(Quest_Build_In_Porgress[BuildItemNo]) && !(OurSceneController.MobileVersion) &&  Input.GetKeyDown("return") )) {
+						// The return key builds on desktop once the pick axe is bought, as the build
+						// button does. QuestBuildNow re-checks the XP cost.
+						if(( !(Quest_Build_In_Porgress[BuildItemNo]) && BuildIBaughtPickAxe && !(OurSceneController.MobileVersion) &&  Input.GetKeyDown("return") )) {
 							QuestBuildNow();
 						}
 					}

@@ -115,7 +115,6 @@ public static class Scenes
 		}
 		// The roster: every shop slot belongs to every edition; each animal script has its slot,
 		// whose quest is the slot's number plus one.
-		loop.AnimalsQuestUnlocked = new int[63];
 		for (int i = 0; i < 63; i++) loop.IsDinosaur[i] = loop.IsSafari[i] = loop.IsIceAge[i] = loop.IsTrophyHunt[i] = true;
 		loop.MapAreaMax = 31;
 		loop.FarClipPlaneMax = 100;
