@@ -197,7 +197,7 @@ public class AIAnimalTrappedController : MonoBehaviour {
 					// clip stops playing.
 					AnimalAnimation.cullingType = AnimationCullingType.AlwaysAnimate; 
 					// The XP value is set before ShotSomething is called.
-					OurDinoMainLoop.AwardCalc = XpAddValue; 			 
+					OurDinoMainLoop.AwardCalc += XpAddValue; 			 
 					OurDinoMainLoop.ShotSomething();					 
 					  
 				} 

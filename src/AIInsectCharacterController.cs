@@ -680,7 +680,7 @@ public class AIInsectCharacterController : MonoBehaviour
        	// could stay true and the animal would never reach AnimalDead. Activate restores
        	// BasedOnRenderers.
        	AnimalAnimation.cullingType = AnimationCullingType.AlwaysAnimate;
-       	OurDinoMainLoop.AwardCalc = XpAddValue;
+       	OurDinoMainLoop.AwardCalc += XpAddValue;
        	OurDinoMainLoop.ShotSomething();
     }
         

@@ -167,7 +167,8 @@ public static class Scenes
 		var zipLine = Add("ZipLine", typeof(AIZipLineControllerJS)).GetComponent<AIZipLineControllerJS>();
 		// The horse, among the animals, where the main loop's UpdateOn reaches it.
 		GameObject horse = Add("AHorseCharacterController", typeof(AHorseCharacterController));
-		Add("Gulls", typeof(Core)).GetComponent<Core>().waypointGroup = new GameObject[2];
+		var gulls = Add("Gulls", typeof(Core)).GetComponent<Core>();
+		gulls.waypointGroup = new GameObject[2];
 		Add("StaticScenery", typeof(CombineStatic));
 		// The canyon's mouth, where the run starts, and its far end, where it ends.
 		var canyonRun = Trigger(Add("CanyonRun", typeof(CanyonRun))).GetComponent<CanyonRun>();
@@ -264,6 +265,9 @@ public static class Scenes
 			player.OurCharacterController.transform.SetParent(human);
 			player.GasCanisterHandTransform.SetParent(human);
 			Share("AnimalsObj", loop.AnimalsObj);
+			// The gulls' six spawn points stand apart over the ground.
+			Transform[] gullPoints = { gulls.Spawn1, gulls.Spawn2, gulls.Spawn3, gulls.Spawn4, gulls.Spawn5, gulls.Spawn6 };
+			for (int i = 0; i < gullPoints.Length; i++) gullPoints[i].position = new Vector3(80 * i, 30, 200);
 			// The canyon's triggers run and stop the canyon herd, its own group among the animals.
 			canyonRun.AnimalsObj = canyonRunOff.AnimalsObj = new GameObject("CanyonHerd");
 			canyonRun.AnimalsObj.transform.SetParent(loop.AnimalsObj.transform);

@@ -69,7 +69,10 @@ public class AnimalTests
 		Play.Run("move Player " + p.x + " 0 " + (p.z - 20), "frames 30");
 		for (int i = 0; i < 3; i++) { Shoot(game, trapped.AnimalRigidbody); Play.Run("frames 1"); }
 		Assert.True(trapped.AnimalDying || trapped.AnimalDead);
-		Play.Run("frames 200");
+		// The dying animal harms no one who walks up to it.
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 2), "frames 10");
+		Assert.False(game.OurAIHumanCharController.RangerDead);
+		Play.Run("frames 190");
 		Assert.False(trapped.AnimalOn);
 		Assert.True(game.OurAIHumanCharController.TrapFadingObj[1]);
 		Play.NoExceptions();
@@ -100,6 +103,28 @@ public class AnimalTests
 		Play.Run("send MainLoop AwardTweenerFinished");
 		Assert.Equal(45, PlayerPrefs.GetInt("XPBarNoAmount"));
 		Play.NoExceptions();
+	}
+
+	[Fact]
+	public void AnExplosionKillsALivingAnimalOnceAndSparesOnesThatAreOff()
+	{
+		Type[] kinds = { typeof(AIBrontosaurusController), typeof(AIFlamingoCharacterController), typeof(ADunkleFishCharacterController), typeof(AIPteradactylCharacterController),
+			typeof(AIMeerkatCharacterController), typeof(AIMonkeyCharacterController), typeof(AIInsectCharacterController) };
+		foreach (bool bought in new[] { true, false })
+		{
+			DinosaurMainLoop game = Play.Game(bought ? kinds.Select(t => Scenes.AnimalSlots[Array.IndexOf(Scenes.Animals, t)]).ToArray() : new int[0]);
+			foreach (Type t in kinds)
+			{
+				game.AwardCalc = 0;
+				Vector3 at = Engine.Objects.First(g => g.name == t.Name).transform.position;
+				// Each one that is on near the blast (the insects' group flies together) counts once;
+				// a locked brontosaurus is still on.
+				int near = Engine.Objects.Count(g => g.name == t.Name && Vector3.Distance(g.transform.position, at) < 6 && (bool)t.GetField("AnimalOn").GetValue(g.GetComponent(t)));
+				for (int i = 0; i < 2; i++) game.AnimalsObj.BroadcastMessage("Explosion", at);
+				Assert.Equal(5f * near, game.AwardCalc);
+				if (!bought && t != typeof(AIBrontosaurusController)) Assert.Equal(0, near);
+			}
+		}
 	}
 
 	[Fact]
@@ -269,7 +294,11 @@ public class AnimalTests
 		DinosaurMainLoop game;
 		var octopus = Animal<AOctopusCharacterController>(out game);
 		Vector3 spawn = octopus.OctopusSpawnTransfom[1].position;
-		Play.Run("move Player " + spawn.x + " 0 " + (spawn.z + 7), "frames 600");
+		Play.Run("move Player " + spawn.x + " 0 " + (spawn.z + 7));
+		// Its attack thumps and wooshes as it comes out.
+		bool thump = false, woosh = false;
+		for (int i = 0; i < 600; i++) { Play.Run("frames 1"); thump |= octopus.OctopusThunpSound.isPlaying; woosh |= octopus.OctopusWooshSound.isPlaying; }
+		Assert.True(thump && woosh);
 		Assert.True(octopus.OctopusObj.activeSelf);
 		Assert.Equal(spawn, octopus.OctopusTrans.position);
 		Assert.False(game.OurAIHumanCharController.RangerDead);
@@ -336,8 +365,13 @@ public class AnimalTests
 		Play.MoveTo("Jeep", Play.Script<CanyonRun>("CanyonRun").transform);
 		Play.Run("frames 30");
 		Vector3 way = canyon.transform.position + (canyon.AnimalNavMeshAgent.destination - canyon.transform.position).normalized * 8;
-		Play.Run("move Player " + way.x + " 0 " + way.z, "send PlayerControl UseGasCanister", "frames 200");
-		Assert.True(canyon.GasCanisterOn);
+		Play.Run("move Player " + way.x + " 0 " + way.z, "send PlayerControl UseGasCanister");
+		// The gas harms only an animal in it, for a while.
+		for (int i = 0; i < 200 && !canyon.GasCanisterOn; i++) Play.Run("frames 1");
+		Play.Run("frames 1");
+		Assert.True(Vector3.Distance(canyon.transform.position, game.OurAIHumanCharController.GasCanisterTransform.position) > 5);
+		Assert.False(canyon.AnimalDying || canyon.AnimalDead);
+		Play.Run("frames 200");
 		Assert.True(canyon.AnimalDying || canyon.AnimalDead);
 	}
 
@@ -454,6 +488,13 @@ public class AnimalTests
 		Assert.False(velociraptor.AnimalObj.activeSelf);
 		Play.Run("move Player " + p.x + " 0 " + (p.z - 60), "frames 2");
 		Assert.False(game.VelIsTooFar[0]);
+		// Shot, it chases the player, and bites without killing outright.
+		p = velociraptor.transform.position;
+		Play.Run("move Player " + p.x + " 0 " + (p.z - 20), "frames 2");
+		Shoot(game, velociraptor.AnimalRigidbody);
+		Play.Run("frames 500");
+		Assert.True(velociraptor.AnimalChaseRanger || velociraptor.AnimalAttack);
+		Assert.False(game.OurAIHumanCharController.RangerDead);
 	}
 
 	[Fact]

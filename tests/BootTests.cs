@@ -27,4 +27,13 @@ public class BootTests
 		var loads = Play.Loads();
 		Assert.Equal(new[] { "LoadingScene", "MenuBundle1Scene", "MenuBundle2Scene", "AssassinWaterBundle", "SafariAreaBundle", "IceAgeAreaBundle", "MenuBundle3Scene", "DinoAreaBundle", "Safari2MenuScene" }, loads);
 	}
+
+	[Fact]
+	public void ADesktopBuildRunsFullScreenInLandscape()
+	{
+		Play.Boot("DinoSafariGame", "PCVersion");
+		Assert.True(Screen.fullScreen);
+		Assert.Equal(1024, Screen.width);
+		Assert.Equal(768, Screen.height);
+	}
 }

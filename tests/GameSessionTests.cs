@@ -27,6 +27,10 @@ public class GameSessionTests
 		Assert.True(game.AnimalsUnlocked[0] && game.AnimalsUnlocked[1] && !game.AnimalsUnlocked[2]);
 		Assert.Equal("Quest : Kill", game.OurQuest.AnimalQuestTitleLabel.text);
 		Play.NoExceptions();
+		// The Assassin edition takes every bought slot, up to the last.
+		game = Play.Game("AssassinGame", 5, 36, 62);
+		Assert.True(game.AnimalsUnlocked[36] && game.AnimalsUnlocked[62]);
+		Play.NoExceptions();
 	}
 
 	[Fact]

@@ -34,6 +34,20 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void TheUpdateMovesEachOldItemBoughtToItsNewSlotOnly()
+	{
+		foreach (string game in new[] { "Safari4x4Game", "Safari2Game" })
+		{
+			Save("ShopSQBought2", 2);
+			Program.Boot(game, "AndroidVersion");
+			Play.Run("frames 100");
+			Assert.Equal(2, PlayerPrefs.GetInt("ShopSQBought3"));
+			Assert.Equal(0, PlayerPrefs.GetInt("ShopSQBought5"));
+			Assert.Equal(1, PlayerPrefs.GetInt("UpdateNewNo"));
+		}
+	}
+
+	[Fact]
 	public void OptionsAreSavedAndTheSliderNeverGoesUnderItsFloor()
 	{
 		MenuMainLoop menu = Menu("DinoSafariGame", "AndroidVersion");

@@ -44,6 +44,12 @@ public static class Play
 	/// edition's menu (Safari2Game unless named), past the tutorial unless tutorialNo is below 1.</summary>
 	public static DinosaurMainLoop Game(string edition, int tutorialNo, params int[] boughtSlots)
 	{
+		return Game(new[] { edition, "AndroidVersion", "FreeVersion" }, tutorialNo, boughtSlots);
+	}
+
+	/// <summary>The same, with the boot loader's flags named (a desktop edition, say).</summary>
+	public static DinosaurMainLoop Game(string[] flags, int tutorialNo, params int[] boughtSlots)
+	{
 		Fresh();
 		PlayerPrefs.SetInt("TutorialNo", tutorialNo);
 		PlayerPrefs.SetInt("SungaAmount", 3);
@@ -51,7 +57,7 @@ public static class Play
 		PlayerPrefs.SetFloat("XPBarFloatNo", 40);
 		PlayerPrefs.SetInt("MediKitsNo", 2);
 		foreach (int slot in boughtSlots) PlayerPrefs.SetInt("ShopSQBought" + slot, 2);
-		Program.Boot(edition, "AndroidVersion", "FreeVersion");
+		Program.Boot(flags);
 		Run("frames 100", "send MenuMainLoop PlayClicked", "frames 300");
 		return Script<DinosaurMainLoop>("MainLoop");
 	}

@@ -78,6 +78,13 @@ public class QuestTests
 		Play.MoveTo("Player", quest.BuildTransform[3]);
 		Play.Run("frames 100");
 		Assert.True(quest.BuildShopDescriptionObj.activeSelf && !quest.BuldNowObj.activeSelf);
+		// Nor does the desktop's return key build there.
+		game = Play.Game(new[] { "Safari2Game", "PCVersion" }, 5);
+		Play.Run("send Quest QuestClose", "frames 100");
+		Play.MoveTo("Player", game.OurQuest.BuildTransform[3]);
+		Play.Run("frames 100", "input return 1", "frames 2", "input return 0", "frames 100");
+		Assert.Equal(0, PlayerPrefs.GetInt("Quest_Build_In_Porgress3"));
+		Assert.Equal(40, PlayerPrefs.GetInt("XPBarNoAmount"));
 	}
 
 	[Fact]

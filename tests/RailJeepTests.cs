@@ -136,6 +136,14 @@ public class RailJeepTests
 		rail.AwardCalc = 30;
 		Play.Run("send MainLoop AwardTweenerFinished");
 		Assert.Equal(68, PlayerPrefs.GetInt("XPBarNoAmount"));
+		// Past 100 the bar wraps once and gives one Sunga; a broken windscreen's point stays lost.
+		int sungas = rail.SungaAmount;
+		rail.AwardCalc = 40;
+		Play.Run("send MainLoop AwardTweenerFinished", "send MainLoop AwayTweenerFinished");
+		rail.AwardCalc = 1;
+		Play.Run("send MainLoop AwardTweenerFinished");
+		Assert.Equal(8, PlayerPrefs.GetInt("XPBarNoAmount"));
+		Assert.Equal(sungas + 1, rail.SungaAmount);
 	}
 
 	[Fact]

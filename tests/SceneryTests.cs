@@ -21,6 +21,16 @@ public class SceneryTests
 	}
 
 	[Fact]
+	public void GullsComeFromTheLastThreePointsToo()
+	{
+		Play.Scene("DinoSafariScene", "DinoSafariGame");
+		Play.Run("frames 1300");
+		Core core = Play.Script<Core>("Gulls");
+		var last = new[] { core.Spawn4, core.Spawn5, core.Spawn6 }.Select(t => t.position);
+		Assert.Contains(Engine.Objects, g => g.name == "Gull(Clone)" && last.Contains(g.transform.position));
+	}
+
+	[Fact]
 	public void WaypointListsHoldTheGroupsChildrenOnly()
 	{
 		Play.Scene("DinoSafariScene", "DinoSafariGame");

@@ -161,6 +161,14 @@ public class VehicleTests
 		Play.Run("frames 300");
 		Assert.True(zip.HumanObj.activeSelf);
 		Play.NoExceptions();
+		// On the desktop, space at the start point straps on once, however long it is held.
+		Play.Game(new[] { "Safari2Game", "PCVersion" }, 5, 42);
+		zip = Play.Script<AIZipLineControllerJS>("ZipLine");
+		start = zip.ZipLineMoveTrans.position;
+		Play.MoveTo("Player", zip.HumanZipLineStartTransform);
+		Play.Run("frames 2", "input space 1", "frames 80");
+		Assert.True(zip.ZipLineInMotion);
+		Assert.True(Vector3.Distance(start, zip.ZipLineMoveTrans.position) > 5);
 	}
 
 	[Fact]
@@ -175,7 +183,9 @@ public class VehicleTests
 		Assert.True(portal.PortalMirrorObj.activeSelf);
 		Vector3 mirror = portal.PortalMirrorTransform.position;
 		Assert.InRange(mirror.z - 100, 2f, 15f);
+		Assert.True(portal.EnterCounterObj.activeSelf);
 		Play.Run("move Player " + mirror.x + " 0 " + mirror.z, "frames 100");
+		Assert.False(portal.EnterCounterObj.activeSelf);
 		Vector3 at = game.OurAIHumanCharController.HumanTransform.position;
 		Assert.True(Vector3.Distance(at, mirror) > 5);
 		Assert.Contains(portal.HumanSpawnTransform, t => t.position == at);
