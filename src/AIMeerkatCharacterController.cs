@@ -222,8 +222,8 @@ public class AIMeerkatCharacterController : MonoBehaviour {
 
 	public virtual void Explosion(Vector3 ExplodePosition){
 		RangerDistance = Vector3.Distance(AnimalTransform.position,ExplodePosition);
-		// A living meerkat that is on within 6 units of the blast dies. RangerDistance is overwritten here and gets
-		// recomputed on the next Update.
+		// A living meerkat that is on within 6 units of the blast dies. RangerDistance is
+		// overwritten here and gets recomputed on the next Update.
 		if(AnimalOn && !AnimalDead && !AnimalDying && RangerDistance < 6){
 			Die();
 		}
