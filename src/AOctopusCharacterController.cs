@@ -91,13 +91,14 @@ public class AOctopusCharacterController : MonoBehaviour {
 			else {
 				AnimalDistance = Vector3.Distance (OctopusSpawnTransfom[OctopusOutNo].position, Ranger.position);
 				// Each sound plays on the frame the attack clip passes its point.
-				if (OctopusAttackTime < 0.3f && OctopusAnimation["OctopusAttack"].normalizedTime >= 0.3f) {
+				float attackTime = OctopusAnimation["OctopusAttack"].normalizedTime;
+				if (OctopusAttackTime < 0.3f && attackTime >= 0.3f) {
 					OctopusWooshSound.Play ();
 				}
-				if (OctopusAttackTime < 0.15f && OctopusAnimation["OctopusAttack"].normalizedTime >= 0.15f) {
+				if (OctopusAttackTime < 0.15f && attackTime >= 0.15f) {
 					OctopusThunpSound.Play ();
 				}
-				OctopusAttackTime = OctopusAnimation["OctopusAttack"].normalizedTime;
+				OctopusAttackTime = attackTime;
 				// Checks up to 10 units below the body part at index 6 for water or ocean to place
 				// the splash effect.
 				if (Physics.Raycast (OctopusCollideTransfom[6].position, - Vector3.up, out OurRayHit, 10)) {

@@ -8,10 +8,12 @@ public class AnimalTests
 	/// <summary>The game with the animal's slot bought, and the items' slots.</summary>
 	static T Animal<T>(out DinosaurMainLoop game, params int[] items) where T : Component
 	{
-		int slot = Scenes.AnimalSlots[Array.IndexOf(Scenes.Animals, typeof(T))];
-		game = Play.Game(items.Append(slot).ToArray());
+		game = Play.Game(items.Append(Slot(typeof(T))).ToArray());
 		return Play.Script<T>(typeof(T).Name);
 	}
+
+	/// <summary>The animal script's shop slot in the scene table.</summary>
+	static int Slot(Type animal) { return Scenes.AnimalSlots[Array.IndexOf(Scenes.Animals, animal)]; }
 
 	/// <summary>Stands the player a few units from the body and shoots it once.</summary>
 	static void Shoot(DinosaurMainLoop game, Rigidbody body)
@@ -112,7 +114,7 @@ public class AnimalTests
 			typeof(AIMeerkatCharacterController), typeof(AIMonkeyCharacterController), typeof(AIInsectCharacterController) };
 		foreach (bool bought in new[] { true, false })
 		{
-			DinosaurMainLoop game = Play.Game(bought ? kinds.Select(t => Scenes.AnimalSlots[Array.IndexOf(Scenes.Animals, t)]).ToArray() : new int[0]);
+			DinosaurMainLoop game = Play.Game(bought ? kinds.Select(Slot).ToArray() : new int[0]);
 			foreach (Type t in kinds)
 			{
 				game.AwardCalc = 0;
