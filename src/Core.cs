@@ -34,14 +34,14 @@ public class Core : MonoBehaviour
 	/// </summary>
 	public virtual void  GetWaypoints()
 	{
-		for (int num = 0; num < waypointGroup.Length; num++) {
+		for (int i = 0; i < waypointGroup.Length; i++) {
 			// Only active children are returned, and the result includes the group's own
 			// Transform.
-			Component[] componentsInChildren = waypointGroup[num].GetComponentsInChildren(typeof(Transform));
+			Component[] componentsInChildren = waypointGroup[i].GetComponentsInChildren(typeof(Transform));
 			waypoints = new UnityScript.Lang.Array();
 			foreach (Transform item in componentsInChildren) {
 				// Skip the group root so only the child points count as waypoints.
-				if (item != waypointGroup[num].transform) {
+				if (item != waypointGroup[i].transform) {
 					waypoints[waypoints.length] = item;
 				}
 			}
@@ -65,23 +65,23 @@ public class Core : MonoBehaviour
 			TimeSpawn += Time.deltaTime;
 		}
 		if (Core.BirdOnScene < MaxBird && TimeSpawn >= 5) {
-			float num = Mathf.Round(UnityEngine.Random.Range(1, 7));
-			if (num == 1) {
+			float spawnNo = Mathf.Round(UnityEngine.Random.Range(1, 7));
+			if (spawnNo == 1) {
 				UnityEngine.Object.Instantiate(Gull, Spawn1.transform.position, Quaternion.identity);
 			}
-			if (num == 2) {
+			if (spawnNo == 2) {
 				UnityEngine.Object.Instantiate(Gull, Spawn2.transform.position, Quaternion.identity);
 			}
-			if (num == 3) {
+			if (spawnNo == 3) {
 				UnityEngine.Object.Instantiate(Gull, Spawn3.transform.position, Quaternion.identity);
 			}
-			if (num == 4) {
+			if (spawnNo == 4) {
 				UnityEngine.Object.Instantiate(Gull, Spawn4.transform.position, Quaternion.identity);
 			}
-			if (num == 5) {
+			if (spawnNo == 5) {
 				UnityEngine.Object.Instantiate(Gull, Spawn5.transform.position, Quaternion.identity);
 			}
-			if (num == 6) {
+			if (spawnNo == 6) {
 				UnityEngine.Object.Instantiate(Gull, Spawn6.transform.position, Quaternion.identity);
 			}
 			TimeSpawn = 0;

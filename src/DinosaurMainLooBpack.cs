@@ -468,7 +468,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 		RenderSettings.fogColor = this.DawnColor;
 		// The argument 100 is passed to every animal's pause handler. A shot driver sends 20
 		// instead.
-		this.AnimalsObj.BroadcastMessage("MakePause", (int)100, SendMessageOptions.DontRequireReceiver);
+		this.AnimalsObj.BroadcastMessage("MakePause", 100, SendMessageOptions.DontRequireReceiver);
 		this.NGUIAllObj.SetActive(false);
 		this.JeepGlassObj.SetActive(false);
 		this.StatsJeepOb.SetActive(false);
@@ -509,7 +509,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 		this.TouchScreenObj.SetActive(false);
 		this.GameAudioListener.enabled = false;
 		// The menu object is found by name in Start, so this call needs "MenuMainLoop" to exist.
-		this.OurMenuScriptObj.SendMessage("MenuRestart", (int)1);
+		this.OurMenuScriptObj.SendMessage("MenuRestart", 1);
 	}
 
 	public virtual void VarInit()
@@ -527,7 +527,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 		this.OurSceneController.NewVelociraptorSpawn();
 		this.AnimalsSetUp();
 		this.AwardCalc = 0;
-		this.OurMenuScriptObj.SendMessage("MenuKillAudio", (int)1);
+		this.OurMenuScriptObj.SendMessage("MenuKillAudio", 1);
 		this.GameAudioListener.enabled = true;
 		// The agent is disabled during the teleport so it does not pull the jeep back toward its
 		// old position.
@@ -610,7 +610,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 
 		// The glass material goes back to its intact alpha of 0.21. HitSomething sets it to 0 when
 		// the windscreen shatters.
-		var TmpNo = ((float)(0.21));
+		var TmpNo = 0.21f;
 		Color tempcolor = this.JeepGlassMaterial.color;
 		tempcolor.a = TmpNo;
 		this.JeepGlassMaterial.color = tempcolor;
@@ -677,9 +677,9 @@ public class DinosaurMainLooBpack : MonoBehaviour
 
 		//-------rifle------
 		this.SmoothTarget.FollowRight();
-		this.OurCamera.farClipPlane = ((float)this.FarClipPlaneMax);
-		this.OurCamera.fieldOfView = ((float)45);
-		RenderSettings.fogEndDistance = ((float)this.FarClipPlaneMax);
+		this.OurCamera.farClipPlane = this.FarClipPlaneMax;
+		this.OurCamera.fieldOfView = 45;
+		RenderSettings.fogEndDistance = this.FarClipPlaneMax;
 		this.StatsJeepOb.SetActive(true);
 		this.StatsScreenCameraObj.SetActive(false);
 		// Each trail has an even chance of dusk or dawn sky and fog.
@@ -747,39 +747,24 @@ public class DinosaurMainLooBpack : MonoBehaviour
 				// Low-end Android destroys every object tagged Leaf. Low and medium Android also
 				// lose ferns and bamboo and use a shorter view distance.
 				this.SprucesAll = GameObject.FindGameObjectsWithTag("Leaf");
-				int CleafLoopCount = 0;
-				GameObject[] leafLooparr = (GameObject[])this.SprucesAll;
-				for(; CleafLoopCount < leafLooparr.Length; CleafLoopCount++)
+				foreach(GameObject Leaf in this.SprucesAll)
 				{
-					GameObject Leaf = (GameObject)leafLooparr[CleafLoopCount];
-					{
-						UnityEngine.Object.Destroy((UnityEngine.Object)Leaf);
-					}
+					UnityEngine.Object.Destroy(Leaf);
 				}
 			}
 
 			if(this.AndroidLowVersion == true || this.AndroidMedVersion == true)
 			{
 				this.FernsAll = GameObject.FindGameObjectsWithTag("Fern");
-				int CfernLoopCount = 0;
-				GameObject[] fernLooparr = (GameObject[])this.FernsAll;
-				for(; CfernLoopCount < fernLooparr.Length; CfernLoopCount++)
+				foreach(GameObject Fern in this.FernsAll)
 				{
-					GameObject Fern = (GameObject)fernLooparr[CfernLoopCount];
-					{
-						UnityEngine.Object.Destroy((UnityEngine.Object)Fern);
-					}
+					UnityEngine.Object.Destroy(Fern);
 				}
 
 				this.BamboosAll = GameObject.FindGameObjectsWithTag("Bamboo");
-				int cbambCLoop = 0;
-				GameObject[] bambooLoop = (GameObject[])this.BamboosAll;
-				for(; cbambCLoop < bambooLoop.Length; cbambCLoop++)
+				foreach(GameObject Bamboo in this.BamboosAll)
 				{
-					GameObject Bamboo = (GameObject)bambooLoop[cbambCLoop];
-					{
-						UnityEngine.Object.Destroy((UnityEngine.Object)Bamboo);
-					}
+					UnityEngine.Object.Destroy(Bamboo);
 				}
 
 				this.FarClipPlaneMax = 80;
@@ -796,12 +781,12 @@ public class DinosaurMainLooBpack : MonoBehaviour
 		// At 1024 pixels wide, the scope stretch and arrow scale are enlarged for that screen.
 		if(Screen.width == 1024)
 		{
-			this.ScopeStretch.relativeSize.x = ((float)1.171875);
-			var TmpScale = ((float)1.2);
+			this.ScopeStretch.relativeSize.x = 1.171875f;
+			var TmpScale = 1.2f;
 			Vector3 tmpLocScaleX = this.ArrowsAllObj.transform.localScale;
 			tmpLocScaleX.x = TmpScale;
 			this.ArrowsAllObj.transform.localScale = tmpLocScaleX;
-			TmpScale = ((float)1.2);
+			TmpScale = 1.2f;
 			Vector3 tmpLocScaleY = this.ArrowsAllObj.transform.localScale;
 			tmpLocScaleY.y = TmpScale;
 			this.ArrowsAllObj.transform.localScale = tmpLocScaleY;
@@ -1351,9 +1336,9 @@ public class DinosaurMainLooBpack : MonoBehaviour
 						this.iLoop = this.iLoop + 1;
 					}
 
-					this.OurCamera.farClipPlane = ((float)this.FarClipPlaneMax);
-					this.OurCamera.fieldOfView = ((float)45);
-					RenderSettings.fogEndDistance = ((float)this.FarClipPlaneMax);
+					this.OurCamera.farClipPlane = this.FarClipPlaneMax;
+					this.OurCamera.fieldOfView = 45;
+					RenderSettings.fogEndDistance = this.FarClipPlaneMax;
 				}
 			}
 		}
@@ -1402,9 +1387,9 @@ public class DinosaurMainLooBpack : MonoBehaviour
 			this.RifleBulletSetup();
 			// Opening the scope applies the current ZoomLength at once, before the slider value is
 			// re-read below.
-			this.OurCamera.farClipPlane = ((float)(this.FarClipPlaneMax + (45 - this.ZoomLength)));
+			this.OurCamera.farClipPlane = this.FarClipPlaneMax + (45 - this.ZoomLength);
 			this.OurCamera.fieldOfView = this.ZoomLength;
-			RenderSettings.fogEndDistance = ((float)(this.FarClipPlaneMax + (45 - this.ZoomLength)));
+			RenderSettings.fogEndDistance = this.FarClipPlaneMax + (45 - this.ZoomLength);
 		}
 
 		this.ZoomKeyY = this.ScopeZoomSliderUI.sliderValue;
@@ -1432,9 +1417,9 @@ public class DinosaurMainLooBpack : MonoBehaviour
 
 		// The far clip and fog end grow by however much the view narrowed. With FarClipPlaneMax
 		// 100 and ZoomLength 22.5 both become 122.5, so zooming in shows more distant terrain.
-		this.OurCamera.farClipPlane = ((float)(this.FarClipPlaneMax + (45 - this.ZoomLength)));
+		this.OurCamera.farClipPlane = this.FarClipPlaneMax + (45 - this.ZoomLength);
 		this.OurCamera.fieldOfView = this.ZoomLength;
-		RenderSettings.fogEndDistance = ((float)(this.FarClipPlaneMax + (45 - this.ZoomLength)));
+		RenderSettings.fogEndDistance = this.FarClipPlaneMax + (45 - this.ZoomLength);
 	}
 
 	//-----------------------------------
@@ -1740,12 +1725,12 @@ public class DinosaurMainLooBpack : MonoBehaviour
 				if(this.JeepRifleBulletsNo < 1)
 				{
 					this.RifleReloadSound.Play();
-					this.MinTimeBetweenPlays = ((float)(0.75));
+					this.MinTimeBetweenPlays = 0.75f;
 					this.JeepRifleBulletsNo = 3;
 				}
 				else
 				{
-					this.MinTimeBetweenPlays = ((float)(0.5));
+					this.MinTimeBetweenPlays = 0.5f;
 				}
 
 				this.RifleBulletSetup();
@@ -1772,18 +1757,18 @@ public class DinosaurMainLooBpack : MonoBehaviour
 						this.RifleBulletObj.SetActive(true);
 						// The speed starts at 2.5 units per frame, decays by 0.0002 each frame,
 						// and has a floor of 0.1.
-						this.BulletSpeed = ((float)(2.5));
-						this.BulletDistance = ((float)0);
-						this.BulletHeight = ((float)0);
+						this.BulletSpeed = 2.5f;
+						this.BulletDistance = 0;
+						this.BulletHeight = 0;
 						this.BulletHitWait = 0;
 						if(this.MacVersion == false && this.PCVersion == false)
 						{
-							this.BulletCamera.farClipPlane = ((float)60);
+							this.BulletCamera.farClipPlane = 60;
 						}
 
-						this.BulletCamFieldView = ((float)90);
+						this.BulletCamFieldView = 90;
 						this.BulletCamera.fieldOfView = this.BulletCamFieldView;
-						this.BulletCamViewAm = ((float)0);
+						this.BulletCamViewAm = 0;
 						this.BulletSlowMo = false;
 						this.Bullet60ImageObj.SetActive(false);
 						this.ScopeZoomGUIObj.SetActive(false);
@@ -1816,13 +1801,13 @@ public class DinosaurMainLooBpack : MonoBehaviour
 				// In slow motion the bullet creeps backwards by a tiny amount proportional to the
 				// distance it has flown.
 				this.BulletTransform.position = this.BulletTransform.position + this.BulletTransform.TransformDirection(Vector3.forward * -(this.BulletDistance * 0.0003f));
-				this.BulletCamera.fieldOfView = ((float)45);
+				this.BulletCamera.fieldOfView = 45;
 			}
 			else
 			{
 				// Each frame looks 8 units ahead, which exceeds the per-frame step of 2.5 or less,
 				// so a hit cannot be skipped between frames.
-				if(Physics.Raycast(this.BulletTransform.position, this.BulletTransform.TransformDirection(Vector3.forward), out this.RayHitSomething, ((float)8), this.BulletLayerMask))
+				if(Physics.Raycast(this.BulletTransform.position, this.BulletTransform.TransformDirection(Vector3.forward), out this.RayHitSomething, 8f, this.BulletLayerMask))
 				{
 					this.HitSomething();
 					this.EndBulletCam();
@@ -1850,7 +1835,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 					this.BulletSpeed = ((float)(this.BulletSpeed - 0.0002));
 					if(this.BulletSpeed < 0.1)
 					{
-						this.BulletSpeed = ((float)0.1);
+						this.BulletSpeed = 0.1f;
 					}
 
 					this.BulletDistance = Vector3.Distance(this.BulletTransform.position, this.CameraTransform.position);
@@ -1906,7 +1891,7 @@ public class DinosaurMainLooBpack : MonoBehaviour
 			}
 
 			this.JeepGlassObj.SetActive(true);
-			var TmpNo = ((float)0.0);
+			var TmpNo = 0.0f;
 			Color tempcolor = this.JeepGlassMaterial.color;
 			tempcolor.a = TmpNo;
 			this.JeepGlassMaterial.color = tempcolor;
@@ -1952,8 +1937,8 @@ public class DinosaurMainLooBpack : MonoBehaviour
 	{
 		this.RifleBulletObj.SetActive(false);
 		this.BulletFiring = false;
-		this.OurCamera.farClipPlane = ((float)this.FarClipPlaneMax);
-		RenderSettings.fogEndDistance = ((float)this.FarClipPlaneMax);
+		this.OurCamera.farClipPlane = this.FarClipPlaneMax;
+		RenderSettings.fogEndDistance = this.FarClipPlaneMax;
 		this.CameraObj.SetActive(true);
 		this.ScopeZoomGUIObj.SetActive(true);
 		this.PauseObj.SetActive(true);

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class DinosaurMainLoop : MonoBehaviour
@@ -445,7 +444,7 @@ public class DinosaurMainLoop : MonoBehaviour
                 while (iLoop < MapAreaMax)
                 {
                     MapAreaLoaded[iLoop] = false;
-                    MapAreaString = RuntimeServices.op_Addition(MapAreaNameString[iLoop], iLoop.ToString("f0"));
+                    MapAreaString = MapAreaNameString[iLoop] + iLoop.ToString("f0");
                     MapAreaObj[iLoop] = GameObject.Find(MapAreaString);
                     Destroy(MapAreaObj[iLoop]);
                     MapAreaLoaded[iLoop] = false;
@@ -513,14 +512,9 @@ public class DinosaurMainLoop : MonoBehaviour
         if (BlackBerryVersion)
         {
             GameObjs = GameObject.FindGameObjectsWithTag("DeerRemove");
-            int b = 0;
-            GameObject[] array = GameObjs;
-            int num2 = array.Length;
-            while (b < num2)
+            foreach (GameObject removedObj in GameObjs)
             {
-                GameObject gameObject = array[b];
-                Destroy(gameObject);
-                b++;
+                Destroy(removedObj);
             }
             OurSceneController.HighestVersion = true;
             OurSceneController.ShadowsOn = true;
@@ -543,14 +537,9 @@ public class DinosaurMainLoop : MonoBehaviour
             if (KindleVersion)
             {
                 GameObjs = GameObject.FindGameObjectsWithTag("DeerRemove");
-                int num4 = 0;
-                GameObject[] array2 = GameObjs;
-                int num5 = array2.Length;
-                while (num4 < num5)
+                foreach (GameObject removedObj in GameObjs)
                 {
-                    GameObject gameObject2 = array2[num4];
-                    Destroy(gameObject2);
-                    num4++;
+                    Destroy(removedObj);
                 }
                 RadarCamera.rect = new Rect(-0.18f, 0.65f, 0.4f, 0.35f);
                 OurSceneController.HighestVersion = false;
@@ -582,14 +571,9 @@ public class DinosaurMainLoop : MonoBehaviour
                     OurSceneController.HighestVersion = false;
                     OurSceneController.ShadowsOn = false;
                     GameObjs = GameObject.FindGameObjectsWithTag("DeerRemove");
-                    int num8 = 0;
-                    GameObject[] array3 = GameObjs;
-                    int num9 = array3.Length;
-                    while (num8 < num9)
+                    foreach (GameObject removedObj in GameObjs)
                     {
-                        GameObject gameObject3 = array3[num8];
-                        Destroy(gameObject3);
-                        num8++;
+                        Destroy(removedObj);
                     }
                     FarClipPlaneMax = 60;
                     distances[14] = 50f;
@@ -599,14 +583,9 @@ public class DinosaurMainLoop : MonoBehaviour
                 if (AndroidQuality == 3)
                 {
                     GameObjs = GameObject.FindGameObjectsWithTag("DeerRemove");
-                    int num12 = 0;
-                    GameObject[] array4 = GameObjs;
-                    int num13 = array4.Length;
-                    while (num12 < num13)
+                    foreach (GameObject removedObj in GameObjs)
                     {
-                        GameObject gameObject4 = array4[num12];
-                        Destroy(gameObject4);
-                        num12++;
+                        Destroy(removedObj);
                     }
                     OurSceneController.HighestVersion = true;
                     OurSceneController.ShadowsOn = true;
@@ -648,9 +627,8 @@ public class DinosaurMainLoop : MonoBehaviour
         }
         // Bars use 2 scale units per percent, so 100% spans 200; the same rule sizes the health
         // and XP bars elsewhere.
-        int num = XPBarNo * 2;
         Vector3 localScale = XPBarTransform.localScale;
-        localScale.x = num;
+        localScale.x = XPBarNo * 2;
         XPBarTransform.localScale = localScale;
         XPBarFloatNo = PlayerPrefs.GetFloat("XPBarFloatNo");
         if (XPBarFloatNo < 0.0)
@@ -658,7 +636,7 @@ public class DinosaurMainLoop : MonoBehaviour
             XPBarFloatNo = 0f;
             PlayerPrefs.SetFloat("XPBarFloatNo", XPBarFloatNo);
         }
-        XPPercentLabel.text = RuntimeServices.op_Addition(XPBarNo.ToString("f0"), "%");
+        XPPercentLabel.text = XPBarNo.ToString("f0") + "%";
         HealthBarNo = PlayerPrefs.GetInt("HealthBarNoAmount");
         // A missing or zero health value loads as 15, so a game entered at 0 health does not start
         // dead.
@@ -667,10 +645,9 @@ public class DinosaurMainLoop : MonoBehaviour
             HealthBarNo = 15;
             PlayerPrefs.SetInt("HealthBarNoAmount", HealthBarNo);
         }
-        HealthPercentLabel.text = RuntimeServices.op_Addition(HealthBarNo.ToString("f0"), "%");
-        int num4 = HealthBarNo * 2;
+        HealthPercentLabel.text = HealthBarNo.ToString("f0") + "%";
         Vector3 localScale2 = HealthBarTransform.localScale;
-        localScale2.x = num4;
+        localScale2.x = HealthBarNo * 2;
         HealthBarTransform.localScale = localScale2;
         MediKitsNo = PlayerPrefs.GetInt("MediKitsNo");
         MediKitsNoLabel.text = MediKitsNo.ToString("f0");
@@ -685,7 +662,7 @@ public class DinosaurMainLoop : MonoBehaviour
         PlayerPrefs.SetInt("GasCansNo", GasCansNo);
         PlayerPrefs.SetInt("GasLevelNo", GasLevelNo);
         GasCansNoLabel.text = GasCansNo.ToString("f0");
-        GasCansPercentLabel.text = RuntimeServices.op_Addition(GasLevelNo.ToString("f0"), "%");
+        GasCansPercentLabel.text = GasLevelNo.ToString("f0") + "%";
         GunClipsNo = PlayerPrefs.GetInt("GunClipsNo");
         OurWeaponStateController.GunClipsNo = GunClipsNo;
         // Zero clips refills to 3 clips with 7 bullets. The controller takes the stored value
@@ -828,7 +805,7 @@ public class DinosaurMainLoop : MonoBehaviour
                     if (!(MapAreaDistance >= 135f) && !MapAreaLoaded[iLoop])
                     {
                         MapAreaLoaded[iLoop] = true;
-                        MapAreaString = RuntimeServices.op_Addition("Map", iLoop.ToString("f0"));
+                        MapAreaString = "Map" + iLoop.ToString("f0");
                         asyncMap[iLoop] = Application.LoadLevelAdditiveAsync(MapAreaString);
                         yield return asyncMap[iLoop];
                     }
@@ -941,14 +918,9 @@ public class DinosaurMainLoop : MonoBehaviour
                 RenderSettings.skybox = DuskMaterial;
                 RenderSettings.fogColor = DuskColor;
                 GameObjs = GameObject.FindGameObjectsWithTag("Water");
-                int num9 = 0;
-                GameObject[] array5 = GameObjs;
-                int num10 = array5.Length;
-                while (num9 < num10)
+                foreach (GameObject waterObj in GameObjs)
                 {
-                    GameObject gameObject5 = array5[num9];
-                    gameObject5.renderer.material = DuskWaterMaterial;
-                    num9++;
+                    waterObj.renderer.material = DuskWaterMaterial;
                 }
             }
             else
@@ -956,14 +928,9 @@ public class DinosaurMainLoop : MonoBehaviour
                 RenderSettings.skybox = DawnMaterial;
                 RenderSettings.fogColor = DawnColor;
                 GameObjs = GameObject.FindGameObjectsWithTag("Water");
-                int num11 = 0;
-                GameObject[] array6 = GameObjs;
-                int num12 = array6.Length;
-                while (num11 < num12)
+                foreach (GameObject waterObj in GameObjs)
                 {
-                    GameObject gameObject6 = array6[num11];
-                    gameObject6.renderer.material = DawnWaterMaterial;
-                    num11++;
+                    waterObj.renderer.material = DawnWaterMaterial;
                 }
             }
         }
@@ -1016,7 +983,7 @@ public class DinosaurMainLoop : MonoBehaviour
         while (iLoop < 63)
         {
             AnimalsUnlocked[iLoop] = false;
-            TmpString = RuntimeServices.op_Addition("ShopSQBought", iLoop.ToString("f0"));
+            TmpString = "ShopSQBought" + iLoop.ToString("f0");
             PrefAm = PlayerPrefs.GetInt(TmpString);
             if (PrefAm >= 1)
             {
@@ -1243,17 +1210,14 @@ public class DinosaurMainLoop : MonoBehaviour
                 ParachuteCountMax = UnityEngine.Random.Range(1200, 12000);
                 // Each drop starts at a height of 150, with x from 30 to 499 and z from 0 to 449,
                 // in world coordinates.
-                int num = 150;
                 Vector3 position = ParachuteTransform.position;
-                position.y = num;
+                position.y = 150;
                 ParachuteTransform.position = position;
-                int num5 = UnityEngine.Random.Range(30, 500);
                 Vector3 position2 = ParachuteTransform.position;
-                position2.x = num5;
+                position2.x = UnityEngine.Random.Range(30, 500);
                 ParachuteTransform.position = position2;
-                int num8 = UnityEngine.Random.Range(0, 450);
                 Vector3 position3 = ParachuteTransform.position;
-                position3.z = num8;
+                position3.z = UnityEngine.Random.Range(0, 450);
                 ParachuteTransform.position = position3;
             }
         }
@@ -1309,9 +1273,8 @@ public class DinosaurMainLoop : MonoBehaviour
             ParachuteBoxTransform.position = ParachuteBoxStartTrans.position;
             ParachuteStartTrans.position = ParachuteBoxStartTrans.position;
             // Rewards burst from a point 2 units above where the box parts start.
-            float num = ParachuteStartTrans.position.y + 2f;
             Vector3 position = ParachuteStartTrans.position;
-            position.y = num;
+            position.y = ParachuteStartTrans.position.y + 2f;
             ParachuteStartTrans.position = position;
             iLoop = 0;
             while (iLoop < 4)
@@ -1379,12 +1342,12 @@ public class DinosaurMainLoop : MonoBehaviour
                 // The scene to load is "Map" plus the index, while the object it creates is found
                 // as MapAreaNameString plus the index. Both names must follow that pattern for
                 // streaming to work.
-                MapAreaString = RuntimeServices.op_Addition("Map", MapAreaTest.ToString("f0"));
+                MapAreaString = "Map" + MapAreaTest.ToString("f0");
                 @async = Application.LoadLevelAdditiveAsync(MapAreaString);
             }
             else if (MapAreaObj[MapAreaTest] == null)
             {
-                MapAreaString = RuntimeServices.op_Addition(MapAreaNameString[MapAreaTest], MapAreaTest.ToString("f0"));
+                MapAreaString = MapAreaNameString[MapAreaTest] + MapAreaTest.ToString("f0");
                 MapAreaObj[MapAreaTest] = GameObject.Find(MapAreaString);
             }
             else if (MapAreaObj[MapAreaTest] != null)
@@ -1397,7 +1360,7 @@ public class DinosaurMainLoop : MonoBehaviour
             // deactivate them.
             if (MapAreaLoaded[MapAreaTest] && !MapPortalAreaLoaded[MapAreaTest])
             {
-                MapAreaString = RuntimeServices.op_Addition(MapAreaNameString[MapAreaTest], MapAreaTest.ToString("f0"));
+                MapAreaString = MapAreaNameString[MapAreaTest] + MapAreaTest.ToString("f0");
                 MapAreaObj[MapAreaTest] = GameObject.Find(MapAreaString);
                 Destroy(MapAreaObj[MapAreaTest]);
                 MapAreaLoaded[MapAreaTest] = false;
@@ -1424,10 +1387,9 @@ public class DinosaurMainLoop : MonoBehaviour
         if (HealthBarNo <= 0)
             HealthBarNo = 0;
         PlayerPrefs.SetInt("HealthBarNoAmount", HealthBarNo);
-        HealthPercentLabel.text = RuntimeServices.op_Addition(HealthBarNo.ToString("f0"), "%");
-        int num = HealthBarNo * 2;
+        HealthPercentLabel.text = HealthBarNo.ToString("f0") + "%";
         Vector3 localScale = HealthBarTransform.localScale;
-        localScale.x = num;
+        localScale.x = HealthBarNo * 2;
         HealthBarTransform.localScale = localScale;
         if (HealthBarNo <= 0)
             OurAIHumanCharController.OnDie();
@@ -1589,7 +1551,7 @@ public class DinosaurMainLoop : MonoBehaviour
         // AwayTweenerFinished takes off.
         if (AwardMinusCalc == 0f)
             AwardMinusCalc = 5f;
-        SungaAwayLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("-", AwardMinusCalc.ToString("f0")), "XP");
+        SungaAwayLabel.text = "-" + AwardMinusCalc.ToString("f0") + "XP";
         SungaAwayTweener.Reset();
         SungaAwayTweener.enabled = true;
         SungaAwayTweenGUIObj.SetActive(true);
@@ -1615,10 +1577,9 @@ public class DinosaurMainLoop : MonoBehaviour
         XPSungaLabel.text = SungaAmount.ToString("f0");
         PlayerPrefs.SetInt("XPBarNoAmount", XPBarNo);
         PlayerPrefs.SetFloat("XPBarFloatNo", XPBarFloatNo);
-        XPPercentLabel.text = RuntimeServices.op_Addition(XPBarNo.ToString("f0"), "%");
-        int num = XPBarNo * 2;
+        XPPercentLabel.text = XPBarNo.ToString("f0") + "%";
         Vector3 localScale = XPBarTransform.localScale;
-        localScale.x = num;
+        localScale.x = XPBarNo * 2;
         XPBarTransform.localScale = localScale;
         PlayerPrefs.Save();
     }
@@ -1640,10 +1601,9 @@ public class DinosaurMainLoop : MonoBehaviour
         AwardMinusCalc = 0f;
         PlayerPrefs.SetInt("XPBarNoAmount", XPBarNo);
         PlayerPrefs.SetFloat("XPBarFloatNo", XPBarFloatNo);
-        XPPercentLabel.text = RuntimeServices.op_Addition(XPBarNo.ToString("f0"), "%");
-        int num = XPBarNo * 2;
+        XPPercentLabel.text = XPBarNo.ToString("f0") + "%";
         Vector3 localScale = XPBarTransform.localScale;
-        localScale.x = num;
+        localScale.x = XPBarNo * 2;
         XPBarTransform.localScale = localScale;
         PlayerPrefs.Save();
     }

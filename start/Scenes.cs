@@ -6,7 +6,7 @@ using UnityEngine;
 
 /// <summary>
 /// The scenes the scripts load by name: each names its GameObjects and the scripts on them.
-/// What a field reaches comes by the engine's placeholder rule; only numbers a job cannot run
+/// What a field reaches comes by the engine's placeholder rule; only numbers the game cannot run
 /// without are set here.
 /// </summary>
 public static class Scenes
