@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Lake predator that fades in near the player, swims between spawn points, lunges at a wading
@@ -268,10 +265,9 @@ public class ADunkleFishCharacterController : MonoBehaviour
 			return;
 		}
 		RangerDistance = Vector3.Distance(AnimalTransform.position, Ranger.position);
-		GameObject gameObject;
 		// Inside this range the model is shown and fades in from fully transparent; outside it the
 		// model is hidden and the fish may be moved away.
-		if ((double)RangerDistance < (double)AnimalInRangeDistance)
+		if (RangerDistance < AnimalInRangeDistance)
 		{
 			if (!AnimalObj.activeSelf)
 			{
@@ -280,10 +276,10 @@ public class ADunkleFishCharacterController : MonoBehaviour
 				AnimalRenderer.material = AnimalFadeMaterial;
 				// Setting the fade value and the material alpha to zero together is what starts
 				// the fade-in branch further down.
-				float num = (AnimalFadeDead = 0f);
-				Color color = AnimalFadeMaterial.color;
-				float num2 = (color.a = num);
-				Color color2 = (AnimalFadeMaterial.color = color);
+				AnimalFadeDead = 0f;
+				Color fadeColor = AnimalFadeMaterial.color;
+				fadeColor.a = AnimalFadeDead;
+				AnimalFadeMaterial.color = fadeColor;
 				AnimalShadowRealObj.SetActive(false);
 				AnimalShadowObj.SetActive(false);
 				WaterSplash.SetActive(false);
@@ -349,7 +345,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 					OurDinoMainLoop.DunkleIsTooFar[4] = true;
 				}
 			}
-			if ((double)RangerDistance > (double)AnimalTooFarDistance)
+			if (RangerDistance > AnimalTooFarDistance)
 			{
 				TooFarCount++;
 				// Checked only once every 120 frames, so the fish is not moved in the same frame
@@ -359,7 +355,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 					RangerInAreaDistance = Vector3.Distance(DinoAreaTransform.position, Ranger.position);
 					// The fish is moved only while the player is within 253 units of the dinosaur
 					// area.
-					if ((double)RangerInAreaDistance < 253.0)
+					if (RangerInAreaDistance < 253f)
 					{
 						TooFarSpawn();
 					}
@@ -377,13 +373,13 @@ public class ADunkleFishCharacterController : MonoBehaviour
 				// RangerDistance is reused for the canister, then for each mine, and is measured
 				// from the player again before the attack checks.
 				RangerDistance = Vector3.Distance(AnimalTransform.position, GasCanister.position);
-				if ((double)RangerDistance < 5.0)
+				if (RangerDistance < 5f)
 				{
 					// The gas drains 2.5 health per frame within 5 units, so from 100 health it
 					// kills after 40 frames.
 					GasHealth -= 2.5f;
 				}
-				if ((double)GasHealth <= 0.0)
+				if (GasHealth <= 0f)
 				{
 					Die();
 					return;
@@ -396,9 +392,9 @@ public class ADunkleFishCharacterController : MonoBehaviour
 					continue;
 				}
 				RangerDistance = Vector3.Distance(AnimalTransform.position, ProxMineTrams[iLoop].position);
-				if ((double)RangerDistance < 6.0)
+				if (RangerDistance < 6f)
 				{
-					gameObject = (GameObject)UnityEngine.Object.Instantiate(MineExposion, ProxMineTrams[iLoop].position, ProxMineTrams[iLoop].rotation);
+					UnityEngine.Object.Instantiate(MineExposion, ProxMineTrams[iLoop].position, ProxMineTrams[iLoop].rotation);
 					ProxMineObj[iLoop].SetActive(false);
 					// Tells every animal that the mine is gone, so the same mine cannot kill a
 					// second one.
@@ -421,7 +417,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 				// A swimmer turns to attack only if the player is splashing, which is taken to
 				// mean wading, and is within this fish's attack distance, which is drawn at random
 				// on each spawn.
-				if ((double)RangerDistance < (double)RangerAttackDistance && !RangerDead && RangerReady && RangerWaterSplash.activeSelf)
+				if (RangerDistance < RangerAttackDistance && !RangerDead && RangerReady && RangerWaterSplash.activeSelf)
 				{
 					AnimalAttack = true;
 					AnimalSwim = false;
@@ -433,7 +429,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 				AnimalNavMeshAgent.destination = Ranger.position;
 				// The jump starts once per lunge, and the damage flag is cleared so this lunge can
 				// hurt the player once.
-				if ((double)RangerDistance < (double)AnimalAttackDistance && !AnimalJump && !RangerDead)
+				if (RangerDistance < AnimalAttackDistance && !AnimalJump && !RangerDead)
 				{
 					AnimalJump = true;
 					AnimalAnimation.CrossFade("Jump");
@@ -458,7 +454,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 					AnimalAttack = true;
 					AnimalAnimation.CrossFade("Swim");
 				}
-				if ((double)RangerDistance < (double)AnimalKillDistance && RangerReady && !RangerDead)
+				if (RangerDistance < AnimalKillDistance && RangerReady && !RangerDead)
 				{
 					// Damage is dealt at most once per jump, however many frames the player stays
 					// within kill distance.
@@ -483,10 +479,9 @@ public class ADunkleFishCharacterController : MonoBehaviour
 							}
 							// The splash is placed at the water surface found below the fish, plus
 							// 0.03 so it sits just above.
-							float num3 = AnimalTransform.position.y - WaterRayHitSomething.distance + 0.03f;
 							Vector3 position = SplashTransform.position;
-							float num4 = (position.y = num3);
-							Vector3 vector2 = (SplashTransform.position = position);
+							position.y = AnimalTransform.position.y - WaterRayHitSomething.distance + 0.03f;
+							SplashTransform.position = position;
 						}
 						else if (WaterSplash.activeSelf)
 						{
@@ -506,41 +501,39 @@ public class ADunkleFishCharacterController : MonoBehaviour
 			AnimalShadowObj.SetActive(false);
 			AnimalShadowRealObj.SetActive(false);
 			AnimalRenderer.material = AnimalFadeMaterial;
-			float num7 = (AnimalFadeDead = 1f);
-			Color color7 = AnimalFadeMaterial.color;
-			float num8 = (color7.a = num7);
-			Color color8 = (AnimalFadeMaterial.color = color7);
+			AnimalFadeDead = 1f;
+			Color fadeColor = AnimalFadeMaterial.color;
+			fadeColor.a = AnimalFadeDead;
+			AnimalFadeMaterial.color = fadeColor;
 		}
 		if (AnimalDead && AnimalRenderer.enabled)
 		{
-			if ((double)AnimalFadeDead > 0.0)
+			if (AnimalFadeDead > 0f)
 			{
 				// Fading out at 0.01 per frame takes about 100 frames, then Activate respawns the
 				// fish.
 				AnimalFadeDead -= 0.01f;
 			}
-			float num9 = AnimalFadeDead;
-			Color color9 = AnimalFadeMaterial.color;
-			float num10 = (color9.a = num9);
-			Color color10 = (AnimalFadeMaterial.color = color9);
-			if ((double)AnimalFadeMaterial.color.a <= 0.0)
+			Color fadeColor = AnimalFadeMaterial.color;
+			fadeColor.a = AnimalFadeDead;
+			AnimalFadeMaterial.color = fadeColor;
+			if (AnimalFadeMaterial.color.a <= 0f)
 			{
 				Activate();
 			}
 		}
-		if (!AnimalDead && !AnimalDying && (double)AnimalFadeDead < 1.0)
+		if (!AnimalDead && !AnimalDying && AnimalFadeDead < 1f)
 		{
-			if ((double)AnimalFadeDead < 1.0)
+			if (AnimalFadeDead < 1f)
 			{
 				// Fading in at 0.05 per frame reaches full alpha in 20 frames; only then is the
 				// opaque material and the shadow put back.
 				AnimalFadeDead += 0.05f;
 			}
-			float num11 = AnimalFadeDead;
-			Color color11 = AnimalFadeMaterial.color;
-			float num12 = (color11.a = num11);
-			Color color12 = (AnimalFadeMaterial.color = color11);
-			if ((double)AnimalFadeMaterial.color.a >= 1.0)
+			Color fadeColor = AnimalFadeMaterial.color;
+			fadeColor.a = AnimalFadeDead;
+			AnimalFadeMaterial.color = fadeColor;
+			if (AnimalFadeMaterial.color.a >= 1f)
 			{
 				AnimalRenderer.material = AnimalMaterial;
 				if (ShadowsOn)
@@ -564,7 +557,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 	public virtual void Explosion(Vector3 ExplodePosition)
 	{
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-		if (AnimalOn && !AnimalDead && !AnimalDying && (double)RangerDistance < 6.0)
+		if (AnimalOn && !AnimalDead && !AnimalDying && RangerDistance < 6f)
 		{
 			Die();
 		}
@@ -596,9 +589,9 @@ public class ADunkleFishCharacterController : MonoBehaviour
 		// the shot yet.
 		if (AnimalOn && (!AnimalDead && !AnimalDying && !OurDinoMainLoop.BulletHitSomething) && OurAIHumanCharacterController.RayHitSomething.rigidbody == AnimalRigidbody)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(HitParticles, HitPoint, OurAIHumanCharacterController.RayHitSomething.transform.rotation);
+			GameObject hitParticle = (GameObject)UnityEngine.Object.Instantiate(HitParticles, HitPoint, OurAIHumanCharacterController.RayHitSomething.transform.rotation);
 			// The hit particles are parented to the collider so they move with the body.
-			gameObject.transform.parent = AnimalColTrans.transform;
+			hitParticle.transform.parent = AnimalColTrans.transform;
 			Die();
 		}
 	}
@@ -607,8 +600,8 @@ public class ADunkleFishCharacterController : MonoBehaviour
 	{
 		if (AnimalOn && (!AnimalDead && !AnimalDying && !OurDinoMainLoop.BulletHitSomething) && OurGunAimer.RayHitSomething.rigidbody == AnimalRigidbody)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation);
-			gameObject.transform.parent = AnimalColTrans.transform;
+			GameObject hitParticle = (GameObject)UnityEngine.Object.Instantiate(HitParticles, HitPoint, OurGunAimer.RayHitSomething.transform.rotation);
+			hitParticle.transform.parent = AnimalColTrans.transform;
 			Die();
 		}
 	}
@@ -644,7 +637,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 		Ranger = OurAIHumanCharacterController.HumanTransform;
 		// The visible range reaches 10 units past the far clip plane, so the fish appears and
 		// disappears out of view.
-		AnimalInRangeDistance = (float)OurDinoMainLoop.FarClipPlaneMax + 10f;
+		AnimalInRangeDistance = OurDinoMainLoop.FarClipPlaneMax + 10f;
 		AnimalDying = false;
 		AnimalDead = false;
 		AnimalShadowObj.SetActive(false);
@@ -667,12 +660,12 @@ public class ADunkleFishCharacterController : MonoBehaviour
 		// point from overlapping.
 		float posX = AnimalTransform.position.x + UnityEngine.Random.Range(-0.1f, 0.1f);
 		Vector3 position = AnimalTransform.position;
-		float num2 = (position.x = posX);
-		Vector3 vector2 = (AnimalTransform.position = position);
+		position.x = posX;
+		AnimalTransform.position = position;
 		float posZ = AnimalTransform.position.z + UnityEngine.Random.Range(-0.1f, 0.1f);
 		Vector3 position2 = AnimalTransform.position;
-		float num3 = (position2.z = posZ);
-		Vector3 vector3 = (AnimalTransform.position = position2);
+		position2.z = posZ;
+		AnimalTransform.position = position2;
 		angles = AnimalTransform.eulerAngles;
 		x = angles.y;
 		y = angles.x;
@@ -706,17 +699,9 @@ public class ADunkleFishCharacterController : MonoBehaviour
 		if (AnimalUniqueNo != AnimalKillNo)
 		{
 			AnimalPause = true;
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(AnimalAnimation);
-			while (enumerator.MoveNext())
+			foreach (AnimationState animationState in AnimalAnimation)
 			{
-				object current = enumerator.Current;
-				if (!(current is AnimationState))
-				{
-					current = RuntimeServices.Coerce(current, typeof(AnimationState));
-				}
-				AnimationState animationState = (AnimationState)current;
 				animationState.speed = 0f;
-				UnityRuntimeServices.Update(enumerator, animationState);
 			}
 			if (AnimalNavMeshAgent.enabled && AnimalNavMeshAgent.hasPath)
 			{
@@ -729,17 +714,9 @@ public class ADunkleFishCharacterController : MonoBehaviour
 	{
 		if (AnimalOn)
 		{
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(AnimalAnimation);
-			while (enumerator.MoveNext())
+			foreach (AnimationState animationState in AnimalAnimation)
 			{
-				object current = enumerator.Current;
-				if (!(current is AnimationState))
-				{
-					current = RuntimeServices.Coerce(current, typeof(AnimationState));
-				}
-				AnimationState animationState = (AnimationState)current;
 				animationState.speed = 1f;
-				UnityRuntimeServices.Update(enumerator, animationState);
 			}
 			if (AnimalNavMeshAgent.enabled && AnimalNavMeshAgent.hasPath)
 			{
@@ -755,7 +732,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 		AnimalTransform.position = AnimalSpawnTransfom[SpawnNo].position;
 		// Draws again until the point is at least AnimalSpawnDistance from the player. If no point
 		// qualifies, this never ends.
-		while ((double)Vector3.Distance(Ranger.position, AnimalTransform.position) < (double)AnimalSpawnDistance)
+		while (Vector3.Distance(Ranger.position, AnimalTransform.position) < AnimalSpawnDistance)
 		{
 			SpawnNo = UnityEngine.Random.Range(0, SpawnMax);
 			AnimalTransform.position = AnimalSpawnTransfom[SpawnNo].position;
@@ -787,7 +764,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 		AnimalTransform.position = AnimalSpawnTransfom[SpawnNo].position;
 		// Needs a point beyond the visible range. If every point is within it, this loop never
 		// ends.
-		while ((double)Vector3.Distance(Ranger.position, AnimalTransform.position) < (double)AnimalInRangeDistance)
+		while (Vector3.Distance(Ranger.position, AnimalTransform.position) < AnimalInRangeDistance)
 		{
 			SpawnNo = UnityEngine.Random.Range(0, SpawnMax);
 			AnimalTransform.position = AnimalSpawnTransfom[SpawnNo].position;
@@ -819,7 +796,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 		NavDestination = AnimalSpawnTransfom[UnityEngine.Random.Range(0, SpawnMax)].position;
 		// Keeps drawing until the target is at least 10 units away. With every point closer than
 		// that, this never returns.
-		while ((double)Vector3.Distance(NavDestination, AnimalTransform.position) < 10.0)
+		while (Vector3.Distance(NavDestination, AnimalTransform.position) < 10f)
 		{
 			NavDestination = AnimalSpawnTransfom[UnityEngine.Random.Range(0, SpawnMax)].position;
 		}
@@ -834,7 +811,7 @@ public class ADunkleFishCharacterController : MonoBehaviour
 		IdleCountMax = UnityEngine.Random.Range(90, 600);
 		AnimalNavNearDistance = UnityEngine.Random.Range(0f, 10f);
 		NavDestination = AnimalSpawnTransfom[UnityEngine.Random.Range(0, SpawnMax)].position;
-		while ((double)Vector3.Distance(NavDestination, AnimalTransform.position) < 10.0)
+		while (Vector3.Distance(NavDestination, AnimalTransform.position) < 10f)
 		{
 			NavDestination = AnimalSpawnTransfom[UnityEngine.Random.Range(0, SpawnMax)].position;
 		}

@@ -104,10 +104,9 @@ public class AIAnimalTrappedController : MonoBehaviour {
 					AnimalDying = false;  
  					AnimalRenderer.material = AnimalFadeMaterial; 
 					AnimalFadeDead = 1f; 
-					float a = AnimalFadeDead; 
-					Color C = AnimalFadeMaterial.color; 
-					C.a = a; 
-					AnimalFadeMaterial.color = C; 
+					Color fadeColor = AnimalFadeMaterial.color; 
+					fadeColor.a = AnimalFadeDead; 
+					AnimalFadeMaterial.color = fadeColor; 
 				} 
 			}
 		}
@@ -120,10 +119,9 @@ public class AIAnimalTrappedController : MonoBehaviour {
 				// Drops 0.01 per frame, so fading from 1 to 0 takes about 100 frames.
 				AnimalFadeDead -= 0.01f; 
 			}
-			float b = AnimalFadeDead; 
-			Color C = AnimalFadeMaterial.color; 
-			C.a = b; 
-			AnimalFadeMaterial.color = C; 
+			Color fadeColor = AnimalFadeMaterial.color; 
+			fadeColor.a = AnimalFadeDead; 
+			AnimalFadeMaterial.color = fadeColor; 
 		 	
 		 
 		// At zero alpha the animal turns itself off for good; AnimalOn false stops both Update and
@@ -148,10 +146,9 @@ public class AIAnimalTrappedController : MonoBehaviour {
 				if (AnimalFadeDead - 1 < 0) {	
 					AnimalFadeDead += 0.05f; 
 				}
-				float b = AnimalFadeDead; 
-				Color C = AnimalFadeMaterial.color; 
-				C.a = b; 
-				AnimalFadeMaterial.color = C; 
+				Color fadeColor = AnimalFadeMaterial.color; 
+				fadeColor.a = AnimalFadeDead; 
+				AnimalFadeMaterial.color = fadeColor; 
 				
 				if (AnimalFadeMaterial.color.a - 1  >= 0) {	
 					AnimalRenderer.material = AnimalMaterial; 
@@ -178,15 +175,13 @@ public class AIAnimalTrappedController : MonoBehaviour {
 
 					
 
-					float a = OurAIHumanCharacterController.BoneStartTransform.position.y + 3; 
-					Vector3 C = OurAIHumanCharacterController.BoneStartTransform.position; 
-					C.y = a; 
-					OurAIHumanCharacterController.BoneStartTransform.position = C; 
+					Vector3 bonePosition = OurAIHumanCharacterController.BoneStartTransform.position; 
+					bonePosition.y = OurAIHumanCharacterController.BoneStartTransform.position.y + 3; 
+					OurAIHumanCharacterController.BoneStartTransform.position = bonePosition; 
 
-					float b = OurAIHumanCharacterController.BoneStartTransform.position.x + 6; 
-					Vector3 D = OurAIHumanCharacterController.BoneStartTransform.position; 
-					D.x = b; 
-					OurAIHumanCharacterController.BoneStartTransform.position = D; 
+					bonePosition = OurAIHumanCharacterController.BoneStartTransform.position; 
+					bonePosition.x = OurAIHumanCharacterController.BoneStartTransform.position.x + 6; 
+					OurAIHumanCharacterController.BoneStartTransform.position = bonePosition; 
 					OurAIHumanCharacterController.BoneReward();					 
  
 					

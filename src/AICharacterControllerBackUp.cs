@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using System.Collections;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class AICharacterControllerBackUp : MonoBehaviour
@@ -573,11 +570,9 @@ public class AICharacterControllerBackUp : MonoBehaviour
 					}
 					// Puts the splash at the hit surface plus 0.03. An animal at y 12 with a hit 2
 					// below gives 10.03.
-					float num = this.AnimalTransform.position.y - this.WaterRayHitSomething.distance + 0.03f;
-					Vector3 vector = this.AnimalSplashStandTransform.position;
-					float num2 = num;
-					vector.y = num2;
-					this.AnimalSplashStandTransform.position = vector;
+					Vector3 splashPosition = this.AnimalSplashStandTransform.position;
+					splashPosition.y = this.AnimalTransform.position.y - this.WaterRayHitSomething.distance + 0.03f;
+					this.AnimalSplashStandTransform.position = splashPosition;
 				}
 				else if (this.AnimalWaterSplashStanding.activeSelf)
 				{
@@ -596,11 +591,9 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			this.AnimalShadowRealObj.SetActive(false);
 			this.AnimalRenderer.material = this.AnimalFadeMaterial;
 			this.AnimalFadeDead = 1f;
-			float num3 = this.AnimalFadeDead;
-			Color color = this.AnimalFadeMaterial.color;
-			float alpha = num3;
-			color.a = alpha;
-			this.AnimalFadeMaterial.color = color;
+			Color fadeColor = this.AnimalFadeMaterial.color;
+			fadeColor.a = this.AnimalFadeDead;
+			this.AnimalFadeMaterial.color = fadeColor;
 		}
 		if (this.AnimalDead && this.AnimalRenderer.enabled)
 		{
@@ -610,11 +603,9 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			{
 				this.AnimalFadeDead -= 0.01f;
 			}
-			float num4 = this.AnimalFadeDead;
-			Color color2 = this.AnimalFadeMaterial.color;
-			float alpha2 = num4;
-			color2.a = alpha2;
-			this.AnimalFadeMaterial.color = color2;
+			Color fadeColor = this.AnimalFadeMaterial.color;
+			fadeColor.a = this.AnimalFadeDead;
+			this.AnimalFadeMaterial.color = fadeColor;
 			if (this.AnimalFadeMaterial.color.a <= 0f)
 			{
 				this.Activate();
@@ -626,11 +617,9 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			{
 				this.AnimalFadeDead += 0.05f;
 			}
-			float num5 = this.AnimalFadeDead;
-			Color color3 = this.AnimalFadeMaterial.color;
-			float alpha3 = num5;
-			color3.a = alpha3;
-			this.AnimalFadeMaterial.color = color3;
+			Color fadeColor = this.AnimalFadeMaterial.color;
+			fadeColor.a = this.AnimalFadeDead;
+			this.AnimalFadeMaterial.color = fadeColor;
 			if (this.AnimalFadeMaterial.color.a >= 1f)
 			{
 				// Returns to the opaque material once alpha reaches 1, the same point at which the
@@ -652,8 +641,8 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			// happens once DinoMainLoop has already recorded a bullet hit.
 			if (this.OurGunAimer.RayHitSomething.rigidbody == this.AnimalRigidbody)
 			{
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.HitParticles, HitPoint, this.OurGunAimer.RayHitSomething.transform.rotation);
-				gameObject.transform.parent = this.AnimalColTrans.transform;
+				GameObject hitParticle = (GameObject)UnityEngine.Object.Instantiate(this.HitParticles, HitPoint, this.OurGunAimer.RayHitSomething.transform.rotation);
+				hitParticle.transform.parent = this.AnimalColTrans.transform;
 				this.AnimalHitCount += 1;
 				// With the default AnimalHitCountDie of 3, the third hit kills.
 				if (this.AnimalHitCount >= this.AnimalHitCountDie)
@@ -794,17 +783,9 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			this.OurWanderingAICharacterController.AnimalPause = true;
 			this.OurNormalCharacterMotor.AnimalPause = true;
 			this.OurCharacterController.enabled = false;
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.AnimalAnimation);
-			while (enumerator.MoveNext())
+			foreach (AnimationState animationState in this.AnimalAnimation)
 			{
-				object obj = enumerator.Current;
-				if (!(obj is AnimationState))
-				{
-					obj = RuntimeServices.Coerce(obj, typeof(AnimationState));
-				}
-				AnimationState animationState = (AnimationState)obj;
 				animationState.speed = 0f;
-				UnityRuntimeServices.Update(enumerator, animationState);
 			}
 			if (this.AnimalNavMeshAgent.enabled && this.AnimalNavMeshAgent.hasPath)
 			{
@@ -819,18 +800,10 @@ public class AICharacterControllerBackUp : MonoBehaviour
 		{
 			return;
 		}
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.AnimalAnimation);
-		while (enumerator.MoveNext())
+		foreach (AnimationState animationState in this.AnimalAnimation)
 		{
-			object obj = enumerator.Current;
-			if (!(obj is AnimationState))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(AnimationState));
-			}
-			AnimationState animationState = (AnimationState)obj;
 			// Every state is set back to speed 1, whatever speed it had before the pause.
 			animationState.speed = 1f;
-			UnityRuntimeServices.Update(enumerator, animationState);
 		}
 		if (this.AnimalNavMeshAgent.enabled && this.AnimalNavMeshAgent.hasPath)
 		{
@@ -957,11 +930,9 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			this.AnimalChaseTimeMax = 0;
 			this.AnimalRenderer.material = this.AnimalFadeMaterial;
 			this.AnimalFadeDead = 0f;
-			float num = this.AnimalFadeDead;
-			Color color = this.AnimalFadeMaterial.color;
-			float alpha = num;
-			color.a = alpha;
-			this.AnimalFadeMaterial.color = color;
+			Color fadeColor = this.AnimalFadeMaterial.color;
+			fadeColor.a = this.AnimalFadeDead;
+			this.AnimalFadeMaterial.color = fadeColor;
 			this.AnimalShadowObj.SetActive(false);
 			this.AnimalShadowRealObj.SetActive(false);
 			this.AnimalRigidbody.WakeUp();
@@ -981,10 +952,8 @@ public class AICharacterControllerBackUp : MonoBehaviour
 				{
 					this.AnimalTransform.position = this.OurSceneController.RaptorSpawnTransform.position;
 				}
-				float num2 = this.AnimalTransform.position.y - this.AnimalSpawnHeight;
 				Vector3 position = this.AnimalTransform.position;
-				float num3 = num2;
-				position.y = num3;
+				position.y = this.AnimalTransform.position.y - this.AnimalSpawnHeight;
 				this.AnimalTransform.position = position;
 			}
 			else if (this.GameBegin)
@@ -998,15 +967,11 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			this.GameBegin = false;
 			// Adds up to 0.1 of jitter in x and z and a random yaw, so respawns do not stack
 			// identically.
-			float num4 = this.AnimalTransform.position.x + UnityEngine.Random.Range(-0.1f, 0.1f);
 			Vector3 position3 = this.AnimalTransform.position;
-			float num5 = num4;
-			position3.x = num5;
+			position3.x = this.AnimalTransform.position.x + UnityEngine.Random.Range(-0.1f, 0.1f);
 			this.AnimalTransform.position = position3;
-			float num6 = this.AnimalTransform.position.z + UnityEngine.Random.Range(-0.1f, 0.1f);
 			Vector3 position5 = this.AnimalTransform.position;
-			float num7 = num6;
-			position5.z = num7;
+			position5.z = this.AnimalTransform.position.z + UnityEngine.Random.Range(-0.1f, 0.1f);
 			this.AnimalTransform.position = position5;
 			this.angles = this.AnimalTransform.eulerAngles;
 			this.x = this.angles.y;
@@ -1072,10 +1037,8 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			this.AnimalTransform.position = this.SpawnTransform[UnityEngine.Random.Range(0, this.SpawnMax)].position;
 		}
 		// Lowers the chosen spawn point by AnimalSpawnHeight.
-		float num = this.AnimalTransform.position.y - this.AnimalSpawnHeight;
 		Vector3 position = this.AnimalTransform.position;
-		float num2 = num;
-		position.y = num2;
+		position.y = this.AnimalTransform.position.y - this.AnimalSpawnHeight;
 		this.AnimalTransform.position = position;
 	}
 
@@ -1088,10 +1051,8 @@ public class AICharacterControllerBackUp : MonoBehaviour
 		{
 			this.AnimalTransform.position = this.SpawnTransform[UnityEngine.Random.Range(0, this.SpawnMax)].position;
 		}
-		float num = this.AnimalTransform.position.y - this.AnimalSpawnHeight;
 		Vector3 position = this.AnimalTransform.position;
-		float num2 = num;
-		position.y = num2;
+		position.y = this.AnimalTransform.position.y - this.AnimalSpawnHeight;
 		this.AnimalTransform.position = position;
 	}
 
@@ -1106,15 +1067,11 @@ public class AICharacterControllerBackUp : MonoBehaviour
 			this.AnimalTransform.position = this.OurSceneController.RaptorSpawnTransform.position;
 		}
 		// Offsets up to 0.5 in x and z, so raptors sent to the one shared point spread out.
-		float num = this.AnimalTransform.position.x + UnityEngine.Random.Range(-0.5f, 0.5f);
 		Vector3 position = this.AnimalTransform.position;
-		float num2 = num;
-		position.x = num2;
+		position.x = this.AnimalTransform.position.x + UnityEngine.Random.Range(-0.5f, 0.5f);
 		this.AnimalTransform.position = position;
-		float num3 = this.AnimalTransform.position.z + UnityEngine.Random.Range(-0.5f, 0.5f);
 		Vector3 position3 = this.AnimalTransform.position;
-		float num4 = num3;
-		position3.z = num4;
+		position3.z = this.AnimalTransform.position.z + UnityEngine.Random.Range(-0.5f, 0.5f);
 		this.AnimalTransform.position = position3;
 		this.angles = this.AnimalTransform.eulerAngles;
 		this.x = this.angles.y;
@@ -1122,10 +1079,8 @@ public class AICharacterControllerBackUp : MonoBehaviour
 		this.x += UnityEngine.Random.Range(0f, 360f);
 		this.AnimalTransform.rotation = Quaternion.Euler(this.y, this.x, 0f);
 		this.AnimalWaterSplashStanding.SetActive(false);
-		float num5 = this.AnimalTransform.position.y - this.AnimalSpawnHeight;
 		Vector3 position5 = this.AnimalTransform.position;
-		float num6 = num5;
-		position5.y = num6;
+		position5.y = this.AnimalTransform.position.y - this.AnimalSpawnHeight;
 		this.AnimalTransform.position = position5;
 	}
 

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class AIFlamingoCharacterController : MonoBehaviour
@@ -221,13 +219,13 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			return;
 		}
 		RangerDistance = Vector3.Distance(AnimalTransform.position, Ranger.position);
-		if ((double)RangerDistance >= (double)AnimalInRangeDistance + 3.0)
+		if (RangerDistance >= AnimalInRangeDistance + 3.0)
 		{
 			AnimalWaterSplashMove.SetActive(false);
 		}
 		// Movement runs only while alive and fully faded in; during the fade-in after a respawn
 		// (AnimalFadeDead below 1) the bird stays put.
-		if (!AnimalDead && !AnimalDying && !((double)AnimalFadeDead < 1.0))
+		if (!AnimalDead && !AnimalDying && !(AnimalFadeDead < 1f))
 		{
 			NewDestDistance = Vector3.Distance(AnimalTransform.position, FlamingoDest.position);
 			if (FlamingoFlying)
@@ -235,11 +233,11 @@ public class AIFlamingoCharacterController : MonoBehaviour
 				// Descent starts inside 30 units but never below a base offset of 0.8, the ground
 				// height Activate sets. At 0.025 per frame, dropping from the 4.15 climb ceiling
 				// to 0.8 takes about 134 frames.
-				if ((double)NewDestDistance < 30.0 && AnimalNavMeshAgent.baseOffset > 0.8f)
+				if (NewDestDistance < 30f && AnimalNavMeshAgent.baseOffset > 0.8f)
 				{
 					AnimalNavMeshAgent.baseOffset = AnimalNavMeshAgent.baseOffset - 0.025f;
 				}
-				if ((double)NewDestDistance < 25.0)
+				if (NewDestDistance < 25f)
 				{
 					FlamingoGlide = true;
 					FlamingoFlying = false;
@@ -252,7 +250,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 				{
 					AnimalNavMeshAgent.baseOffset = AnimalNavMeshAgent.baseOffset - 0.025f;
 				}
-				if ((double)NewDestDistance < 5.5)
+				if (NewDestDistance < 5.5f)
 				{
 					FlamingoLand = true;
 					FlamingoGlide = false;
@@ -267,7 +265,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 				}
 				// Switching from the fly model to the walk model at 1 unit means the landing
 				// happens on the spot; the walk and fly objects are never both active.
-				if ((double)NewDestDistance < 1.0)
+				if (NewDestDistance < 1f)
 				{
 					FlamingoLand = false;
 					AnimalFlyObj.SetActive(false);
@@ -292,7 +290,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 					WalkCount++;
 					// A walk ends on whichever comes first: the frame budget from NewWalkDest (90
 					// to 599 frames) or reaching within 1 unit of the target.
-					if (WalkCount > WalkCountMax || (double)NewDestDistance < 1.0)
+					if (WalkCount > WalkCountMax || NewDestDistance < 1f)
 					{
 						FlamingoWalking = false;
 						FlamingoIdle = true;
@@ -366,7 +364,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 		WaterCheckCount++;
 		// The water probe runs only every 31 + AnimalWaterNo frames, and only within range, so
 		// that birds with different AnimalWaterNo values probe on different frames.
-		if (WaterCheckCount >= 31 + AnimalWaterNo && (double)RangerDistance < (double)AnimalInRangeDistance + 3.0)
+		if (WaterCheckCount >= 31 + AnimalWaterNo && RangerDistance < AnimalInRangeDistance + 3.0)
 		{
 			WaterCheckCount = 0;
 			if (Physics.Raycast(AnimalTransform.position, -Vector3.up, out WaterRayHitSomething, 10f))
@@ -432,7 +430,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			Vector3 sinkPosition = AnimalTransform.position;
 			sinkPosition.y = sinkY;
 			AnimalTransform.position = sinkPosition;
-			if ((double)AnimalFadeDead > 0.0)
+			if (AnimalFadeDead > 0f)
 			{
 				AnimalFadeDead -= 0.01f;
 			}
@@ -442,16 +440,16 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			AnimalFadeMaterial.color = fadeColor;
 			// Alpha is read back from the shared fade material, so every renderer using that
 			// material fades with it.
-			if ((double)AnimalFadeMaterial.color.a <= 0.0)
+			if (AnimalFadeMaterial.color.a <= 0f)
 			{
 				Activate();
 			}
 		}
 		// After a respawn alpha climbs 0.05 per frame, about 20 frames, and the normal material
 		// returns once alpha reaches 1.
-		if (!AnimalDead && !AnimalDying && !((double)AnimalFadeDead >= 1.0))
+		if (!AnimalDead && !AnimalDying && !(AnimalFadeDead >= 1f))
 		{
-			if ((double)AnimalFadeDead < 1.0)
+			if (AnimalFadeDead < 1f)
 			{
 				AnimalFadeDead += 0.05f;
 			}
@@ -459,7 +457,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			Color fadeColor = AnimalFadeMaterial.color;
 			fadeColor.a = fadeAlpha;
 			AnimalFadeMaterial.color = fadeColor;
-			if (!((double)AnimalFadeMaterial.color.a < 1.0))
+			if (!(AnimalFadeMaterial.color.a < 1f))
 			{
 				AnimalWalkRenderer.material = AnimalMaterial;
 				AnimalFlyRenderer.material = AnimalMaterial;
@@ -474,7 +472,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 	public virtual void Explosion(Vector3 ExplodePosition)
 	{
 		RangerDistance = Vector3.Distance(AnimalTransform.position, ExplodePosition);
-		if (AnimalOn && !AnimalDead && !AnimalDying && (double)RangerDistance < 6.0)
+		if (AnimalOn && !AnimalDead && !AnimalDying && RangerDistance < 6f)
 		{
 			Die();
 		}
@@ -523,14 +521,14 @@ public class AIFlamingoCharacterController : MonoBehaviour
 				Quaternion rotation = OurAIHumanChaController.RayHitSomething.transform.rotation;
 				// Hit particles are parented to the collider of whichever model is active, so they
 				// follow the bird.
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(HitParticles, HitPoint, rotation);
+				GameObject hitParticle = (GameObject)UnityEngine.Object.Instantiate(HitParticles, HitPoint, rotation);
 				if (FlamingOnFoot)
 				{
-					gameObject.transform.parent = AnimalWalkColTrans.transform;
+					hitParticle.transform.parent = AnimalWalkColTrans.transform;
 				}
 				else
 				{
-					gameObject.transform.parent = AnimalFlyColTrans.transform;
+					hitParticle.transform.parent = AnimalFlyColTrans.transform;
 				}
 				AnimalHitCount++;
 				if (AnimalHitCount >= AnimalHitCountDie)
@@ -538,7 +536,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 					Die();
 				}
 			}
-			else if (!((double)Vector3.Distance(AnimalTransform.position, HitPoint) >= (double)NearMissDistance) && FlamingOnFoot)
+			else if (!(Vector3.Distance(AnimalTransform.position, HitPoint) >= NearMissDistance) && FlamingOnFoot)
 			{
 				FamingoSound.Play();
 				FlyOff();
@@ -560,14 +558,14 @@ public class AIFlamingoCharacterController : MonoBehaviour
 			if (OurGunAimer.RayHitSomething.rigidbody == AnimalRigidbody)
 			{
 				Quaternion rotation = OurGunAimer.RayHitSomething.transform.rotation;
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(HitParticles, HitPoint, rotation);
+				GameObject hitParticle = (GameObject)UnityEngine.Object.Instantiate(HitParticles, HitPoint, rotation);
 				if (FlamingOnFoot)
 				{
-					gameObject.transform.parent = AnimalWalkColTrans.transform;
+					hitParticle.transform.parent = AnimalWalkColTrans.transform;
 				}
 				else
 				{
-					gameObject.transform.parent = AnimalFlyColTrans.transform;
+					hitParticle.transform.parent = AnimalFlyColTrans.transform;
 				}
 				AnimalHitCount++;
 				if (AnimalHitCount >= AnimalHitCountDie)
@@ -575,7 +573,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 					Die();
 				}
 			}
-			else if (!((double)Vector3.Distance(AnimalTransform.position, HitPoint) >= (double)NearMissDistance) && FlamingOnFoot)
+			else if (!(Vector3.Distance(AnimalTransform.position, HitPoint) >= NearMissDistance) && FlamingOnFoot)
 			{
 				FamingoSound.Play();
 				FlyOff();
@@ -594,7 +592,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 		NavDestination = FlamingoDest.position;
 		// Rerolls spawn points until one is at least 5 units away; with no such point among the
 		// first SpawnMax entries this loop never ends.
-		while ((double)Vector3.Distance(NavDestination, AnimalTransform.position) < 5.0)
+		while (Vector3.Distance(NavDestination, AnimalTransform.position) < 5f)
 		{
 			NavDestination = SpawnTransform[UnityEngine.Random.Range(0, SpawnMax)].position;
 		}
@@ -615,7 +613,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 		NavDestination = SpawnTransform[UnityEngine.Random.Range(0, SpawnMax)].position;
 		// Flights need a spawn point at least 50 units away; the loop never ends if every point is
 		// closer.
-		while ((double)Vector3.Distance(NavDestination, AnimalTransform.position) < 50.0)
+		while (Vector3.Distance(NavDestination, AnimalTransform.position) < 50f)
 		{
 			NavDestination = SpawnTransform[UnityEngine.Random.Range(0, SpawnMax)].position;
 		}
@@ -633,7 +631,7 @@ public class AIFlamingoCharacterController : MonoBehaviour
 		NavDestination = SpawnTransform[UnityEngine.Random.Range(0, SpawnMax)].position;
 		// Accepts only a target between 3 and 15 units away, else does nothing, leaving the bird
 		// idle.
-		if (!((double)Vector3.Distance(NavDestination, AnimalTransform.position) >= 15.0) && !((double)Vector3.Distance(NavDestination, AnimalTransform.position) <= 3.0))
+		if (!(Vector3.Distance(NavDestination, AnimalTransform.position) >= 15f) && !(Vector3.Distance(NavDestination, AnimalTransform.position) <= 3f))
 		{
 			WalkCount = 0;
 			WalkCountMax = UnityEngine.Random.Range(90, 600);
@@ -659,21 +657,13 @@ public class AIFlamingoCharacterController : MonoBehaviour
 		}
 		// Freezing is done by setting every clip speed to 0; UnPause sets every speed back to 1.
 		AnimalPause = true;
-		UnityEngine.AnimationState animationState = default(UnityEngine.AnimationState);
-		global::System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(AnimalWalkAnimation);
-		while (enumerator.MoveNext())
+		foreach (AnimationState animationState in AnimalWalkAnimation)
 		{
-			UnityEngine.AnimationState item = (animationState = (UnityEngine.AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(UnityEngine.AnimationState)));
 			animationState.speed = 0f;
-			UnityRuntimeServices.Update(enumerator, item);
 		}
-		UnityEngine.AnimationState animationState2 = default(UnityEngine.AnimationState);
-		global::System.Collections.IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(AnimalFlyAnimation);
-		while (enumerator2.MoveNext())
+		foreach (AnimationState animationState2 in AnimalFlyAnimation)
 		{
-			UnityEngine.AnimationState item2 = (animationState2 = (UnityEngine.AnimationState)RuntimeServices.Coerce(enumerator2.Current, typeof(UnityEngine.AnimationState)));
 			animationState2.speed = 0f;
-			UnityRuntimeServices.Update(enumerator2, item2);
 		}
 		if (AnimalNavMeshAgent.enabled && AnimalNavMeshAgent.hasPath)
 		{
@@ -687,21 +677,13 @@ public class AIFlamingoCharacterController : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.AnimationState animationState = default(UnityEngine.AnimationState);
-		global::System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(AnimalWalkAnimation);
-		while (enumerator.MoveNext())
+		foreach (AnimationState animationState in AnimalWalkAnimation)
 		{
-			UnityEngine.AnimationState item = (animationState = (UnityEngine.AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(UnityEngine.AnimationState)));
 			animationState.speed = 1f;
-			UnityRuntimeServices.Update(enumerator, item);
 		}
-		UnityEngine.AnimationState animationState2 = default(UnityEngine.AnimationState);
-		global::System.Collections.IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(AnimalFlyAnimation);
-		while (enumerator2.MoveNext())
+		foreach (AnimationState animationState2 in AnimalFlyAnimation)
 		{
-			UnityEngine.AnimationState item2 = (animationState2 = (UnityEngine.AnimationState)RuntimeServices.Coerce(enumerator2.Current, typeof(UnityEngine.AnimationState)));
 			animationState2.speed = 1f;
-			UnityRuntimeServices.Update(enumerator2, item2);
 		}
 		if (AnimalNavMeshAgent.enabled && AnimalNavMeshAgent.hasPath)
 		{
