@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class AIHumanCharacterControllerJS : MonoBehaviour
@@ -1117,7 +1116,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 		// BottleRespawn or BottleTweetReset clears TweetSucessful and BottleFound.
 		if (!BottleFound && !TweetSucessful)
 		{
-			if (RangerDistance < (double)2f)
+			if (RangerDistance < 2f)
 			{
 				TweetScrollObj.SetActive(true);
 				TweetScrollOpen = true;
@@ -1203,7 +1202,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 		if (!TreasureChestOpened)
 		{
 			RangerDistance = Vector3.Distance(TreasureChestTransform.position, Ranger.position);
-			if (RangerDistance < (double)2f)
+			if (RangerDistance < 2f)
 			{
 				TreasureChestOpened = true;
 				TreasureChestOpenCount = 0;
@@ -1583,7 +1582,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 		// units. With speed 1 that is 80 frames.
 		ArrowTransform[ArrowUseNo].position = ArrowTransform[ArrowUseNo].position + ArrowTransform[ArrowUseNo].TransformDirection(Vector3.forward * ArrowSpeed);
 		ArrowDistance += ArrowSpeed;
-		if (ArrowDistance > (double)80)
+		if (ArrowDistance > 80)
 		{
 			ArrowReleased = false;
 		}
@@ -1818,8 +1817,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 					ProxMineExplodeCount[iLoop] = ProxMineExplodeCount[iLoop] + 1;
 					if (ProxMineExplodeCount[iLoop] > 90)
 					{
-						GameObject TmpExp;
-						TmpExp = (GameObject) Instantiate(MineExposion, ProxMineTransform[iLoop].position, ProxMineTransform[iLoop].rotation);
+						Instantiate(MineExposion, ProxMineTransform[iLoop].position, ProxMineTransform[iLoop].rotation);
 						AnimalsObj.BroadcastMessage("TurnMineOff", iLoop, SendMessageOptions.DontRequireReceiver);
 						// TurnMineOff also returns the mine to stock before OnDie runs.
 						TurnMineOff(iLoop);
@@ -2039,7 +2037,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 	/// </summary>
 	public virtual void TrapFadingOut()
 	{
-		if (TrapFade > (double)0)
+		if (TrapFade > 0)
 		{
 			TrapFade -= 0.01f;
 		}
@@ -2080,7 +2078,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 			if (rndIntNo < 5)
 			{
 				rndNewIntNo = UnityEngine.Random.Range(0, 91);
-				if (Vector3.Distance(HumanTransform.position, SupplyTentGasCanTrans[rndNewIntNo].position) < (double)65)
+				if (Vector3.Distance(HumanTransform.position, SupplyTentGasCanTrans[rndNewIntNo].position) < 65)
 				{
 					ResultOk = false;
 				}
@@ -2092,7 +2090,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 			else
 			{
 				rndNewIntNo = UnityEngine.Random.Range(0, 35);
-				if (Vector3.Distance(HumanTransform.position, ShackGasCanTrans[rndNewIntNo].position) < (double)65)
+				if (Vector3.Distance(HumanTransform.position, ShackGasCanTrans[rndNewIntNo].position) < 65)
 				{
 					ResultOk = false;
 				}
@@ -2202,7 +2200,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 			if (rndIntNo < 5)
 			{
 				rndNewIntNo = UnityEngine.Random.Range(0, 91);
-				if (Vector3.Distance(HumanTransform.position, SupplyTentGunClipTrans[rndNewIntNo].position) < (double)65)
+				if (Vector3.Distance(HumanTransform.position, SupplyTentGunClipTrans[rndNewIntNo].position) < 65)
 				{
 					ResultOk = false;
 				}
@@ -2214,7 +2212,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 			else
 			{
 				rndNewIntNo = UnityEngine.Random.Range(0, 35);
-				if (Vector3.Distance(HumanTransform.position, ShackGunClipTrans[rndNewIntNo].position) < (double)65)
+				if (Vector3.Distance(HumanTransform.position, ShackGunClipTrans[rndNewIntNo].position) < 65)
 				{
 					ResultOk = false;
 				}
@@ -2305,7 +2303,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 			if (rndIntNo < 5)
 			{
 				rndNewIntNo = UnityEngine.Random.Range(0, 39);
-				if (Vector3.Distance(HumanTransform.position, SupplyTentMediKitTrans[rndNewIntNo].position) < (double)65)
+				if (Vector3.Distance(HumanTransform.position, SupplyTentMediKitTrans[rndNewIntNo].position) < 65)
 				{
 					ResultOk = false;
 				}
@@ -2317,7 +2315,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 			else
 			{
 				rndNewIntNo = UnityEngine.Random.Range(0, 21);
-				if (Vector3.Distance(HumanTransform.position, ShackMediKitTrans[rndNewIntNo].position) < (double)65)
+				if (Vector3.Distance(HumanTransform.position, ShackMediKitTrans[rndNewIntNo].position) < 65)
 				{
 					ResultOk = false;
 				}
@@ -2889,7 +2887,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 				if (rndIntNo < 5)
 				{
 					rndNewIntNo = UnityEngine.Random.Range(0, 52);
-					if (Vector3.Distance(HumanTransform.position, SupplyTentQuestScrollTrans[rndNewIntNo].position) < (double)65)
+					if (Vector3.Distance(HumanTransform.position, SupplyTentQuestScrollTrans[rndNewIntNo].position) < 65)
 					{
 						ResultOk = false;
 					}
@@ -2901,7 +2899,7 @@ public class AIHumanCharacterControllerJS : MonoBehaviour
 				else
 				{
 					rndNewIntNo = UnityEngine.Random.Range(0, 28);
-					if (Vector3.Distance(HumanTransform.position, ShackQuestScrollTrans[rndNewIntNo].position) < (double)65)
+					if (Vector3.Distance(HumanTransform.position, ShackQuestScrollTrans[rndNewIntNo].position) < 65)
 					{
 						ResultOk = false;
 					}

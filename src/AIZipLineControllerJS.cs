@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityScript;
-using Boo;
 
 [System.Serializable]
 public class AIZipLineControllerJS : MonoBehaviour {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 
 [Serializable]
@@ -312,12 +311,12 @@ public class CarMain : MonoBehaviour
 			// Autopilot keeps moving: once the agent is within 1 unit of its goal and no path is
 			// still being calculated, it picks another spawn point. The random index assumes
 			// HumanSpawnTransform has at least 40 entries.
-			if (((NavMeshAgent) JeepNavMeshAgent != (NavMeshAgent) null) && (DriverSteer && (JeepNavMeshAgent.enabled && (((double) JeepNavMeshAgent.remainingDistance < 1.0) && !JeepNavMeshAgent.pathPending))))
+			if ((JeepNavMeshAgent != null) && (DriverSteer && (JeepNavMeshAgent.enabled && ((JeepNavMeshAgent.remainingDistance < 1f) && !JeepNavMeshAgent.pathPending))))
 			{
 				NavDestination = OurAIHumanCharController.HumanSpawnTransform[UnityEngine.Random.Range(0, 40)].position;
 				// Random points are drawn again until one is at least 40 units away. If every
 				// spawn point lay within 40 units this loop would never end.
-				while ((double) Vector3.Distance(NavDestination, JeepTransform.position) < 40.0)
+				while (Vector3.Distance(NavDestination, JeepTransform.position) < 40f)
 				{
 					NavDestination = OurAIHumanCharController.HumanSpawnTransform[UnityEngine.Random.Range(0, 40)].position;
 				}
@@ -543,7 +542,7 @@ public class CarMain : MonoBehaviour
 				}
 				// Entry happens automatically when the ranger walks within 2 units of an idle
 				// jeep, but not while riding a horse or bike, and not during the countdown.
-				if (!JeepEnterCounterObj.activeSelf && (!CanJeepDrive && (!RangerDead && (!OurAIHumanCharController.HorseRide && (!OurAIHumanCharController.BikeRide && (OurAIHumanCharController.RangerAbleToEnter && ((double) RangerDistance < 2.0)))))))
+				if (!JeepEnterCounterObj.activeSelf && (!CanJeepDrive && (!RangerDead && (!OurAIHumanCharController.HorseRide && (!OurAIHumanCharController.BikeRide && (OurAIHumanCharController.RangerAbleToEnter && (RangerDistance < 2f)))))))
 				{
 					GasLevelNo = PlayerPrefs.GetInt("GasLevelNo");
 					GasCansNo = PlayerPrefs.GetInt("GasCansNo");
@@ -555,14 +554,14 @@ public class CarMain : MonoBehaviour
 					}
 					else
 					{
-						GasCansNoLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("x", GasCansNo.ToString("f0"));
-						GasCansPercentLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(GasLevelNo.ToString("f0"), "%");
+						GasCansNoLabel.text = "x" + GasCansNo.ToString("f0");
+						GasCansPercentLabel.text = GasLevelNo.ToString("f0") + "%";
 						if (AssassinGame)
 						{
 							// In the Assassin game, entry is refused within 5 units of the portal
 							// mirror, so both can't trigger at once.
 							RangerDistance = Vector3.Distance(PortalMirrorTransform.position, HumanTransform.position);
-							if ((double) RangerDistance > 5.0)
+							if (RangerDistance > 5f)
 							{
 								JeepEnterSetup();
 							}
@@ -627,8 +626,7 @@ public class CarMain : MonoBehaviour
 							ProxMineExplodeCount[iLoop] = ProxMineExplodeCount[iLoop] + 1;
 							if (ProxMineExplodeCount[iLoop] > 90)
 							{
-								GameObject WorldPosition;
-								WorldPosition = (GameObject) UnityEngine.Object.Instantiate(MineExposion, OurAIHumanCharController.ProxMineTransform[iLoop].position, OurAIHumanCharController.ProxMineTransform[iLoop].rotation);
+								UnityEngine.Object.Instantiate(MineExposion, OurAIHumanCharController.ProxMineTransform[iLoop].position, OurAIHumanCharController.ProxMineTransform[iLoop].rotation);
 								// Animals are told first, then the controller, so everything drops
 								// the mine before OnDie runs. The return skips the rest of the
 								// frame.
@@ -823,7 +821,7 @@ public class CarMain : MonoBehaviour
 			// speedSq is the squared forward speed, so this threshold of 0.2 means about 0.45
 			// units per second of forward speed. Letting go of both pedals below that puts the
 			// gear in neutral (0) and arms the gear change.
-			if ((double) speedSq < (double) GEARSPEEDMIN && (forwardValue == 0 && reverseValue == 0))
+			if (speedSq < GEARSPEEDMIN && (forwardValue == 0 && reverseValue == 0))
 			{
 				m_bBrakeRelease = true;
 				Car.gearInput = 0;
@@ -838,7 +836,7 @@ public class CarMain : MonoBehaviour
 			// pedals are down.
 			if (m_bBrakeRelease)
 			{
-				if ((double) speedSq < (double) GEARSPEEDMIN)
+				if (speedSq < GEARSPEEDMIN)
 				{
 					if (reverseValue > 0)
 					{
@@ -854,7 +852,7 @@ public class CarMain : MonoBehaviour
 					// While the jeep is still rolling, the gear is only corrected to match the
 					// direction of travel if sideways speed and spin are both small. This keeps a
 					// sliding or spinning jeep from flipping gear.
-					if ((double) speedSideways < (double) GEARSPEEDMIN && (double) magnitude < (double) GEARSPEEDMIN)
+					if (speedSideways < GEARSPEEDMIN && magnitude < GEARSPEEDMIN)
 					{
 						if (speedForward > 0 && Car.gearInput <= 0)
 						{
@@ -897,7 +895,7 @@ public class CarMain : MonoBehaviour
 			// This simpler mode is used after Restart, which clears ReverseRequiresStop. Rolling
 			// forward faster than GEARSPEEDMIN forces gear 1 and makes reverse a brake. From a
 			// near stop, a reverse input above 0.2 selects reverse.
-			if ((double) speedForward > (double) GEARSPEEDMIN)
+			if (speedForward > GEARSPEEDMIN)
 			{
 				Car.gearInput = 1;
 				trueAccel = forwardValue;
@@ -905,7 +903,7 @@ public class CarMain : MonoBehaviour
 			}
 			else
 			{
-				if ((double) speedForward <= (double) GEARSPEEDMIN && reverseValue > (double) GEARSPEEDMIN)
+				if (speedForward <= GEARSPEEDMIN && reverseValue > GEARSPEEDMIN)
 				{
 					Car.gearInput = -1;
 					trueAccel = reverseValue;
@@ -913,7 +911,7 @@ public class CarMain : MonoBehaviour
 				}
 				else
 				{
-					if ((double) forwardValue > (double) GEARSPEEDMIN && reverseValue <= 0)
+					if (forwardValue > GEARSPEEDMIN && reverseValue <= 0)
 					{
 						Car.gearInput = 1;
 						trueAccel = forwardValue;
@@ -921,13 +919,13 @@ public class CarMain : MonoBehaviour
 					}
 					else
 					{
-						if ((double) forwardValue > (double) GEARSPEEDMIN)
+						if (forwardValue > GEARSPEEDMIN)
 						{
 							Car.gearInput = 1;
 						}
 						else
 						{
-							if ((double) reverseValue > (double) GEARSPEEDMIN)
+							if (reverseValue > GEARSPEEDMIN)
 							{
 								Car.gearInput = -1;
 							}
@@ -990,7 +988,7 @@ public class CarMain : MonoBehaviour
 	public virtual void BrakeGo()
 	{
 		NavDestination = OurAIHumanCharController.HumanSpawnTransform[UnityEngine.Random.Range(0, 40)].position;
-		while ((double) Vector3.Distance(NavDestination, JeepTransform.position) < 40.0)
+		while (Vector3.Distance(NavDestination, JeepTransform.position) < 40f)
 		{
 			NavDestination = OurAIHumanCharController.HumanSpawnTransform[UnityEngine.Random.Range(0, 40)].position;
 		}
@@ -1022,7 +1020,7 @@ public class CarMain : MonoBehaviour
 	/// </summary>
 	public virtual void PauseBrakeStop()
 	{
-		if (((NavMeshAgent) JeepNavMeshAgent != (NavMeshAgent) null) && JeepNavMeshAgent.enabled)
+		if ((JeepNavMeshAgent != null) && JeepNavMeshAgent.enabled)
 		{
 			JeepNavMeshAgent.Stop();
 			JeepNavMeshAgent.enabled = false;
@@ -1051,7 +1049,7 @@ public class CarMain : MonoBehaviour
 		PauseAreaObj.SetActive(false);
 		OurHorseNavAgent.stoppingDistance = 12f;
 		OurDinoMainLoop.FadeInSetup();
-		if ((GameObject) PortalMirrorObj != (GameObject) null)
+		if (PortalMirrorObj != null)
 		{
 			PortalMirrorObj.SetActive(false);
 		}
@@ -1125,7 +1123,7 @@ public class CarMain : MonoBehaviour
 			}
 			else
 			{
-				if ((double) OurRayHit.distance > 0.5)
+				if (OurRayHit.distance > 0.5f)
 				{
 					JeepHumanExitTrans.position = HumanExitTestTransform.position;
 					// The exit point is the hit point lifted 0.2 so that the ranger does not spawn
@@ -1262,7 +1260,7 @@ public class CarMain : MonoBehaviour
 		PauseAreaObj.SetActive(false);
 		JeepPickRiffle = false;
 		DisplayScope = false;
-		if ((NavMeshAgent) JeepNavMeshAgent != (NavMeshAgent) null)
+		if (JeepNavMeshAgent != null)
 		{
 			JeepNavMeshAgentObstacle.SetActive(true);
 			if (JeepNavMeshAgent.enabled)
@@ -1401,8 +1399,7 @@ public class CarMain : MonoBehaviour
 			// so a hit is not shown twice.
 			if (!OurDinoMainLoop.BulletHitSomething)
 			{
-				GameObject ParticleHit;
-				ParticleHit = (GameObject) UnityEngine.Object.Instantiate(HitParticles, RayHitSomething.point, RayHitSomething.transform.rotation);
+				UnityEngine.Object.Instantiate(HitParticles, RayHitSomething.point, RayHitSomething.transform.rotation);
 				AudioSource.PlayClipAtPoint(HitSound, RayHitSomething.transform.position, 0.6f);
 			}
 		}
@@ -1468,7 +1465,7 @@ public class CarMain : MonoBehaviour
 			if (GasLevelNo > 0)
 			{
 				GasLevelNo--;
-				GasCansPercentLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(GasLevelNo.ToString("f0"), "%");
+				GasCansPercentLabel.text = GasLevelNo.ToString("f0") + "%";
 			}
 			else
 			{
@@ -1476,8 +1473,8 @@ public class CarMain : MonoBehaviour
 				{
 					GasLevelNo = 100;
 					GasCansNo--;
-					GasCansNoLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("x", GasCansNo.ToString("f0"));
-					GasCansPercentLabel.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(GasLevelNo.ToString("f0"), "%");
+					GasCansNoLabel.text = "x" + GasCansNo.ToString("f0");
+					GasCansPercentLabel.text = GasLevelNo.ToString("f0") + "%";
 				}
 				else
 				{

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 	/// <summary>
 	/// Drives the kill-animal quest scroll and the timed build sites. Build progress is kept in
@@ -236,7 +235,7 @@ using UnityEngine;
 				// confirm that the value is numeric. The elapsed seconds come from ParseExact
 				// below.
 				TmpLongDateNew = long.Parse(DateTime.Now.ToString("yyyyMMddHHmmss"));
-				NewString = RuntimeServices.op_Addition("Quest_Date_Time_", iLoop.ToString());
+				NewString = "Quest_Date_Time_" + iLoop.ToString();
 				TmpString = PlayerPrefs.GetString(NewString);
 				TmpLongDate = long.Parse(TmpString);
 				// Elapsed wall-clock seconds since BuildItemClicked saved the start time. This
@@ -248,9 +247,9 @@ using UnityEngine;
 					AudioSource.PlayClipAtPoint(BuildWorkClip, BuildTransform[iLoop].position, 1);
 					Quest_Build_Built[iLoop] = true;
 					Quest_Build_In_Porgress[iLoop] = false;
-					AnotherString = RuntimeServices.op_Addition("Quest_Build_Built", iLoop.ToString());
+					AnotherString = "Quest_Build_Built" + iLoop.ToString();
 					PlayerPrefs.SetInt(AnotherString, 5);
-					NewString = RuntimeServices.op_Addition("Quest_Build_In_Porgress", iLoop.ToString());
+					NewString = "Quest_Build_In_Porgress" + iLoop.ToString();
 					PlayerPrefs.SetInt(NewString, 0);
 					BuildItemOff[iLoop].SetActive(false);
 					BuildItemOn[iLoop].SetActive(true);
@@ -266,7 +265,7 @@ using UnityEngine;
 					Quest_Hours = Quest_Counter / 3600;
 					Quest_Minutes = Quest_Counter % 3600 / 60;
 					Quest_Seconds = Quest_Counter % 3600 % 60;
-					BuldProgressTimeLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Quest_Hours.ToString("f0"), "hr "), Quest_Minutes.ToString("f0")), "m "), Quest_Seconds.ToString("f0")), "secs");
+					BuldProgressTimeLabel.text = Quest_Hours.ToString("f0") + "hr " + Quest_Minutes.ToString("f0") + "m " + Quest_Seconds.ToString("f0") + "secs";
 				}
 			}
 		}
@@ -346,7 +345,7 @@ using UnityEngine;
 												BuldProgressClockObj.SetActive(false);
 												BuldProgressTimeObj.SetActive(false);
 												BuldTimeLabel.text = Quest_Build_Time_Str[iLoop];
-												BuldCostLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("-", Quest_Build_Cost_Int[iLoop].ToString("f0")), " XP");
+												BuldCostLabel.text = "-" + Quest_Build_Cost_Int[iLoop].ToString("f0") + " XP";
 											}
 											// If an animal scroll is up, it is closed first.
 											// QuestClosingUpdate then opens the build scroll once
@@ -491,12 +490,12 @@ using UnityEngine;
 		/// </summary>
 		public virtual void  BuildItemClicked (){
 			AudioSource.PlayClipAtPoint(BuildWorkClip, BuildTransform[BuildItemNo].position, 1);
-			TmpString = RuntimeServices.op_Addition("Quest_Date_Time_", BuildItemNo.ToString());
+			TmpString = "Quest_Date_Time_" + BuildItemNo.ToString();
 			PlayerPrefs.SetString(TmpString, DateTime.Now.ToString("yyyyMMddHHmmss"));
 			Quest_Total_Seconds[BuildItemNo] = Quest_Build_Time_Int[BuildItemNo];
 			BuldProgressTimeLabel.text = Quest_Build_Time_Str[BuildItemNo];
 			Quest_Build_In_Porgress[BuildItemNo] = true;
-			NewString = RuntimeServices.op_Addition("Quest_Build_In_Porgress", BuildItemNo.ToString());
+			NewString = "Quest_Build_In_Porgress" + BuildItemNo.ToString();
 			PlayerPrefs.SetInt(NewString, 5);
 			BuldClockObj.SetActive(false);
 			BuldTimeObj.SetActive(false);
@@ -601,7 +600,7 @@ using UnityEngine;
 						rndIntNo = UnityEngine.Random.Range(0, 3);
 						if(( rndIntNo == 1 )) {
 							BonusRewardAmount = UnityEngine.Random.Range(25, 41);
-							BonusRewardLabel.text = RuntimeServices.op_Addition("XP ", BonusRewardAmount.ToString("f0"));
+							BonusRewardLabel.text = "XP " + BonusRewardAmount.ToString("f0");
 							FacebookDecideObj.SetActive(true);
 							FacebookWaitObj.SetActive(false);
 							FacebookBonusObj.SetActive(true);
@@ -617,11 +616,11 @@ using UnityEngine;
 					OurDinoMainLoop.AwardCalc = OurDinoMainLoop.AwardCalc + AnimalQuestAwardAmount;
 					OurDinoMainLoop.ShotSomething();
 					AnimalQuestAwardAmount = 2;
-					AnimalQuestRewardLabel.text = RuntimeServices.op_Addition(AnimalQuestAwardAmount.ToString("f0"), " XP");
+					AnimalQuestRewardLabel.text = AnimalQuestAwardAmount.ToString("f0") + " XP";
 					OurAIHumanCharacterController.QuestNewScrolls();
 				}
 				else {
-					AnimalNameLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(AnimalQuestCurrentKillNo.ToString("f0"), "/"), AnimalQuestKillNo.ToString("f0")), " "), Animal_Quest_Name_Str[AnimalQuestNo]);
+					AnimalNameLabel.text = AnimalQuestCurrentKillNo.ToString("f0") + "/" + AnimalQuestKillNo.ToString("f0") + " " + Animal_Quest_Name_Str[AnimalQuestNo];
 				}
 				// A progress update reopens the scroll if it is closed. Otherwise only the fanfare
 				// plays.
@@ -651,8 +650,8 @@ using UnityEngine;
 			AnimalQuestKillNo = rndIntNo;
 			AnimalQuestCurrentKillNo = 0;
 			AnimalQuestAwardAmount = UnityEngine.Random.Range(AnimalQuestAwardMin[rndIntNo], AnimalQuestAwardMAx[rndIntNo]);
-			AnimalQuestRewardLabel.text = RuntimeServices.op_Addition(AnimalQuestAwardAmount.ToString("f0"), " XP");
-			AnimalNameLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("0/", AnimalQuestKillNo.ToString("f0")), " "), Animal_Quest_Name_Str[AnimalQuestNo]);
+			AnimalQuestRewardLabel.text = AnimalQuestAwardAmount.ToString("f0") + " XP";
+			AnimalNameLabel.text = "0/" + AnimalQuestKillNo.ToString("f0") + " " + Animal_Quest_Name_Str[AnimalQuestNo];
 			AnimalQuestTitleLabel.text = "Quest : Kill";
 			Restart();
 			QuestOpen();
@@ -673,7 +672,7 @@ using UnityEngine;
 				else {
 					BuildChainObj[iLoop].SetActive(true);
 				}
-				StoreString = RuntimeServices.op_Addition("Quest_Build_In_Porgress", iLoop.ToString());
+				StoreString = "Quest_Build_In_Porgress" + iLoop.ToString();
 				TmpAm = PlayerPrefs.GetInt(StoreString);
 				// Timers are restored from the saved start time. Only the duration needs resetting
 				// here.
@@ -684,7 +683,7 @@ using UnityEngine;
 				else {
 					Quest_Build_In_Porgress[iLoop] = false;
 				}
-				RetreiveString = RuntimeServices.op_Addition("Quest_Build_Built", iLoop.ToString());
+				RetreiveString = "Quest_Build_Built" + iLoop.ToString();
 				TmpAm2 = PlayerPrefs.GetInt(RetreiveString);
 				// The built flag overrides in progress, and a built site is no longer offered.
 				if(( TmpAm2 >= 5 )) {
