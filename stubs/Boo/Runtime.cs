@@ -1,6 +1,6 @@
-// Stand-in for the UnityScript/Boo runtime helpers that compiled UnityScript calls:
-// UnityScript.Lang.Array (a list that grows when an item is set at its length),
-// UnityScript.Lang.UnityRuntimeServices and Boo.Lang.Runtime.RuntimeServices.
+// Stand-in for the UnityScript runtime helpers that compiled UnityScript calls:
+// UnityScript.Lang.Array (a list that grows when an item is set at its length) and
+// UnityScript.Lang.UnityRuntimeServices.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,21 +29,5 @@ namespace UnityScript.Lang
 		}
 		/// <summary>Writes a changed value type back into its collection; the engine's states are classes, so nothing to do.</summary>
 		public static void Update(IEnumerator e, object newValue) { }
-	}
-}
-
-namespace UnityScript { }
-namespace Boo { }
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static object Coerce(object value, Type toType)
-		{
-			if (value == null || toType.IsInstanceOfType(value)) return value;
-			return Convert.ChangeType(value, toType);
-		}
-		public static string op_Addition(string a, string b) { return a + b; }
 	}
 }
