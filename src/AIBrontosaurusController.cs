@@ -1071,10 +1071,9 @@ public class AIBrontosaurusController : MonoBehaviour
 	AnimalTransform.position = SpawnTransform[Random.Range(0, SpawnMax)].position;
 	
 	// Lowers the animal by AnimalSpawnHeight below the spawn marker.
-	float s = AnimalTransform.position.y - AnimalSpawnHeight;
-	Vector3 v = AnimalTransform.position;
-	v.y = s;
-	AnimalTransform.position = v;
+	Vector3 spawnPosition = AnimalTransform.position;
+	spawnPosition.y = AnimalTransform.position.y - AnimalSpawnHeight;
+	AnimalTransform.position = spawnPosition;
 	
 	}
 	
@@ -1086,10 +1085,9 @@ public class AIBrontosaurusController : MonoBehaviour
 	while(Vector3.Distance(Ranger.position, AnimalTransform.position) < AnimalInRangeDistance)
 	AnimalTransform.position = SpawnTransform[Random.Range(0, SpawnMax)].position;
 	
-	float s = AnimalTransform.position.y - AnimalSpawnHeight;
-	Vector3 v = AnimalTransform.position;
-	v.y = s;
-	AnimalTransform.position = v;
+	Vector3 spawnPosition = AnimalTransform.position;
+	spawnPosition.y = AnimalTransform.position.y - AnimalSpawnHeight;
+	AnimalTransform.position = spawnPosition;
 	}
 	
 	public virtual void RaptorTooFarSpawn()
@@ -1116,10 +1114,9 @@ public class AIBrontosaurusController : MonoBehaviour
 				
 				AnimalWaterSplashStanding.SetActive(false);
 			
-			float s = AnimalTransform.position.y - AnimalSpawnHeight;
-			Vector3 v = AnimalTransform.position;
-			v.y = s;
-			AnimalTransform.position = v;
+			Vector3 spawnPosition = AnimalTransform.position;
+			spawnPosition.y = AnimalTransform.position.y - AnimalSpawnHeight;
+			AnimalTransform.position = spawnPosition;
 	}
 
 	public virtual void NewDest() 

@@ -538,10 +538,9 @@ public class AIInsectCharacterController : MonoBehaviour
             	// it by 0.01 a frame, about 100 frames, while sinking 0.05 a frame (about 5 units
             	// in total) before hiding and checking for a group respawn.
             	AnimalFadeDead = 1;
-            	float a = AnimalFadeDead;
-            	Color temp = AnimalFadeMaterial.color;
-            	temp.a = a;
-            	AnimalFadeMaterial.color = temp;
+            	Color fadeColor = AnimalFadeMaterial.color;
+            	fadeColor.a = AnimalFadeDead;
+            	AnimalFadeMaterial.color = fadeColor;
 			}
         }
             
@@ -554,10 +553,9 @@ public class AIInsectCharacterController : MonoBehaviour
             
             if(AnimalFadeDead > 0){AnimalFadeDead -= 0.01f;}
             
-            float a = AnimalFadeDead;
-            Color temp = AnimalFadeMaterial.color;
-            temp.a = a;
-            AnimalFadeMaterial.color = temp;
+            Color fadeColor = AnimalFadeMaterial.color;
+            fadeColor.a = AnimalFadeDead;
+            AnimalFadeMaterial.color = fadeColor;
             
             // Once fully faded, the animal is hidden. When the scene's dead count for its kind
             // reads 0, this sends a group-wide respawn. The count is expected to have been reset
@@ -588,10 +586,9 @@ public class AIInsectCharacterController : MonoBehaviour
         {
             if(AnimalFadeDead < 1){AnimalFadeDead += 0.05f;}
                         
-            float a = AnimalFadeDead;
-            Color temp = AnimalFadeMaterial.color;
-            temp.a = a;
-            AnimalFadeMaterial.color = temp;
+            Color fadeColor = AnimalFadeMaterial.color;
+            fadeColor.a = AnimalFadeDead;
+            AnimalFadeMaterial.color = fadeColor;
             	
             if(AnimalFadeMaterial.color.a >= 1)
             {
@@ -898,10 +895,9 @@ public class AIInsectCharacterController : MonoBehaviour
 		// 1.
 		AnimalFadeDead = 0;
     	
-        	float a = AnimalFadeDead;
-        	Color temp = AnimalFadeMaterial.color;
-        	temp.a = a;
-        	AnimalFadeMaterial.color = temp;
+        	Color fadeColor = AnimalFadeMaterial.color;
+        	fadeColor.a = AnimalFadeDead;
+        	AnimalFadeMaterial.color = fadeColor;
         	
         AnimalShadowObj.SetActive(false);
         AnimalShadowRealObj.SetActive(false);
